@@ -5,12 +5,15 @@ using UnityEngine;
 
 public class Server_Time : MonoBehaviour
 {
+    // The NTP server to ask.
+    public string NtpServer = "pool.ntp.org";
+
     public void GetNetworkTime()
     {
         byte[] ntpData = new byte[48];
         // NTP client request: leap indicator 0, version 3, mode 3.
         ntpData[0] = 0x1B;
-        IPAddress[] addresses = Dns.GetHostEntry("pool.ntp.org").AddressList;
+        IPAddress[] addresses = Dns.GetHostEntry(NtpServer).AddressList;
         IPEndPoint ipEndPoint = new IPEndPoint(addresses[0], 123);
         Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
         socket.Connect(ipEndPoint);

@@ -1,0 +1,85 @@
+// Stand-in for NGUI's widgets and input pieces (UIWidget, UILabel, UISprite, UIButtonMessage,
+// UIToggle, UICamera): they keep what the scripts set; buttons and toggles send their messages.
+using UnityEngine;
+
+public class UIWidget : MonoBehaviour
+{
+    public Color color = Color.white;
+    public int depth;
+    public int width = 100, height = 100;
+    public float alpha { get => color.a; set => color.a = value; }
+}
+
+public class UILabel : UIWidget
+{
+    public string text = "";
+}
+
+public class UISprite : UIWidget
+{
+    public string spriteName = "";
+    public float fillAmount = 1f;
+}
+
+/// <summary>On click, sends functionName to target (its own object when none is set), with the
+/// clicked object as the argument where the receiver takes one.</summary>
+public class UIButtonMessage : MonoBehaviour
+{
+    public enum Trigger { OnClick, OnMouseOver, OnMouseOut, OnPress, OnRelease, OnDoubleClick }
+    public GameObject target;
+    public string functionName;
+    public Trigger trigger = Trigger.OnClick;
+    public bool includeChildren;
+
+    void OnClick()
+    {
+        if (trigger != Trigger.OnClick || string.IsNullOrEmpty(functionName)) return;
+        var t = target != null ? target : gameObject;
+        if (includeChildren) t.BroadcastMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+        else t.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+    }
+}
+
+/// <summary>A check box: setting value (or a click) makes it current and tells eventReceiver.</summary>
+public class UIToggle : MonoBehaviour
+{
+    public static UIToggle current;
+    public int group;
+    public GameObject eventReceiver;
+    public string functionName = "OnActivate";
+    public bool startsActive;
+    bool state;
+
+    public bool value
+    {
+        get => state;
+        set
+        {
+            if (state == value) return;
+            state = value;
+            var previous = current;
+            current = this;
+            if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
+                eventReceiver.SendMessage(functionName, SendMessageOptions.DontRequireReceiver);
+            current = previous;
+        }
+    }
+
+    void Awake() { state = startsActive; }
+    void OnClick() { value = !value; }
+}
+
+public class UICamera : MonoBehaviour
+{
+    public enum ClickNotification { None, Always, BasedOnDelta }
+
+    public class MouseOrTouch
+    {
+        public Vector2 pos, delta;
+        public ClickNotification clickNotification = ClickNotification.Always;
+    }
+
+    /// <summary>The touch being handled (the host sets it around the OnPress/OnDrag/OnClick it delivers).</summary>
+    public static MouseOrTouch currentTouch = new MouseOrTouch();
+    public static Camera currentCamera;
+}

@@ -1,0 +1,119 @@
+// Stand-in for Unity's UnityEngine.Component, Behaviour and MonoBehaviour (the message methods,
+// Invoke and coroutines are run by Engine).
+using System;
+using System.Collections;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        [NonSerialized] internal GameObject go;
+        public GameObject gameObject { get => go; internal set => go = value; }
+        public Transform transform => go.transform;
+        public override string name { get => go != null ? go.name : base.name; set { if (go != null) go.name = value; else base.name = value; } }
+        public string tag { get => go.tag; set => go.tag = value; }
+
+        public bool CompareTag(string t) => go.tag == t;
+        public T GetComponent<T>() => go.GetComponent<T>();
+        public Component GetComponent(Type type) => go.GetComponent(type);
+        public Component GetComponent(string type) => go.GetComponent(type);
+        public T[] GetComponents<T>() => go.GetComponents<T>();
+        public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
+        public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
+        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.SendMessage(methodName, value, options);
+        public void SendMessage(string methodName, SendMessageOptions options) => go.SendMessage(methodName, null, options);
+        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.BroadcastMessage(methodName, value, options);
+
+        public Renderer renderer => GetComponent<Renderer>();
+        public Rigidbody rigidbody => GetComponent<Rigidbody>();
+        public Collider collider => GetComponent<Collider>();
+        public AudioSource audio => GetComponent<AudioSource>();
+        public Animation animation => GetComponent<Animation>();
+        public Camera camera => GetComponent<Camera>();
+        public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
+    }
+
+    public class Behaviour : Component
+    {
+        bool enabledValue = true;
+        public bool enabled
+        {
+            get => enabledValue;
+            set
+            {
+                if (value == enabledValue) return;
+                enabledValue = value;
+                if (gameObject != null && gameObject.activeInHierarchy && !destroyed) Engine.EnabledChanged(this, value);
+            }
+        }
+        public bool isActiveAndEnabled => enabledValue && gameObject.activeInHierarchy;
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        [NonSerialized] internal bool awoken, started;
+        public bool useGUILayout = true;
+
+        public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1f);
+        public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
+        public void CancelInvoke() => Engine.CancelInvoke(this, null);
+        public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
+        public bool IsInvoking() => Engine.IsInvoking(this, null);
+        public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
+
+        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
+        public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
+        public Coroutine StartCoroutine(string methodName, object value)
+        {
+            var m = Engine.FindMethod(GetType(), methodName, value == null ? 0 : 1);
+            if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
+            var routine = (IEnumerator)m.Invoke(this, value == null ? null : new[] { value });
+            return Engine.StartCoroutine(this, routine, methodName);
+        }
+        public void StopCoroutine(string methodName) => Engine.StopCoroutines(this, c => c.methodName == methodName);
+        public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutines(this, c => c.root == routine);
+        public void StopCoroutine(Coroutine routine) => Engine.StopCoroutines(this, c => c == routine);
+        public void StopAllCoroutines() => Engine.StopCoroutines(this, c => true);
+
+        public static void print(object message) => Debug.Log(message);
+    }
+
+    public class YieldInstruction { }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    public sealed class WaitForEndOfFrame : YieldInstruction { }
+    public sealed class WaitForFixedUpdate : YieldInstruction { }
+
+    public sealed class WaitForSecondsRealtime : CustomYieldInstruction
+    {
+        readonly float until;
+        public WaitForSecondsRealtime(float time) { until = Time.realtimeSinceStartup + time; }
+        public override bool keepWaiting => Time.realtimeSinceStartup < until;
+    }
+
+    public abstract class CustomYieldInstruction : IEnumerator
+    {
+        public abstract bool keepWaiting { get; }
+        public object Current => null;
+        public bool MoveNext() => keepWaiting;
+        public void Reset() { }
+    }
+
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal MonoBehaviour owner;
+        internal IEnumerator root;
+        internal string methodName;
+        internal readonly System.Collections.Generic.Stack<IEnumerator> stack = new System.Collections.Generic.Stack<IEnumerator>();
+        internal double waitUntil;
+        internal Coroutine waitFor;
+        internal bool done;
+        internal int lastFrame;
+    }
+}
