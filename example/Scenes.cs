@@ -20,9 +20,40 @@ public static partial class Scenes
         Engine.RegisterScene(Play, BuildPlay);
     }
 
-    static void BuildTutorial() { }
-    static void BuildLobby() { }
-    static void BuildPlay() { }
+    // Each part of a scene is built by its own file (example/<Scene>Scene*.cs); later parts can
+    // find what earlier ones made with GameObject.Find.
+    static void BuildTutorial() => TutorialScene();
+    static partial void TutorialScene();
+
+    static void BuildLobby()
+    {
+        LobbyCore();
+        LobbyUnitsAndQuests();
+        LobbyShop();
+        LobbyChallenges();
+        LobbyDecorations();
+    }
+    static partial void LobbyCore();
+    static partial void LobbyUnitsAndQuests();
+    static partial void LobbyShop();
+    static partial void LobbyChallenges();
+    static partial void LobbyDecorations();
+
+    static void BuildPlay()
+    {
+        PlayCore();
+        PlayWeapons();
+        PlayEnemies();
+        PlayBosses();
+        PlayUnits();
+        PlayDecorations();
+    }
+    static partial void PlayCore();
+    static partial void PlayWeapons();
+    static partial void PlayEnemies();
+    static partial void PlayBosses();
+    static partial void PlayUnits();
+    static partial void PlayDecorations();
 
     /// <summary>An object with the given name (and tag), under a parent if one is given.</summary>
     public static GameObject Make(string name, Transform parent = null, string tag = null)

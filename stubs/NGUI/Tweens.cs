@@ -129,6 +129,7 @@ public class TweenRotation : UITweener
 {
     public Vector3 from, to;
     public Quaternion value { get => transform.localRotation; set => transform.localRotation = value; }
+    public Quaternion rotation { get => value; set => this.value = value; }
     protected override void OnUpdate(float f) =>
         value = Quaternion.Euler(new Vector3(Mathf.LerpUnclamped(from.x, to.x, f), Mathf.LerpUnclamped(from.y, to.y, f), Mathf.LerpUnclamped(from.z, to.z, f)));
 

@@ -64,6 +64,8 @@ namespace UnityEngine
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
         /// <summary>Floats: max is inclusive.</summary>
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
+        [System.Obsolete] public static float RandomRange(float min, float max) => Range(min, max);
+        [System.Obsolete] public static int RandomRange(int min, int max) => Range(min, max);
         public static float value => (float)rng.NextDouble();
         public static Vector2 insideUnitCircle { get { var a = Range(0f, 2 * Mathf.PI); var r = Mathf.Sqrt(value); return new Vector2(Mathf.Cos(a) * r, Mathf.Sin(a) * r); } }
         public static Vector3 insideUnitSphere { get { Vector3 v; do v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)); while (v.sqrMagnitude > 1); return v; } }

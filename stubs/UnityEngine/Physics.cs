@@ -102,6 +102,8 @@ namespace UnityEngine
             }
         }
         public void AddRelativeForce(Vector3 force) => AddForce(transform.TransformDirection(force), ForceMode.Force);
+        public void AddRelativeForce(float x, float y, float z) => AddRelativeForce(new Vector3(x, y, z));
+        public void AddRelativeForce(float x, float y, float z, ForceMode mode) => AddRelativeForce(new Vector3(x, y, z), mode);
         public void AddRelativeForce(Vector3 force, ForceMode mode) => AddForce(transform.TransformDirection(force), mode);
         public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
         {

@@ -42,6 +42,7 @@ namespace UnityEngine
         public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
         public static void DrawRay(Vector3 a, Vector3 d) { }
         public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
+        public static void DrawRay(Vector3 a, Vector3 d, Color c, float duration) { }
 
         static void Write(LogType type, object message)
         {
