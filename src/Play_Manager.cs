@@ -93,18 +93,59 @@ public class Play_Manager : MonoBehaviour
 
     public void protectClear()
     {
+        ChallengeWin();
     }
 
     public void ProtectFail()
     {
+        GameOver();
     }
 
     public void DefenceClear()
     {
+        ChallengeWin();
     }
 
     public void DefenseFail()
     {
+        GameOver();
+    }
+
+    /// <summary>A challenge's mission done while the round is on: the stage's gold gift is added and the round ends.</summary>
+    void ChallengeWin()
+    {
+        if (GamePlay)
+        {
+            if (Data_Singleton.instance.ChallengeClear_BonusTypeGold)
+            {
+                Gold = Gold + Data_Singleton.instance.ChallengeClear_BonusGold;
+            }
+            GameOver();
+        }
+    }
+
+    /// <summary>A defence, protect or cannon challenge's unit comes out; protect and cannon are won when it is held for the stage's time.</summary>
+    void Mission_Make()
+    {
+        Data_Singleton data = Data_Singleton.instance;
+        if (GameMode != 3)
+        {
+            return;
+        }
+        if (data.CT == Data_Singleton.Challenge_Type.defence)
+        {
+            Instantiate(data.DefenseUnit);
+        }
+        else if (data.CT == Data_Singleton.Challenge_Type.protect)
+        {
+            Instantiate(data.protectUnit);
+            Invoke("protectClear", data.protectSecond);
+        }
+        else if (data.CT == Data_Singleton.Challenge_Type.cannon)
+        {
+            Instantiate(data.cannonUnit);
+            Invoke("protectClear", data.cannonProtectTime);
+        }
     }
 
     public void RemoveADS()

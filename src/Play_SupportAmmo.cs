@@ -4,10 +4,9 @@ public class Play_SupportAmmo : MonoBehaviour
 {
     public GameObject SupportUnit;
     /// <summary>
-    /// The array holds six slots, but Ammo6 indexes slot 6, so the scene must assign a larger array
-    /// for the seventh shot to run.
+    /// One slot for each of the seven shots, Ammo0 to Ammo6.
     /// </summary>
-    public GameObject[] SupportAmmo_Arry = new GameObject[6];
+    public GameObject[] SupportAmmo_Arry = new GameObject[7];
     /// <summary>
     /// Schedules seven shots two seconds apart, from 1s to 13s; each shot fires only if the support
     /// unit is still active at that moment.

@@ -19,10 +19,10 @@ public class Reinforcements : MonoBehaviour
     public GameObject Support_UnitRoot;
 
     //haul root에 있는 Support_Unit 스크립트
-    public Support_Unit SU;
+    public Play_Tutorial_SupportUnit SU;
 
     //itemSet으로 부터 받아온 스크립트(그 지원병력이랑 데이터)
-    public Support_Unit S;
+    public Play_Tutorial_SupportUnit S;
 
     Rigidbody rigidbody;
     public Material Base;
@@ -84,7 +84,7 @@ public class Reinforcements : MonoBehaviour
 
     void Awake()
     {
-        SU = Support_UnitRoot.GetComponent<Support_Unit>();
+        SU = Support_UnitRoot.GetComponent<Play_Tutorial_SupportUnit>();
 
     }
     // Use this for initialization
