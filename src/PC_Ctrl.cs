@@ -481,7 +481,7 @@ public class PC_Ctrl : MonoBehaviour
         Camera_Follow.SpeedUp();
     }
 
-    bool BoundSound;
+    bool BoundSound = true;
 
     void Move()
     {
@@ -493,7 +493,7 @@ public class PC_Ctrl : MonoBehaviour
             }
             else if (LineTouch == 1)
             {
-                rigidbody.AddRelativeForce(transform.forward * DeadLineBounce_Force);
+                rigidbody.AddRelativeForce(0, 0, DeadLineBounce_Force);
                 Invoke("LineTouch0", StunTime);
                 // The camera is slowed to 1 during the bounce; LineTouch0 calls
                 // Camera_Follow.SpeedUp afterwards.

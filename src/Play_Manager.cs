@@ -39,36 +39,104 @@ public class Play_Manager : MonoBehaviour
     public UISprite MissionTarget_LifeUI;
     public GameObject MissionTarget_OBJ;
 
+    /// <summary>The round's counts that go to the lobby's daily quests at game over.</summary>
+    public int ItemExp;
+    public int BossKillExp;
+    public int BulletExp;
+    public bool TimeBonus;
+    public bool BonusStage;
+    public GameObject Hit_Text;
+    public GameObject ReLoad_Text;
+
+    void Awake()
+    {
+        GameMode = ObscuredPrefs.GetInt("GameMode");
+        Gold = ObscuredPrefs.GetInt("Gold");
+        GoldT.text = Gold.ToString();
+        BulletLabel.text = Bullet.ToString("N0") + "/" + bulletmax.ToString("N0");
+    }
+
+    void Update()
+    {
+        if (GamePlay && TimeBonus)
+        {
+            SurviveTime = SurviveTime + Time.deltaTime;
+        }
+    }
+
+    /// <summary>Starts the round: play is on and the stage is built.</summary>
     public void Play()
     {
+        GamePlay = true;
+        StageDeadLine_Manager stage = FindObjectOfType<StageDeadLine_Manager>();
+        if (stage != null)
+        {
+            stage.Make_Stage_Setting();
+        }
     }
 
+    /// <summary>Saves the round's gold and adds its counts to the lobby's quest progress.</summary>
     public void GameOver()
     {
+        GamePlay = false;
+        ObscuredPrefs.SetInt("Gold", (int)Gold);
+        AddProgress("QuestTimeProgress", (int)SurviveTime);
+        AddProgress("QuestCoinProgress", CoinExp);
+        AddProgress("QuestEnemyProgress", EnemyKillExp);
+        AddProgress("QuestItemProgress", ItemExp);
+        AddProgress("QuestBossProgress", BossKillExp);
+        AddProgress("QuestBulletProgress", BulletExp);
     }
 
+    void AddProgress(string key, int count)
+    {
+        PlayerPrefs.SetInt(key, PlayerPrefs.GetInt(key) + count);
+    }
+
+    /// <summary>The survival clock runs while the craft is out: on when it is enabled, off when it goes.</summary>
     public void TimeBonusStart()
     {
+        TimeBonus = !TimeBonus;
     }
 
     public void Hit_TextAni()
     {
+        Replay(Hit_Text);
     }
 
+    /// <summary>In a challenge the enemies hit as hard as the stage says; otherwise EnemyDamage stays as set.</summary>
     public void EnemyDamagePhase()
     {
+        if (GameMode == 3)
+        {
+            EnemyDamage = Data_Singleton.instance.EnemyPower;
+        }
     }
 
+    /// <summary>Called for each bullet item picked up.</summary>
     public void ReLoad_Ani()
     {
+        ItemExp = ItemExp + 1;
+        Replay(ReLoad_Text);
+    }
+
+    // The text's animation plays each time it is enabled.
+    void Replay(GameObject text)
+    {
+        text.SetActive(false);
+        text.SetActive(true);
     }
 
     public void BonusStageMode()
     {
+        BonusStage = true;
     }
 
+    /// <summary>Outside mode 0 the bonus stage's end keeps the round going on a new stage.</summary>
     public void BonusStage_Tag_Timeover()
     {
+        GameOver();
+        UnityEngine.SceneManagement.SceneManager.LoadScene("0_Scene/2_Play");
     }
 
     public void KillBonusUp()
