@@ -38,6 +38,7 @@ public static partial class Scenes
         stage.BonusStageTime = Make<UILabel>("BonusStageTime");
         stage.BonusStageTime.gameObject.SetActive(false);
         stage.BonusStageTimeCount = 30;
+        stage.BonusStageCount = 5;
         stage.Stage = Blanks("Stage", 13, false);
         stage.Tutorial_DeadLineSet = Blanks("Tutorial_DeadLineSet", 13, true);
         stage.TagMode_DeadLineSet = Blanks("TagMode_DeadLineSet", 13, true);

@@ -86,6 +86,8 @@ public class Play_Manager : MonoBehaviour
         AddProgress("QuestItemProgress", ItemExp);
         AddProgress("QuestBossProgress", BossKillExp);
         AddProgress("QuestBulletProgress", BulletExp);
+        // One more round towards the bonus stage, which comes once "BonusStage" reaches "BonusStageCount".
+        ObscuredPrefs.SetInt("BonusStage", ObscuredPrefs.GetInt("BonusStage") + 1);
     }
 
     void AddProgress(string key, int count)

@@ -316,7 +316,7 @@ public class StageDeadLine_Manager : MonoBehaviour
         else
         {
             BonusStage = ObscuredPrefs.GetInt("BonusStage");
-            BonusStageCount = ObscuredPrefs.GetFloat("BonusStageCount");
+            BonusStageCount = ObscuredPrefs.GetFloat("BonusStageCount", BonusStageCount);
             StageNum = ObscuredPrefs.GetInt("StageNum");
             // DeadLineNum is read from the same "StageNum" key as StageNum. That makes the hazard
             // theme always match the background index. With a saved StageNum of 4, for example,

@@ -7,7 +7,7 @@ public class PlayTests : GameTest
 {
     /// <summary>Loads the Play scene with the persistent objects the Logo scene keeps (the sound
     /// manager with one named blank clip per sound, the data singleton), then runs past the loading
-    /// cover so the round has started.</summary>
+    /// cover so the round has started. Past the tutorial unless a test saved "tutorial".</summary>
     public static void StartRound()
     {
         if (!Sound_Manager.instance)
@@ -24,20 +24,148 @@ public class PlayTests : GameTest
             Data_Singleton.instance = new GameObject("Data_Singleton").AddComponent<Data_Singleton>();
             Object.DontDestroyOnLoad(Data_Singleton.instance.gameObject);
         }
+        if (!ObscuredPrefs.HasKey("tutorial")) ObscuredPrefs.SetInt("tutorial", 13);
         Engine.LoadScene(Scenes.Play);
         Engine.Run(1.6f);
     }
 
-    [Fact]
-    public void RoundStarts()
+    static Play_Manager GM => Find<Play_Manager>("GameManager");
+    static PC_Ctrl PC => PC_Ctrl.pc_ctrl;
+    static string Music => Find<AudioSource>("BGM").clip.name;
+
+    [Theory]
+    [InlineData(0, 13, "Stage3", "Chess_DeadLineSet0", "BGM_Chess")]
+    [InlineData(1, 13, "Stage3", "TagMode_DeadLineSet3", "BGM_Chess")]
+    [InlineData(2, 13, "Stage10", "BossMode_DeadLineSet0", "BGM_FastTaker")]
+    [InlineData(0, 2, "Stage1", "Tutorial_DeadLineSet2", "BGM_SurfRock")]
+    public void TheRoundBuildsItsModesStage(int mode, int tutorial, string stage, string boundary, string music)
     {
-        ObscuredPrefs.SetInt("tutorial", 13);
-        ObscuredPrefs.SetInt("BonusStageCount", 5);
+        ObscuredPrefs.SetInt("GameMode", mode);
+        ObscuredPrefs.SetInt("StageNum", 3);
+        ObscuredPrefs.SetInt("tutorial", tutorial);
         StartRound();
+
+        Assert.True(GM.GamePlay);
+        Assert.NotNull(GameObject.Find(stage + "(Clone)"));
+        Assert.NotNull(GameObject.Find(boundary + "(Clone)"));
+        Assert.Equal(music, Music);
+        Assert.Equal(tutorial < 13 ? tutorial + 1 : tutorial, ObscuredPrefs.GetInt("tutorial"));
+        Assert.Same(PC.transform, GameObject.Find("Enemy_Spawn").transform.parent);
         Assert.Empty(Errors);
-        Assert.True(Find<Play_Manager>("GameManager").GamePlay);
-        Engine.Run(5f);
-        foreach (var l in Log) System.Console.WriteLine(l);
-        System.Console.WriteLine(PC_Ctrl.PC_Transfrom.position + " " + PC_Ctrl.pc_ctrl.LineTouch + " gold " + Find<Play_Manager>("GameManager").Gold);
+    }
+
+    [Fact]
+    public void TheBonusStageCountsDownToGameOver()
+    {
+        ObscuredPrefs.SetInt("BonusStage", 5);
+        StartRound();
+        var time = GameObject.Find("StageDeadLine_Manager").GetComponent<StageDeadLine_Manager>().BonusStageTime;
+        Assert.NotNull(GameObject.Find("BonusStage(Clone)"));
+        Assert.Equal("BGM_BonusStage", Music);
+        Assert.Equal(0, ObscuredPrefs.GetInt("BonusStage"));
+
+        Engine.Run(1f);
+        Assert.Equal("28", time.text);
+        Engine.Run(28f);
+        Assert.False(PC.gameObject.activeSelf);
+        Assert.False(time.gameObject.activeSelf);
+        Assert.Equal(1, ObscuredPrefs.GetInt("BonusStage"));
+    }
+
+    [Fact]
+    public void TheCraftDrivesAndTurnsWithTheKeys()
+    {
+        StartRound();
+        var start = PC.transform.position;
+        Engine.Run(0.2f);
+        Assert.True(PC.transform.position.z > start.z + 1.5f);
+
+        Input.SetKey(KeyCode.LeftArrow, true);
+        Engine.Run(1f);
+        Assert.Equal(270f, PC.transform.eulerAngles.y, 0);
+    }
+
+    [Fact]
+    public void ItBouncesBackOffABoundaryAndStopsAfterTheStun()
+    {
+        StartRound();
+        PC.transform.position = Vector3.zero;
+        PC.transform.rotation = Quaternion.Euler(0, 90, 0);
+        while (PC.LineTouch == 0) Engine.Frame();
+        Assert.Equal("Bound_Sound", Sound_Manager.instance.Sound_Source.lastPlayed.name);
+
+        Engine.Run(0.1f);
+        Assert.Equal(2, PC.LineTouch);
+        Assert.True(PC_Ctrl.PC_RB.velocity.x < -3f);
+        Engine.Run(0.8f);
+        Assert.Equal(0, PC.LineTouch);
+        Assert.Equal(Vector3.zero, PC_Ctrl.PC_RB.velocity);
+    }
+
+    [Theory]
+    [InlineData(30, 40)]
+    [InlineData(45, 50)]
+    public void ABulletItemAddsBulletsUpToTheMax(int before, int after)
+    {
+        StartRound();
+        GM.Bullet = before;
+        Touch("Item_Bullet");
+        Assert.Equal(after, GM.Bullet);
+        Assert.Equal(after + "/50", GM.BulletLabel.text);
+    }
+
+    [Fact]
+    public void CoinsAndHitsEndInGameOverThatSavesTheResults()
+    {
+        ObscuredPrefs.SetInt("Gold", 100);
+        PlayerPrefs.SetInt("QuestCoinProgress", 4);
+        StartRound();
+        Assert.Equal(101, GM.Gold);
+        Assert.Equal("101", GM.GoldT.text);
+        Touch("Coin");
+        Assert.Equal(102, GM.Gold);
+        Engine.Run(1f);
+
+        var enemy = new GameObject("Enemy") { tag = "Enemy" };
+        enemy.AddComponent<BoxCollider>().isTrigger = true;
+        Touch("Enemy");
+        Assert.Equal(2, PC.Life);
+        Assert.Equal(0.2f, PC.LifeUI.fillAmount, 3);
+        Touch("Enemy");
+        Touch("Enemy");
+        Assert.False(PC.gameObject.activeSelf);
+        Assert.False(GM.GamePlay);
+        Assert.Equal(102, ObscuredPrefs.GetInt("Gold"));
+        Assert.Equal(6, PlayerPrefs.GetInt("QuestCoinProgress"));
+        Assert.Equal(1, PlayerPrefs.GetInt("QuestItemProgress"));
+        Assert.Equal(1, PlayerPrefs.GetInt("QuestTimeProgress"));
+    }
+
+    [Fact]
+    public void ASteeringPadTurnsTheCraftAndSetsItsSpeed()
+    {
+        StartRound();
+        var pad = new GameObject("Pad");
+        pad.transform.position = PC.transform.position + new Vector3(0, 0, 1);
+        pad.transform.rotation = Quaternion.Euler(0, 90, 0);
+        pad.transform.localScale = new Vector3(4, 1, 4);
+        pad.AddComponent<Rigidbody>();
+        pad.AddComponent<BoxCollider>().isTrigger = true;
+        pad.AddComponent<Moving_Obj>();
+        Engine.Run(0.3f);
+        Assert.Equal(90f, PC.transform.eulerAngles.y, 0);
+        Assert.Equal(3f, PC._MoveSpeed);
+        Assert.True(PC.MoveObjOff);
+    }
+
+    /// <summary>Puts the object of that name on the craft for one physics step.</summary>
+    static void Touch(string name)
+    {
+        var item = GameObject.Find(name).transform;
+        var away = item.position;
+        item.position = PC.transform.position;
+        Engine.Frame();
+        item.position = away;
+        Engine.Frame();
     }
 }
