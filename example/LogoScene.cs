@@ -16,5 +16,21 @@ public static partial class Scenes
         var time = Make<Server_Time>("Server_Time");
         time.NtpServer = NtpServer;
         Object.DontDestroyOnLoad(time.gameObject);
+
+        Object.DontDestroyOnLoad(Make<Data_Singleton>("Data_Singleton").gameObject);
+
+        var sound = Make<Sound_Manager>("Sound_Manager");
+        sound.Sound_Source = sound.gameObject.AddComponent<AudioSource>();
+        foreach (var clip in typeof(Sound_Manager).GetFields())
+            if (clip.FieldType == typeof(AudioClip)) clip.SetValue(sound, new AudioClip(clip.Name));
+        Object.DontDestroyOnLoad(sound.gameObject);
+
+        // Lobby_TimeCheck keeps itself across scenes (its Awake); the values are its inspector ones.
+        var timer = Make<Lobby_TimeCheck>("TimeChecker", null, "TimeChecker");
+        timer.Dont_Destory_This = timer.gameObject;
+        timer.Play_HeartLimit = 5;
+        timer.Play_HeartTimeCountLimit = 180;
+        timer.FreeGold_Time_Reset = 360;
+        timer.GiftADS_Time_Reset = 180;
     }
 }

@@ -72,4 +72,10 @@ public class Data_Singleton : MonoBehaviour
     public GameObject cannonUnit;
     public float cannonUnitLife;
     public float cannonProtectTime;
+
+    void Awake()
+    {
+        instance = this;
+        lang = Application.systemLanguage.ToString();
+    }
 }

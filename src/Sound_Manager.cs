@@ -43,4 +43,9 @@ public class Sound_Manager : MonoBehaviour
     public AudioClip SideMissileFireSound;
     public AudioClip SurppotUnit_Coming;
     public AudioClip UI_Button;
+
+    void Awake()
+    {
+        instance = this;
+    }
 }

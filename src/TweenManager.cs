@@ -5,7 +5,13 @@ public class TweenManager : MonoBehaviour
 {
     public static TweenManager instance;
 
+    void Awake()
+    {
+        instance = this;
+    }
+
     public void Scale(GameObject target, float toScale, float duration)
     {
+        TweenScale.Begin(target, duration, new Vector3(toScale, toScale, toScale));
     }
 }
