@@ -17,16 +17,22 @@ public class DecorationTests : GameTest
     }
 
     [Theory]
-    [InlineData(0, LightShadows.Hard)]
-    [InlineData(1, LightShadows.None)]
-    public void PlayDecorationsFollowTheirSettingsAndTime(int shadowOption, LightShadows shadows)
+    [InlineData(0, LightShadows.Hard, SystemLanguage.English)]
+    [InlineData(1, LightShadows.None, SystemLanguage.ChineseSimplified)]
+    public void PlayDecorationsFollowTheirSettingsAndTime(int shadowOption, LightShadows shadows, SystemLanguage language)
     {
         PlayerPrefs.SetInt("Shadow", shadowOption);
+        Application.systemLanguage = language;
+        Engine.LoadScene(Scenes.Logo);
         Engine.LoadScene(Scenes.Play);
         Assert.Equal(shadows, Find<Light>("Light").shadows);
+        Engine.Frame();
+        var timeBonus = Find<Play_TimeBonusLocalize>("TimeBonus_Text");
+        Assert.Equal(language == SystemLanguage.English, timeBonus.meshR.enabled);
+        Assert.Equal(language != SystemLanguage.English, timeBonus.TCH.activeSelf);
 
         var deadLine = Find<Play_DeadLineColor>("DeadLine_Color");
-        Engine.Run(1.04f);
+        Engine.Run(1.02f);
         Assert.Equal("DeadLine_Normal", deadLine.Base.mainTexture.name);
         Engine.Run(1f);
         Assert.Equal("DeadLine_Hit", deadLine.Base.mainTexture.name);

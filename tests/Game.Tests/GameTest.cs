@@ -13,7 +13,7 @@ public abstract class GameTest : IDisposable
 {
     protected readonly List<string> Log = new List<string>();
     readonly string prefsFile = Path.GetTempFileName();
-    readonly Ntp.NtpResponder ntp = new Ntp.NtpResponder();
+    readonly Ntp.NtpResponder ntp = StartResponder();
 
     protected GameTest()
     {
@@ -22,6 +22,16 @@ public abstract class GameTest : IDisposable
         PlayerPrefs.DeleteAll();
         Application.logMessageReceived += Record;
         Scenes.Register();
+    }
+
+    /// <summary>Port 123 is free again as soon as another test run's responder closes.</summary>
+    static Ntp.NtpResponder StartResponder()
+    {
+        for (var waited = 0; ; waited += 50)
+        {
+            try { return new Ntp.NtpResponder(); }
+            catch (System.Net.Sockets.SocketException) when (waited < 120000) { System.Threading.Thread.Sleep(50); }
+        }
     }
 
     void Record(string text, string stack, LogType type) => Log.Add(type + ": " + text);
