@@ -150,7 +150,7 @@ public class GameCloseMenu : MonoBehaviour {
 
 	//-------------------------------플레이씬 버튼 끄기 --------------------------------------//
 	void LobbyButtonClose(){
-		GameCloseMenuButton.SetActive(false);
+		LobbyButton.SetActive(false);
 		TimeScale=1;
 	}
 	void Lobby(){

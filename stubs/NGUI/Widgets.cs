@@ -40,7 +40,9 @@ public class UIButtonMessage : MonoBehaviour
     }
 }
 
-/// <summary>A check box: setting value (or a click) makes it current and tells eventReceiver.</summary>
+/// <summary>A check box: setting value (or a click) makes it current and tells eventReceiver. In a
+/// group (not 0) it is a radio button: turning one on turns the others off, a click on the one that
+/// is on does nothing.</summary>
 public class UIToggle : MonoBehaviour
 {
     public static UIToggle current;
@@ -57,6 +59,9 @@ public class UIToggle : MonoBehaviour
         {
             if (state == value) return;
             state = value;
+            if (value && group != 0)
+                foreach (var other in FindObjectsOfType<UIToggle>())
+                    if (other != this && other.group == group) other.value = false;
             var previous = current;
             current = this;
             if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
@@ -66,7 +71,7 @@ public class UIToggle : MonoBehaviour
     }
 
     void Awake() { state = startsActive; }
-    void OnClick() { value = !value; }
+    void OnClick() { if (group == 0 || !value) value = !value; }
 }
 
 public class UICamera : MonoBehaviour
