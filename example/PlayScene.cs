@@ -1,5 +1,6 @@
 // The Play scene's core: the manager, the loading cover that starts the round, the stage builder
-// with blank stage and boundary prefabs, the player's craft, the camera and the pickups.
+// with blank stage and boundary prefabs, the player's craft, the camera, the back key's lobby
+// button and the pickups.
 using UnityEngine;
 
 public static partial class Scenes
@@ -85,6 +86,15 @@ public static partial class Scenes
         ctrl._RotationSpeed = 90;
         // The bounce pushes the craft back from the line it hit.
         ctrl.DeadLineBounce_Force = -300;
+
+        // Back key: the lobby button (the play scene reads no lobby window, so its Game_Manager is blank).
+        var close = Make<GameCloseMenu>("GameCloseMenu");
+        close.PlayScene = true;
+        close.TimeScale = 1;
+        close.GM = close.gameObject.AddComponent<Game_Manager>();
+        close.GM.GoldT = gm.GoldT;
+        close.LobbyButton = Button("LobbyButton", close.gameObject, "Lobby").gameObject;
+        close.LobbyButton.SetActive(false);
 
         Pickup("Coin", new Vector3(0, 0, 3));
         Pickup("Item_Bullet", new Vector3(0, 0, 6));

@@ -1,30 +1,15 @@
-using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
 public class PlayTests : GameTest
 {
-    /// <summary>Loads the Play scene with the persistent objects the Logo scene keeps (the sound
-    /// manager with one named blank clip per sound, the data singleton), then runs past the loading
-    /// cover so the round has started. Past the tutorial unless a test saved "tutorial".</summary>
+    /// <summary>Loads the Play scene after the Logo scene (its persistent objects) and runs past the
+    /// loading cover so the round has started. Past the tutorial unless a test saved "tutorial".</summary>
     public static void StartRound()
     {
-        if (!Sound_Manager.instance)
-        {
-            var sound = new GameObject("Sound_Manager").AddComponent<Sound_Manager>();
-            sound.Sound_Source = sound.gameObject.AddComponent<AudioSource>();
-            foreach (var f in typeof(Sound_Manager).GetFields().Where(f => f.FieldType == typeof(AudioClip)))
-                f.SetValue(sound, new AudioClip(f.Name));
-            Sound_Manager.instance = sound;
-            Object.DontDestroyOnLoad(sound.gameObject);
-        }
-        if (!Data_Singleton.instance)
-        {
-            Data_Singleton.instance = new GameObject("Data_Singleton").AddComponent<Data_Singleton>();
-            Object.DontDestroyOnLoad(Data_Singleton.instance.gameObject);
-        }
         if (!ObscuredPrefs.HasKey("tutorial")) ObscuredPrefs.SetInt("tutorial", 13);
+        Engine.LoadScene(Scenes.Logo);
         Engine.LoadScene(Scenes.Play);
         Engine.Run(1.6f);
     }
@@ -156,6 +141,29 @@ public class PlayTests : GameTest
         Assert.Equal(90f, PC.transform.eulerAngles.y, 0);
         Assert.Equal(3f, PC._MoveSpeed);
         Assert.True(PC.MoveObjOff);
+    }
+
+    [Fact]
+    public void TheLobbysPlayButtonStartsARoundAndTheLobbyButtonGoesBackWithItsGold()
+    {
+        PlayerPrefs.SetInt("Tutorial_Game", 1);
+        ObscuredPrefs.SetInt("Play_Heart", 3);
+        ObscuredPrefs.SetInt("tutorial", 13);
+        Engine.LoadScene(Scenes.Logo);
+        Engine.Run(1.1f);
+        GameObject.Find("PlayButton").SendMessage("OnClick");
+        Engine.Run(1.6f);
+        Assert.Equal(Scenes.Play, Engine.ActiveScene);
+        Assert.True(GM.GamePlay);
+
+        PC.GameOver();
+        Input.SetKey(KeyCode.Escape, true);
+        Engine.Frame();
+        GameObject.Find("LobbyButton").SendMessage("OnClick");
+        Engine.Frame();
+        Assert.Equal(Scenes.Lobby, Engine.ActiveScene);
+        Assert.Equal(1, Find<Game_Manager>("GameManager").Gold);
+        Assert.Empty(Errors);
     }
 
     /// <summary>Puts the object of that name on the craft for one physics step.</summary>
