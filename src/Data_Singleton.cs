@@ -27,6 +27,7 @@ public class Data_Singleton : MonoBehaviour
     public int GameMode;
     public bool didDayGift;
     public bool Loading_Mode;
+    public bool Shop_Purchaser_Restore;
 
     [Header("Challenge")]
     public int ChallengeStage_Clear;
