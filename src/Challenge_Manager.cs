@@ -7,8 +7,7 @@ public class Challenge_Manager : MonoBehaviour {
     public float Speed;
     // Use this for initialization
     void Start () {
-	
-      
+        Pattern_Make();
 
 	}
     void Pattern_Make()

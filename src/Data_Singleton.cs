@@ -1,3 +1,4 @@
+using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 
 /// <summary>
@@ -77,5 +78,13 @@ public class Data_Singleton : MonoBehaviour
     {
         instance = this;
         lang = Application.systemLanguage.ToString();
+        ChallengeStage_Clear = ObscuredPrefs.GetInt("ChallengeStage_Clear", 1);
+    }
+
+    /// <summary>A won challenge round: the next stage becomes the current one (103 = all done), saved.</summary>
+    public void ChallengeStage_Win()
+    {
+        ChallengeStage_Clear++;
+        ObscuredPrefs.SetInt("ChallengeStage_Clear", ChallengeStage_Clear);
     }
 }

@@ -68,6 +68,11 @@ public class Game_Manager : MonoBehaviour
         GameModeSelect.SetActive(GameModeButtonShow = false);
     }
 
+    public void ChallengeModeOn()
+    {
+        ChallengeMode.SetActive(ChallengeModeCloseMenu = true);
+    }
+
     public void ChallengeModeOff()
     {
         ChallengeMode.SetActive(ChallengeModeCloseMenu = false);

@@ -1,0 +1,75 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+using UnityEngine;
+using Xunit;
+
+public class ChallengeTests : GameTest
+{
+    /// <summary>The lobby with the challenge list opened, after a second of frames.</summary>
+    static Challenge_Manager OpenChallenges(int stageClear)
+    {
+        ObscuredPrefs.SetInt("ChallengeStage_Clear", stageClear);
+        Engine.LoadScene(Scenes.Logo);
+        return Reopen();
+    }
+
+    static Challenge_Manager Reopen()
+    {
+        Engine.LoadScene(Scenes.Lobby);
+        Find<Game_Manager>("GameManager").ChallengeModeOn();
+        Engine.Run(1f);
+        return Find<Challenge_Manager>("Challenge_Manager");
+    }
+
+    static GameObject Part(int entry, string name) => GameObject.Find("Challenge_Stage" + entry).transform.Find(name).gameObject;
+
+    // J26
+    [Fact]
+    public void CurrentEntryCopiesItsSettingsAndShowsItsMissionNameAndEarlierOnesTheirGift()
+    {
+        Localization.language = "Chinese";
+        OpenChallenges(2);
+        var data = Data_Singleton.instance;
+        Assert.Equal(2, data.ChallengeStageNow);
+        Assert.Equal(Data_Singleton.Challenge_Type.survival, data.CT);
+        Assert.Equal(60f, data.ChallengeClear_Score);
+        Assert.Equal("生存", Part(2, "Stage_GoalUI").GetComponent<UILabel>().text);
+        Assert.True(Part(1, "GiftIcon").activeSelf);
+        Assert.False(Part(1, "Stage_GoalUI").activeSelf);
+        Assert.Equal(102, GameObject.Find("Challange_Root").transform.childCount - 5); // the strip's slots
+        Assert.Empty(Errors);
+    }
+
+    [Fact]
+    public void AfterTheLastStageTheLastEntryTellsOfAnUpdate()
+    {
+        OpenChallenges(103);
+        Assert.Equal("Update coming soon", Part(5, "Stage_GoalUI").GetComponent<UILabel>().text);
+        Assert.Equal("All challenges cleared", Part(5, "RecommandedLv").GetComponent<UILabel>().text);
+    }
+
+    [Fact]
+    public void LeftAndRightMoveTheStripWithinItsBounds()
+    {
+        var strip = OpenChallenges(1);
+        var dummy = strip.Challange_PosDummy.transform;
+        GameObject.Find("Challenge_Left").SendMessage("OnClick");
+        Assert.Equal(0f, dummy.localPosition.x);
+        GameObject.Find("Challenge_Right").SendMessage("OnClick");
+        Assert.Equal(-280f, dummy.localPosition.x);
+        Engine.Run(1f);
+        Assert.Equal(-280f, strip.Challange_Root.transform.position.x, 0);
+        dummy.localPosition = new Vector3(-28000, 0, 0);
+        GameObject.Find("Challenge_Right").SendMessage("OnClick");
+        Assert.Equal(-28000f, dummy.localPosition.x);
+    }
+
+    [Fact]
+    public void WonChallengeRoundAdvancesTheCurrentStage()
+    {
+        OpenChallenges(3);
+        Data_Singleton.instance.ChallengeStage_Win();
+        Assert.Equal(4, ObscuredPrefs.GetInt("ChallengeStage_Clear"));
+        Reopen();
+        Assert.Equal(4, Data_Singleton.instance.ChallengeStageNow);
+    }
+}
