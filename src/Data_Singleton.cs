@@ -1,3 +1,4 @@
+using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 
 /// <summary>
@@ -27,6 +28,7 @@ public class Data_Singleton : MonoBehaviour
     public int GameMode;
     public bool didDayGift;
     public bool Loading_Mode;
+    public bool Shop_Purchaser_Restore;
 
     [Header("Challenge")]
     public int ChallengeStage_Clear;
@@ -72,4 +74,18 @@ public class Data_Singleton : MonoBehaviour
     public GameObject cannonUnit;
     public float cannonUnitLife;
     public float cannonProtectTime;
+
+    void Awake()
+    {
+        instance = this;
+        lang = Application.systemLanguage.ToString();
+        ChallengeStage_Clear = ObscuredPrefs.GetInt("ChallengeStage_Clear", 1);
+    }
+
+    /// <summary>A won challenge round: the next stage becomes the current one (103 = all done), saved.</summary>
+    public void ChallengeStage_Win()
+    {
+        ChallengeStage_Clear++;
+        ObscuredPrefs.SetInt("ChallengeStage_Clear", ChallengeStage_Clear);
+    }
 }
