@@ -73,6 +73,7 @@ public class Play_Manager : MonoBehaviour
         {
             stage.Make_Stage_Setting();
         }
+        Mission_Make();
     }
 
     /// <summary>Saves the round's gold and adds its counts to the lobby's quest progress.</summary>
@@ -161,9 +162,24 @@ public class Play_Manager : MonoBehaviour
     {
     }
 
+    /// <summary>The challenge round is won: the gold reward is added, the next stage opens (saved), and the round ends with its results saved.</summary>
+    public void ChallengeClear()
+    {
+        if (Data_Singleton.instance.ChallengeClear_BonusTypeGold)
+        {
+            Gold = Gold + Data_Singleton.instance.ChallengeClear_BonusGold;
+        }
+        Data_Singleton.instance.ChallengeStage_Win();
+        GameOver();
+    }
+
+    /// <summary>The protect or cannon time held, or the goal reached, while the round is on: the round is won.</summary>
     public void protectClear()
     {
-        ChallengeWin();
+        if (GamePlay)
+        {
+            ChallengeClear();
+        }
     }
 
     public void ProtectFail()
@@ -173,25 +189,12 @@ public class Play_Manager : MonoBehaviour
 
     public void DefenceClear()
     {
-        ChallengeWin();
+        ChallengeClear();
     }
 
     public void DefenseFail()
     {
         GameOver();
-    }
-
-    /// <summary>A challenge's mission done while the round is on: the stage's gold gift is added and the round ends.</summary>
-    void ChallengeWin()
-    {
-        if (GamePlay)
-        {
-            if (Data_Singleton.instance.ChallengeClear_BonusTypeGold)
-            {
-                Gold = Gold + Data_Singleton.instance.ChallengeClear_BonusGold;
-            }
-            GameOver();
-        }
     }
 
     /// <summary>A defence, protect or cannon challenge's unit comes out; protect and cannon are won when it is held for the stage's time.</summary>

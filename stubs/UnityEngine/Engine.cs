@@ -79,7 +79,7 @@ namespace UnityEngine
                 return;
             }
             foreach (var go in objects.ToList())
-                if (!go.destroyed && go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
+                if (!go.destroyed && go.transform.parent == null && !go.keepOnLoad && !go.isPrefab) DestroyNow(go);
             pendingDestroy.RemoveAll(p => p.Key.destroyed);
             Physics.Reset();
             ActiveScene = key;
@@ -176,7 +176,7 @@ namespace UnityEngine
         internal static void Activated(GameObject go)
         {
             if (building) return;
-            foreach (var t in go.transform.SelfAndDescendants())
+            foreach (var t in go.transform.SelfAndDescendants().ToList())
             {
                 if (!t.gameObject.activeInHierarchy) continue;
                 foreach (var c in t.gameObject.components.ToList())
