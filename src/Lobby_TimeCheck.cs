@@ -46,7 +46,7 @@ public class Lobby_TimeCheck : MonoBehaviour
 
     public int Quest_Time;
     public string Quest_TimeToString;
-    int Quest_Time_Reset;
+    int Quest_Time_Reset = 86400; //하루
     int lastQuestCompleteTime;
     public bool Quest_CountDownStart;
     //데일리 퀘스트
@@ -155,6 +155,9 @@ public class Lobby_TimeCheck : MonoBehaviour
         GiftADS_Time = ObscuredPrefs.GetInt("GiftADS_Time");
         Debug.Log("GiftADS_TimeGet" + GiftADS_Time);
 
+        Quest_Time = ObscuredPrefs.GetInt("Quest_Time");
+        Quest_CountDownStart = ObscuredPrefs.GetBool("Quest_CountDownStart");
+
         Play_Heart = ObscuredPrefs.GetInt("Play_Heart");
         Debug.Log("Play_HeartGet" + Play_Heart);
 
@@ -166,6 +169,7 @@ public class Lobby_TimeCheck : MonoBehaviour
         // Offline time can push these below zero; the next Update tick clamps them to 0.
         FreeGold_Time -= passedTimeSecond;
         GiftADS_Time -= passedTimeSecond;
+        Quest_Time -= passedTimeSecond;
 
         // Lives are credited offline only if they were under the limit when saved.
         if (!Play_HeartLimitOver)
@@ -242,6 +246,19 @@ public class Lobby_TimeCheck : MonoBehaviour
                 GiftADS_Open = true;
             }
 
+            // When the countdown after a finished round ends, the next open of the board rolls
+            // new quests.
+            if (Quest_CountDownStart)
+            {
+                Quest_Time = Quest_Time - 1;
+                if (Quest_Time <= 0)
+                {
+                    Quest_Time = 0;
+                    Quest_CountDownStart = false;
+                    PlayerPrefs.SetInt("QuestOn", 0);
+                }
+            }
+
             // Below the limit, a countdown of 0 grants one life and restarts a full interval. At
             // or above the limit, the countdown is held at 0 and the flag tells Awake and resume
             // to skip offline credit.
@@ -271,11 +288,18 @@ public class Lobby_TimeCheck : MonoBehaviour
 
         GiftADS_TimeToString = TimeString(GiftADS_Time);
         FreeGold_TimeToString = TimeString(FreeGold_Time);
+        Quest_TimeToString = TimeString(Quest_Time);
     }
 
     public void FreeGold_Reset()
     {
         FreeGold_Time = FreeGold_Time_Reset;
+    }
+
+    public void Quest_Reset()
+    {
+        Quest_Time = Quest_Time_Reset;
+        Quest_CountDownStart = true;
     }
 
 
@@ -312,6 +336,8 @@ public class Lobby_TimeCheck : MonoBehaviour
         Debug.Log("Play_HeartTimeCount" + Play_HeartTimeCount);
         ObscuredPrefs.SetBool("Play_HeartLimitOver", Play_HeartLimitOver);
         Debug.Log("Play_HeartLimitOver" + Play_HeartLimitOver);
+        ObscuredPrefs.SetInt("Quest_Time", Quest_Time);
+        ObscuredPrefs.SetBool("Quest_CountDownStart", Quest_CountDownStart);
 
         // Runs after the saves above, so those writes are erased too.
         if (Game_Manager.HardReset)
@@ -350,6 +376,8 @@ public class Lobby_TimeCheck : MonoBehaviour
             Debug.Log("Play_HeartTimeCount" + Play_HeartTimeCount);
             ObscuredPrefs.SetBool("Play_HeartLimitOver", Play_HeartLimitOver);
             Debug.Log("Play_HeartLimitOver" + Play_HeartLimitOver);
+            ObscuredPrefs.SetInt("Quest_Time", Quest_Time);
+            ObscuredPrefs.SetBool("Quest_CountDownStart", Quest_CountDownStart);
         }
         else if (isPause == true)
         {
@@ -357,6 +385,7 @@ public class Lobby_TimeCheck : MonoBehaviour
             passedTime();
             FreeGold_Time -= passedTimeSecond;
             GiftADS_Time -= passedTimeSecond;
+            Quest_Time -= passedTimeSecond;
 
             if (!Play_HeartLimitOver)
             {

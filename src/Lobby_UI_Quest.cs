@@ -61,8 +61,8 @@ public class Lobby_UI_Quest : MonoBehaviour
     //새로운 퀘스트 갱신
     public GameObject NewQuest;
     /// <summary>
-    /// Only 2 (quests active, show progress) and 1 (waiting for new quests, show countdown) are
-    /// handled; any other value opens an empty window.
+    /// 2 (quests active, show progress) and 1 (waiting for new quests, show countdown) are shown;
+    /// 0 (no quests) makes QuestBoard roll a new round first.
     /// </summary>
     public int QuestOn; //퀘스트 갱신 완료 유무
 
@@ -98,6 +98,21 @@ public class Lobby_UI_Quest : MonoBehaviour
     public void QuestBoard()
     {
         QuestLoad();
+        // No quests (first open, or the countdown after the last round has ended): roll a new
+        // round and clear the last round's targets, completions and progress.
+        if (QuestOn == 0)
+        {
+            foreach (var kind in new[] { "QuestTime", "QuestCoin", "QuestEnemy", "QuestItem", "QuestBoss", "QuestBullet" })
+            {
+                PlayerPrefs.DeleteKey(kind);
+                PlayerPrefs.DeleteKey(kind + "Complete");
+                PlayerPrefs.DeleteKey(kind + "Progress");
+            }
+            PlayerPrefs.DeleteKey("QuestComplete");
+            QuestDice();
+            PlayerPrefs.SetInt("QuestOn", 2);
+            QuestLoad();
+        }
         QuestCheck();
     }
 
@@ -134,9 +149,8 @@ public class Lobby_UI_Quest : MonoBehaviour
             var QBulletComplete = PlayerPrefs.GetInt("QuestBulletComplete");
 
 
-            // A kind with target 0 counts as done here, because 0 <= any progress, so unpicked
-            // kinds also add to the complete count.
-            if (QuestTime <= QuestTimePrg)
+            // A kind with target 0 was not picked this round and is skipped.
+            if (0 < QuestTime && QuestTime <= QuestTimePrg)
             {
                 QuestTimePrg = QuestTime;
                 // The per-kind Complete flag makes the count rise only the first time, so
@@ -151,7 +165,7 @@ public class Lobby_UI_Quest : MonoBehaviour
                 PlayerPrefs.SetInt("QuestTimeComplete", 1);
                 QuestTimeBoardOn.SetActive(true);
             }
-            if (QuestCoin <= QuestCoinPrg)
+            if (0 < QuestCoin && QuestCoin <= QuestCoinPrg)
             {
                 QuestCoinPrg = QuestCoin;
                 if (QCoinComplete == 0)
@@ -164,7 +178,7 @@ public class Lobby_UI_Quest : MonoBehaviour
                 PlayerPrefs.SetInt("QuestCoinComplete", 1);
                 QuestCoinBoardOn.SetActive(true);
             }
-            if (QuestEnemy <= QuestEnemyPrg)
+            if (0 < QuestEnemy && QuestEnemy <= QuestEnemyPrg)
             {
                 QuestEnemyPrg = QuestEnemy;
                 if (QEnemyComplete == 0)
@@ -177,7 +191,7 @@ public class Lobby_UI_Quest : MonoBehaviour
                 PlayerPrefs.SetInt("QuestEnemyComplete", 1);
                 QuestEnemyBoardOn.SetActive(true);
             }
-            if (QuestItem <= QuestItemPrg)
+            if (0 < QuestItem && QuestItem <= QuestItemPrg)
             {
                 QuestItemPrg = QuestItem;
                 if (QItemComplete == 0)
@@ -190,7 +204,7 @@ public class Lobby_UI_Quest : MonoBehaviour
                 PlayerPrefs.SetInt("QuestItemComplete", 1);
                 QuestItemBoardOn.SetActive(true);
             }
-            if (QuestBoss <= QuestBossPrg)
+            if (0 < QuestBoss && QuestBoss <= QuestBossPrg)
             {
                 QuestBossPrg = QuestBoss;
                 if (QBossComplete == 0)
@@ -203,7 +217,7 @@ public class Lobby_UI_Quest : MonoBehaviour
                 PlayerPrefs.SetInt("QuestBossComplete", 1);
                 QuestBossBoardOn.SetActive(true);
             }
-            if (QuestBullet <= QuestBulletPrg)
+            if (0 < QuestBullet && QuestBullet <= QuestBulletPrg)
             {
                 QuestBulletPrg = QuestBullet;
                 if (QBulletComplete == 0)
@@ -257,7 +271,8 @@ public class Lobby_UI_Quest : MonoBehaviour
         else if (QuestOn == 1)
         {
             NewQuest.gameObject.SetActive(true);
-            // RECheck runs before Quest_Time is read so the countdown shown is up to date.
+            // RECheck settles the gift and free-gold timers; Quest_Time is ticked by
+            // Lobby_TimeCheck's Update.
             TimeScript.GetComponent<Lobby_TimeCheck>().RECheck();
             var Q_Time = TimeScript.GetComponent<Lobby_TimeCheck>().Quest_Time;
             var Now_Q_Time = TimeString(Q_Time);
@@ -421,6 +436,17 @@ public class Lobby_UI_Quest : MonoBehaviour
             var Quest_Time = Random.Range(1, 10);
             PlayerPrefs.SetInt("QuestBullet", Quest_Time);
         }
+    }
+
+    /// <summary>
+    /// Called by Invoke in QuestCheck after the third star: the round ends and the countdown to
+    /// the next quests starts.
+    /// </summary>
+    private void QuestComplete()
+    {
+        QuestOn = 1;
+        PlayerPrefs.SetInt("QuestOn", QuestOn);
+        TimeScript.GetComponent<Lobby_TimeCheck>().Quest_Reset();
     }
 
     /// <summary>

@@ -178,12 +178,13 @@ namespace UnityEngine
                 rb.Integrate(dt);
 
             var colliders = LiveColliders().ToList();
+            var bodies = colliders.Select(c => c.attachedRigidbody).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider a = colliders[i], b = colliders[j];
-                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+                    Rigidbody ra = bodies[i], rb = bodies[j];
                     if (ra == null && rb == null) continue;
                     if (ra != null && ra == rb) continue;
                     if (Overlap(a, b)) now.Add((a, b));
