@@ -80,9 +80,8 @@ public class LobbyUnitsTests : GameTest
     public void MessageButtonsReachTheirTargets()
     {
         Lobby();
-        var shop = GameObject.FindWithTag("Shop") ?? Scenes.Make("Shop", null, "Shop");
         Engine.Frame();
-        Assert.Same(shop, Find<UIButtonMessage>("Gacha_Buy").target);
+        Assert.Same(GameObject.FindWithTag("Shop"), Find<UIButtonMessage>("Gacha_Buy").target);
 
         GameObject.Find("Quest_Button").SendMessage("OnMouseDown");
         Assert.True(Find<Lobby_UI_Quest>("Quest").QuestWindow.activeSelf);
