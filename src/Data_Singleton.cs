@@ -43,16 +43,18 @@ public class Data_Singleton : MonoBehaviour
     [Header("Enemies")]
     public float EnemyLife;
     public float EnemyPower;
-    public float Phase1_time;
-    public float Phase2_time;
-    public float Phase3_time;
-    public float Phase4_time;
-    public float Phase5_time;
-    public float Phase1_life;
-    public float Phase2_life;
-    public float Phase3_life;
-    public float Phase4_life;
-    public float Phase5_life;
+    // Enemy_AI_Circle: an enemy that comes back from its pool after PhaseN_time seconds of play
+    // gets PhaseN_life more life.
+    public float Phase1_time = 30f;
+    public float Phase2_time = 60f;
+    public float Phase3_time = 90f;
+    public float Phase4_time = 120f;
+    public float Phase5_time = 180f;
+    public float Phase1_life = 1f;
+    public float Phase2_life = 2f;
+    public float Phase3_life = 3f;
+    public float Phase4_life = 4f;
+    public float Phase5_life = 5f;
 
     [Header("Rival and big boss")]
     public GameObject[] Rival = new GameObject[10];

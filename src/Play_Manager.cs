@@ -29,6 +29,7 @@ public class Play_Manager : MonoBehaviour
 
     public System.SecureInt64 Score;
     public int EnemyKillExp;
+    public int KillBonus;
     public float SurviveTime;
 
     public int BossGaugeCount;
@@ -71,8 +72,10 @@ public class Play_Manager : MonoBehaviour
     {
     }
 
+    /// <summary>Each kill that calls it (Enemy0_AI, the bosses) raises the round's kill bonus.</summary>
     public void KillBonusUp()
     {
+        KillBonus = KillBonus + 1;
     }
 
     public void BigBossClear()
