@@ -5,12 +5,14 @@ using Xunit;
 public class PlayTests : GameTest
 {
     /// <summary>Loads the Play scene after the Logo scene (its persistent objects) and runs past the
-    /// loading cover so the round has started. Past the tutorial unless a test saved "tutorial".</summary>
+    /// loading cover so the round has started. Past the tutorial unless a test saved "tutorial".
+    /// The enemy spawners stay off, so that no enemy comes in the way.</summary>
     public static void StartRound()
     {
         if (!ObscuredPrefs.HasKey("tutorial")) ObscuredPrefs.SetInt("tutorial", 13);
         Engine.LoadScene(Scenes.Logo);
         Engine.LoadScene(Scenes.Play);
+        foreach (Transform spawner in GameObject.Find("Enemy_Spawn").transform) spawner.gameObject.SetActive(false);
         Engine.Run(1.6f);
     }
 
