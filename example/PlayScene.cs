@@ -7,31 +7,10 @@ public static partial class Scenes
 {
     static partial void PlayCore()
     {
-        var gmObj = Make("GameManager", null, "Play_Manager");
-        gmObj.AddComponent<AudioSource>();
-        var gm = gmObj.AddComponent<Play_Manager>();
-        var life = Make("Life");
-        gm.Life1 = Make<UISprite>("Life1", life.transform).gameObject;
-        gm.Life2 = Make<UISprite>("Life2", life.transform).gameObject;
-        gm.Life3 = Make<UISprite>("Life3", life.transform).gameObject;
-        gm.Life4 = Make<UISprite>("Life4", life.transform).gameObject;
-        gm.Life5 = Make<UISprite>("Life5", life.transform).gameObject;
-        gm.GoldT = Make<UILabel>("Gold_Text");
-        gm.BulletLabel = Make<UILabel>("Bullet_Text");
-        gm.Bullet = 30;
-        gm.bulletmax = 50;
-        gm.Item_Bullet = 10;
-        gm.EnemyDamage = 1;
-        gm.Hit_Text = Make("Hit_Text");
-        gm.Hit_Text.SetActive(false);
-        gm.ReLoad_Text = Make("ReLoad_Text");
-        gm.ReLoad_Text.SetActive(false);
+        var gm = Round<PC_Ctrl>();
+        var gmObj = gm.gameObject;
 
         Make<AudioSource>("BGM");
-        var loader = Make<Play_Tutorial_LoadMgr>("Loading");
-        loader.GameManager = gmObj;
-        loader.Loading_Screen = Make<UISprite>("Loading_Screen", loader.transform).gameObject;
-
         var stage = Make<StageDeadLine_Manager>("StageDeadLine_Manager");
         stage.GM = gmObj;
         stage.Stage_Pos = Make("Stage_Pos");
@@ -63,29 +42,7 @@ public static partial class Scenes
         stage.Obstacle_ModeSet1 = Blanks("Obstacle_ModeSet1", 1, false);
         stage.Obstacle_ModeSet2 = Blanks("Obstacle_ModeSet2", 1, false);
 
-        var bonus = Make("BoosterBonus", null, "BoosterBonus");
-        bonus.AddComponent<ParticleSystem>();
-        bonus.AddComponent<Play_BoosterBullet_Manager>();
         Make("Enemy_Spawn");
-        Make("Booster");
-        Make<ParticleSystem>("Bound_Eff");
-        Make<RenderCamera>("Screenshot");
-        var camera = Make("Main Camera", null, "MainCamera");
-        camera.transform.position = new Vector3(0, 20, -10);
-        camera.AddComponent<Camera>();
-        camera.AddComponent<CameraFollow>();
-
-        var pc = Make("PC", null, "Now_Player");
-        var mesh = Make<PC_turn>("Gacha_Mesh", pc.transform).gameObject;
-        pc.AddComponent<Rigidbody>();
-        pc.AddComponent<BoxCollider>();
-        var ctrl = pc.AddComponent<PC_Ctrl>();
-        ctrl.Gacha_Mesh = mesh;
-        ctrl.Life = 3;
-        ctrl._MoveSpeed = 5;
-        ctrl._RotationSpeed = 90;
-        // The bounce pushes the craft back from the line it hit.
-        ctrl.DeadLineBounce_Force = -300;
 
         // Back key: the lobby button (the play scene reads no lobby window, so its Game_Manager is blank).
         var close = Make<GameCloseMenu>("GameCloseMenu");
@@ -98,6 +55,59 @@ public static partial class Scenes
 
         Pickup("Coin", new Vector3(0, 0, 3));
         Pickup("Item_Bullet", new Vector3(0, 0, 6));
+    }
+
+    /// <summary>What a round needs in the Play and the Tutorial scene: the manager on "GameManager",
+    /// the loading cover that starts the round, the craft (a T) and what the craft looks up.</summary>
+    static Play_Manager Round<T>() where T : PC_Ctrl
+    {
+        var gmObj = Make("GameManager", null, "Play_Manager");
+        gmObj.AddComponent<AudioSource>();
+        var gm = gmObj.AddComponent<Play_Manager>();
+        var life = Make("Life");
+        gm.Life1 = Make<UISprite>("Life1", life.transform).gameObject;
+        gm.Life2 = Make<UISprite>("Life2", life.transform).gameObject;
+        gm.Life3 = Make<UISprite>("Life3", life.transform).gameObject;
+        gm.Life4 = Make<UISprite>("Life4", life.transform).gameObject;
+        gm.Life5 = Make<UISprite>("Life5", life.transform).gameObject;
+        gm.GoldT = Make<UILabel>("Gold_Text");
+        gm.BulletLabel = Make<UILabel>("Bullet_Text");
+        gm.Bullet = 30;
+        gm.bulletmax = 50;
+        gm.Item_Bullet = 10;
+        gm.EnemyDamage = 1;
+        gm.Hit_Text = Make("Hit_Text");
+        gm.Hit_Text.SetActive(false);
+        gm.ReLoad_Text = Make("ReLoad_Text");
+        gm.ReLoad_Text.SetActive(false);
+
+        var loader = Make<Play_Tutorial_LoadMgr>("Loading");
+        loader.GameManager = gmObj;
+        loader.Loading_Screen = Make<UISprite>("Loading_Screen", loader.transform).gameObject;
+
+        var bonus = Make("BoosterBonus", null, "BoosterBonus");
+        bonus.AddComponent<ParticleSystem>();
+        bonus.AddComponent<Play_BoosterBullet_Manager>();
+        Make("Booster");
+        Make<ParticleSystem>("Bound_Eff");
+        Make<RenderCamera>("Screenshot");
+        var camera = Make("Main Camera", null, "MainCamera");
+        camera.transform.position = new Vector3(0, 20, -10);
+        camera.AddComponent<Camera>();
+        camera.AddComponent<CameraFollow>();
+
+        var pc = Make("PC", null, "Now_Player");
+        var mesh = Make<PC_turn>("Gacha_Mesh", pc.transform).gameObject;
+        pc.AddComponent<Rigidbody>();
+        pc.AddComponent<BoxCollider>();
+        var ctrl = pc.AddComponent<T>();
+        ctrl.Gacha_Mesh = mesh;
+        ctrl.Life = 3;
+        ctrl._MoveSpeed = 5;
+        ctrl._RotationSpeed = 90;
+        // The bounce pushes the craft back from the line it hit.
+        ctrl.DeadLineBounce_Force = -300;
+        return gm;
     }
 
     /// <summary>Blank prefabs name0..name(count-1); a boundary set is a square of "DeadLine" walls
