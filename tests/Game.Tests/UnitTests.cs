@@ -26,6 +26,7 @@ public class UnitTests : GameTest
         data.DefenseUnitLife = data.protectUnitLife = data.cannonUnitLife = 2;
         data.protectSecond = data.cannonProtectTime = 10;
         Engine.LoadScene(Scenes.Play);
+        foreach (Transform spawner in GameObject.Find("Enemy_Spawn").transform) spawner.gameObject.SetActive(false);
         Engine.Run(1.6f);
     }
 
