@@ -35,6 +35,7 @@ public class Play_Manager : MonoBehaviour
     public float BossGaugeNow;
     public bool BossOn;
     public BossDirection BossDirection;
+    public int RivalNum;
 
     public UISprite MissionTarget_LifeUI;
     public GameObject MissionTarget_OBJ;
@@ -77,18 +78,42 @@ public class Play_Manager : MonoBehaviour
 
     public void BigBossClear()
     {
+        ChallengeClear();
     }
 
     public void BigBossModeNext()
     {
+        FindObjectOfType<GameMode_Manager>().Make_BigBossMode();
     }
 
     public void RivalNext()
     {
+        RivalNum = RivalNum + 1;
+        if (RivalNum > Data_Singleton.instance.RivalLenth)
+        {
+            ChallengeClear();
+        }
+        else
+        {
+            Instantiate(Data_Singleton.instance.Rival[RivalNum], new Vector3(0, 3.77f, 20), Quaternion.Euler(0, -180, 0));
+        }
     }
 
     public void RivalModeNext()
     {
+        FindObjectOfType<GameMode_Manager>().Make_RivalMode();
+    }
+
+    /// <summary>The challenge round is won: the gold reward is kept, the next stage opens and is saved, and the round ends.</summary>
+    public void ChallengeClear()
+    {
+        if (Data_Singleton.instance.ChallengeClear_BonusTypeGold)
+        {
+            Gold = Gold + Data_Singleton.instance.ChallengeClear_BonusGold;
+        }
+        Data_Singleton.instance.ChallengeStage_Clear = Data_Singleton.instance.ChallengeStageNow + 1;
+        ObscuredPrefs.SetInt("ChallengeStage_Clear", Data_Singleton.instance.ChallengeStage_Clear);
+        GameOver();
     }
 
     public void protectClear()

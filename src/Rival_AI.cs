@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class Rival_AI : MonoBehaviour {
 
@@ -54,6 +55,11 @@ public class Rival_AI : MonoBehaviour {
 	bool HitType;
 	public DestorySound_Type DestorySoundType;
 
+	public GameObject BossModeling;
+	public Material Base;
+	public Texture Normal;
+	public Texture Hit;
+
 	float LifeReset;
 
 	void OnDisable()
@@ -99,6 +105,8 @@ public class Rival_AI : MonoBehaviour {
 		}
 
 		baseSpeed = Speed;
+
+		Base = BossModeling.GetComponent<Renderer>().material;
 
 		if(Data_Singleton.instance.GameMode == 3)
 		{
@@ -241,6 +249,15 @@ public class Rival_AI : MonoBehaviour {
 			transform.Translate (Vector3.forward * Speed * Time.deltaTime);
 		}
 		
+	}
+
+	public IEnumerator HitEff()
+	{
+		Base.mainTexture = Hit;
+		HitType = true;
+		yield return new WaitForSeconds(0.1f);
+		Base.mainTexture = Normal;
+		HitType = false;
 	}
 
 	void Damage_Effect()
