@@ -148,16 +148,20 @@ public class Play_Manager : MonoBehaviour
 
     public void BigBossClear()
     {
+        BossKillExp = BossKillExp + 1;
         ChallengeClear();
     }
 
     public void BigBossModeNext()
     {
+        BossKillExp = BossKillExp + 1;
         FindObjectOfType<GameMode_Manager>().Make_BigBossMode();
     }
 
+    /// <summary>A challenge rival is beaten: the stage's next rival comes, or after the last the round is won.</summary>
     public void RivalNext()
     {
+        BossKillExp = BossKillExp + 1;
         RivalNum = RivalNum + 1;
         if (RivalNum > Data_Singleton.instance.RivalLenth)
         {
@@ -171,18 +175,18 @@ public class Play_Manager : MonoBehaviour
 
     public void RivalModeNext()
     {
+        BossKillExp = BossKillExp + 1;
         FindObjectOfType<GameMode_Manager>().Make_RivalMode();
     }
 
-    /// <summary>The challenge round is won: the gold reward is kept, the next stage opens and is saved, and the round ends.</summary>
+    /// <summary>The challenge round is won: the gold reward is added, the next stage opens (saved), and the round ends with its results saved.</summary>
     public void ChallengeClear()
     {
         if (Data_Singleton.instance.ChallengeClear_BonusTypeGold)
         {
             Gold = Gold + Data_Singleton.instance.ChallengeClear_BonusGold;
         }
-        Data_Singleton.instance.ChallengeStage_Clear = Data_Singleton.instance.ChallengeStageNow + 1;
-        ObscuredPrefs.SetInt("ChallengeStage_Clear", Data_Singleton.instance.ChallengeStage_Clear);
+        Data_Singleton.instance.ChallengeStage_Win();
         GameOver();
     }
 
