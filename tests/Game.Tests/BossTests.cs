@@ -57,6 +57,7 @@ public class BossTests : GameTest
         Engine.Run(1.6f);
         var boss = Find<EnemyBoss_AI>("Boss");
         var missile = Find<EnemyBoss_Bullet_SideMissile>("SideMissile").Missile;
+        PC_Ctrl.pc_ctrl.transform.position = new Vector3(50, 0, 0); // out of the shots' way
         Engine.Run(1f);
         Assert.Null(missile.transform.parent);
         var from = missile.transform.position;
