@@ -32,8 +32,7 @@ namespace Ntp
                     socket.Send(Answer(DateTime.UtcNow), 48, from);
                 }
             }
-            catch (SocketException) { }
-            catch (ObjectDisposedException) { }
+            catch (Exception) { }   // closed: the responder ends
         }
 
         /// <summary>A server reply (mode 4, version 3) carrying the given UTC time.</summary>

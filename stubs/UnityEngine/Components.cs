@@ -121,9 +121,16 @@ namespace UnityEngine
     {
         public bool enabled = true;
         Material[] mats = { new Material() };
-        public Material material { get => mats[0]; set => mats[0] = value; }
+        [NonSerialized] bool ownMaterials;
+        /// <summary>As in Unity, the first use of material(s) gives this renderer its own copies.</summary>
+        public Material material { get => Own()[0]; set => Own()[0] = value; }
         public Material sharedMaterial { get => mats[0]; set => mats[0] = value; }
-        public Material[] materials { get => mats; set => mats = value; }
+        public Material[] materials { get => Own(); set { mats = value; ownMaterials = true; } }
+        Material[] Own()
+        {
+            if (!ownMaterials) { mats = mats.Select(m => m == null ? null : new Material(m)).ToArray(); ownMaterials = true; }
+            return mats;
+        }
         public Material[] sharedMaterials { get => mats; set => mats = value; }
         public bool isVisible => enabled && gameObject.activeInHierarchy;
         public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
