@@ -109,8 +109,8 @@ public class Bullet2_GuidedMissile : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Pooled reuse: clears the previous target and resets both speeds to their minimums, so each
-	/// launch starts slow.
+	/// Pooled reuse: clears the previous target and resets both speeds to their minimums and the
+	/// homing timer, so each launch starts slow and flies its full time.
 	/// </summary>
 	void OnEnable(){
 		if(Target != null){
@@ -120,6 +120,7 @@ public class Bullet2_GuidedMissile : MonoBehaviour {
 		Speed = SpeedMin;
 		HomingTurnSpeed = HomingSpeedMin;
 		HomingT = false;
+		Timer = 0;
 
 	}
 }
