@@ -1,3 +1,4 @@
+using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 
 /// <summary>
@@ -27,6 +28,7 @@ public class Data_Singleton : MonoBehaviour
     public int GameMode;
     public bool didDayGift;
     public bool Loading_Mode;
+    public bool Shop_Purchaser_Restore;
 
     [Header("Challenge")]
     public int ChallengeStage_Clear;
@@ -43,16 +45,18 @@ public class Data_Singleton : MonoBehaviour
     [Header("Enemies")]
     public float EnemyLife;
     public float EnemyPower;
-    public float Phase1_time;
-    public float Phase2_time;
-    public float Phase3_time;
-    public float Phase4_time;
-    public float Phase5_time;
-    public float Phase1_life;
-    public float Phase2_life;
-    public float Phase3_life;
-    public float Phase4_life;
-    public float Phase5_life;
+    // Enemy_AI_Circle: an enemy that comes back from its pool after PhaseN_time seconds of play
+    // gets PhaseN_life more life.
+    public float Phase1_time = 30f;
+    public float Phase2_time = 60f;
+    public float Phase3_time = 90f;
+    public float Phase4_time = 120f;
+    public float Phase5_time = 180f;
+    public float Phase1_life = 1f;
+    public float Phase2_life = 2f;
+    public float Phase3_life = 3f;
+    public float Phase4_life = 4f;
+    public float Phase5_life = 5f;
 
     [Header("Rival and big boss")]
     public GameObject[] Rival = new GameObject[10];
@@ -77,5 +81,13 @@ public class Data_Singleton : MonoBehaviour
     {
         instance = this;
         lang = Application.systemLanguage.ToString();
+        ChallengeStage_Clear = ObscuredPrefs.GetInt("ChallengeStage_Clear", 1);
+    }
+
+    /// <summary>A won challenge round: the next stage becomes the current one (103 = all done), saved.</summary>
+    public void ChallengeStage_Win()
+    {
+        ChallengeStage_Clear++;
+        ObscuredPrefs.SetInt("ChallengeStage_Clear", ChallengeStage_Clear);
     }
 }
