@@ -340,6 +340,8 @@ public class PC_Ctrl : MonoBehaviour
     {
         BoosterMode = true;
         Booster_Obj.gameObject.SetActive(true);
+        // The craft's guns hold fire while it boosts and start again after it.
+        BroadcastMessage("StopFire", SendMessageOptions.DontRequireReceiver);
         Invoke("BoosterMode_Off", 2f);
     }
 
@@ -347,6 +349,7 @@ public class PC_Ctrl : MonoBehaviour
     {
         BoosterMode = false;
         Booster_Obj.gameObject.SetActive(false);
+        BroadcastMessage("ReStart_Fire_Booster", SendMessageOptions.DontRequireReceiver);
     }
 
     public void Gold_Get()

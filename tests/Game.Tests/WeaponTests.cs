@@ -1,0 +1,169 @@
+// J19: the player's weapons in the Play scene as the example builds it.
+using System.Linq;
+using CodeStage.AntiCheat.ObscuredTypes;
+using UnityEngine;
+using Xunit;
+
+public class WeaponTests : GameTest
+{
+    Play_Manager gm;
+    Transform player;
+
+    void Play()
+    {
+        ObscuredPrefs.SetInt("tutorial", 13);
+        Engine.LoadScene(Scenes.Logo);
+        Engine.LoadScene(Scenes.Play);
+        Engine.Frame();
+        gm = Find<Play_Manager>("GameManager");
+        player = GameObject.FindWithTag("Now_Player").transform;
+        // Only the test's targets: the craft holds still, facing open ground, and no enemies come.
+        PC_Ctrl.pc_ctrl.enabled = false;
+        player.rotation = Quaternion.Euler(0, 90, 0);
+        foreach (Transform spawner in GameObject.Find("Enemy_Spawn").transform) spawner.gameObject.SetActive(false);
+    }
+
+    /// <summary>Gives the craft another weapon set of those under the player.</summary>
+    GameObject Weapon(string name)
+    {
+        player.Find("Bullet1_Fire").gameObject.SetActive(false);
+        var kit = player.Find(name).gameObject;
+        kit.SetActive(true);
+        return kit;
+    }
+
+    static GameObject Enemy(Vector3 at)
+    {
+        var enemy = Scenes.Make("Enemy", null, "Enemy");
+        enemy.AddComponent<BoxCollider>();
+        enemy.AddComponent<Rigidbody>();
+        enemy.transform.position = at;
+        return enemy;
+    }
+
+    /// <summary>Runs frames until the pool has a bullet out; returns the bullets out.</summary>
+    static GameObject[] Fired(Bullet3_ObjectPool_LockOn pool)
+    {
+        for (int i = 0; i < 200 && (pool.pooledObjects == null || !pool.pooledObjects.Any(b => b.activeSelf)); i++) Engine.Frame();
+        return pool.pooledObjects.Where(b => b.activeSelf).ToArray();
+    }
+
+    [Fact]
+    public void LauncherSpendsABulletPerCycleAtItsMuzzlesStopsAtZeroAndStartsAgain()
+    {
+        ObscuredPrefs.SetFloat("lvPow", 5);
+        Play();
+        var gun = GameObject.Find("Bullet1_Fire");
+        var pool = gun.GetComponent<Bullet1_ObjectPool>();
+        gm.Bullet = 2;
+
+        var shots = Fired(pool);
+        Assert.Equal(1, gm.Bullet);
+        Assert.Equal(new[] { gun.transform.Find("FirePosition1").position, gun.transform.Find("FirePosition2").position },
+            shots.Select(b => b.transform.position));
+        Engine.Frame();
+        Assert.Equal(1.5f, shots[0].GetComponent<Bullet_Power>().Power, 3);
+
+        gm.Bullet = 0;
+        Engine.Run(4f);
+        Assert.DoesNotContain(pool.pooledObjects, b => b.activeSelf);
+
+        gm.Bullet = 3;
+        Assert.NotEmpty(Fired(pool));
+        Assert.Equal(2, gm.Bullet);
+    }
+
+    [Fact]
+    public void TheCraftsGunHoldsFireWhileItBoostsAndStartsAgainAfter()
+    {
+        Play();
+        var ammo = gm.Bullet;
+        PC_Ctrl.pc_ctrl.BoosterMode_On();
+
+        Engine.Run(2.8f);
+        Assert.Equal(ammo, gm.Bullet);
+        Engine.Run(0.2f);
+        Assert.Equal(ammo - 1, gm.Bullet);
+    }
+
+    [Fact]
+    public void BulletLosesLifeOnAnEnemyAndGoesBackToItsPoolAtZero()
+    {
+        Play();
+        var bullet = Fired(GameObject.Find("Bullet1_Fire").GetComponent<Bullet1_ObjectPool>())[0].GetComponent<Bullet1>();
+        Enemy(bullet.transform.position + bullet.transform.forward * 2);
+        Enemy(bullet.transform.position + bullet.transform.forward * 4);
+
+        Engine.Run(0.3f);
+        Assert.True(bullet.gameObject.activeSelf);
+        Assert.Equal(1, bullet.Bullet_Life);
+        Engine.Run(0.2f);
+        Assert.False(bullet.gameObject.activeSelf);
+        Assert.Equal(2, bullet.Bullet_Life);
+    }
+
+    [Fact]
+    public void GuidedMissileHomesOnItsTargetAndAReusedOneFliesAgain()
+    {
+        Play();
+        var pool = Weapon("Bullet1_Fire2").GetComponent<Bullet1_ObjectPool2>();
+        var missile = Fired(pool)[0].GetComponent<Bullet2_GuidedMissile>();
+        var target = Enemy(player.position + player.right * 100).transform;
+        missile.Target = target;
+        missile.Homing = true;
+
+        Engine.Run(1f);
+        Assert.True(Vector3.Angle(missile.transform.forward, target.position - missile.transform.position) < 20);
+        Engine.Run(1.2f);
+        Assert.False(missile.gameObject.activeSelf);
+
+        for (int i = 0; i < 100 && !missile.gameObject.activeSelf; i++) Engine.Frame();
+        var launched = missile.transform.position;
+        Engine.Run(0.2f);
+        Assert.True(missile.gameObject.activeSelf);
+        Assert.NotEqual(launched, missile.transform.position);
+    }
+
+    [Fact]
+    public void LockOnTurretFiresAtATargetInRange()
+    {
+        Play();
+        Weapon("Bullet3_LockOn_Make");
+        var turret = Object.FindObjectOfType<Bullet3_LockOn>();
+        var enemy = Enemy(player.position + new Vector3(3, 0, 3));
+        var ammo = gm.Bullet;
+
+        Engine.Run(0.8f);
+        Assert.Same(enemy.transform, turret.Target);
+        Assert.True(Vector3.Angle(turret.transform.forward, enemy.transform.position - turret.transform.position) < 5);
+        Assert.NotEmpty(Fired(turret.GetComponent<Bullet3_ObjectPool_LockOn>()));
+        Assert.Equal(ammo - 1, gm.Bullet);
+    }
+
+    [Fact]
+    public void LaserStopsAtTheFirstEnemyItsRayHits()
+    {
+        Play();
+        Weapon("Bullet4_Laser_Make");
+        var laser = Object.FindObjectOfType<Bullet4_Laser>();
+        var near = Enemy(player.position + player.forward * 6);
+        Enemy(player.position + player.forward * 9);
+
+        Engine.Run(0.6f);
+        Assert.True(laser.FireOn);
+        Assert.True(Vector3.Distance(near.transform.position, laser.DamageSpot.transform.position) < 1e-3f);
+    }
+
+    [Fact]
+    public void BoomExplodesAndGoesBack()
+    {
+        Play();
+        var boom = Fired(Weapon("Bullet1_Fire3").GetComponent<Bullet1_ObjectPool3>())[0].GetComponent<Bullet6_Boom>();
+
+        Engine.Run(1.55f);
+        Assert.True(boom.Boom_Obj.activeSelf);
+        Assert.False(boom.Bullet_Obj.activeSelf);
+        Engine.Run(0.5f);
+        Assert.False(boom.gameObject.activeSelf);
+    }
+}
