@@ -11,6 +11,8 @@ public class EnemyTests : GameTest
     {
         Engine.LoadScene(Scenes.Logo);
         Engine.LoadScene(Scenes.Play);
+        // Only the tests' own hits: the craft's gun is off.
+        GameObject.Find("Bullet1_Fire").SetActive(false);
         Engine.Run(0.1f);
         gm = Find<Play_Manager>("GameManager");
     }
