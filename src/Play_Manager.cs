@@ -36,6 +36,7 @@ public class Play_Manager : MonoBehaviour
     public float BossGaugeNow;
     public bool BossOn;
     public BossDirection BossDirection;
+    public int RivalNum;
 
     public UISprite MissionTarget_LifeUI;
     public GameObject MissionTarget_OBJ;
@@ -151,18 +152,35 @@ public class Play_Manager : MonoBehaviour
 
     public void BigBossClear()
     {
+        BossKillExp = BossKillExp + 1;
+        ChallengeClear();
     }
 
     public void BigBossModeNext()
     {
+        BossKillExp = BossKillExp + 1;
+        FindObjectOfType<GameMode_Manager>().Make_BigBossMode();
     }
 
+    /// <summary>A challenge rival is beaten: the stage's next rival comes, or after the last the round is won.</summary>
     public void RivalNext()
     {
+        BossKillExp = BossKillExp + 1;
+        RivalNum = RivalNum + 1;
+        if (RivalNum > Data_Singleton.instance.RivalLenth)
+        {
+            ChallengeClear();
+        }
+        else
+        {
+            Instantiate(Data_Singleton.instance.Rival[RivalNum], new Vector3(0, 3.77f, 20), Quaternion.Euler(0, -180, 0));
+        }
     }
 
     public void RivalModeNext()
     {
+        BossKillExp = BossKillExp + 1;
+        FindObjectOfType<GameMode_Manager>().Make_RivalMode();
     }
 
     /// <summary>The challenge round is won: the gold reward is added, the next stage opens (saved), and the round ends with its results saved.</summary>
