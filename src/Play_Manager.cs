@@ -242,6 +242,8 @@ public class Play_Manager : MonoBehaviour
         }
     }
 
+    /// <summary>The shop's no-ads purchase in the play scene: the caller has saved "noads"; the play
+    /// scene shows no ad offer to hide.</summary>
     public void RemoveADS()
     {
     }
