@@ -35,7 +35,7 @@ public class ChallengeTests : GameTest
         Assert.Equal("生存", Part(2, "Stage_GoalUI").GetComponent<UILabel>().text);
         Assert.True(Part(1, "GiftIcon").activeSelf);
         Assert.False(Part(1, "Stage_GoalUI").activeSelf);
-        Assert.Equal(102, GameObject.Find("Challange_Root").transform.childCount - 5); // the strip's slots
+        Assert.Equal(102, GameObject.Find("Challange_Root").transform.childCount - 9); // the strip's slots
         Assert.Empty(Errors);
     }
 
@@ -43,8 +43,8 @@ public class ChallengeTests : GameTest
     public void AfterTheLastStageTheLastEntryTellsOfAnUpdate()
     {
         OpenChallenges(103);
-        Assert.Equal("Update coming soon", Part(5, "Stage_GoalUI").GetComponent<UILabel>().text);
-        Assert.Equal("All challenges cleared", Part(5, "RecommandedLv").GetComponent<UILabel>().text);
+        Assert.Equal("Update coming soon", Part(9, "Stage_GoalUI").GetComponent<UILabel>().text);
+        Assert.Equal("All challenges cleared", Part(9, "RecommandedLv").GetComponent<UILabel>().text);
     }
 
     [Fact]
@@ -61,6 +61,22 @@ public class ChallengeTests : GameTest
         dummy.localPosition = new Vector3(-28000, 0, 0);
         GameObject.Find("Challenge_Right").SendMessage("OnClick");
         Assert.Equal(-28000f, dummy.localPosition.x);
+    }
+
+    /// <summary>The goal entry's stage prefabs are placed by the play scene's stage builder, goal and all.</summary>
+    [Fact]
+    public void TheGoalEntryPlaysARoundThatTheCraftWinsAtTheGoal()
+    {
+        ObscuredPrefs.SetInt("Play_Heart", 1);
+        OpenChallenges(8);
+        GameObject.Find("ChallengeButton").SendMessage("OnClick");
+        Engine.Frame();
+        foreach (Transform spawner in GameObject.Find("Enemy_Spawn").transform) spawner.gameObject.SetActive(false);
+        Engine.Run(2f);
+        PC_Ctrl.PC_Transfrom.position = GameObject.Find("Goal").transform.position;
+        Engine.Frame();
+        Assert.Equal(9, ObscuredPrefs.GetInt("ChallengeStage_Clear"));
+        Assert.Empty(Errors);
     }
 
     [Fact]
