@@ -12,13 +12,10 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         ObscuredInt(int v) { value = v; }
         public static implicit operator ObscuredInt(int v) => new ObscuredInt(v);
         public static implicit operator int(ObscuredInt o) => o.value;
-        public static ObscuredInt operator ++(ObscuredInt o) => new ObscuredInt(o.value + 1);
-        public static ObscuredInt operator --(ObscuredInt o) => new ObscuredInt(o.value - 1);
         public bool Equals(ObscuredInt o) => value == o.value;
         public override bool Equals(object o) => o is ObscuredInt i && Equals(i);
         public override int GetHashCode() => value.GetHashCode();
         public override string ToString() => value.ToString();
-        public string ToString(string format) => value.ToString(format);
     }
 
     public struct ObscuredLong : IEquatable<ObscuredLong>
@@ -27,8 +24,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         ObscuredLong(long v) { value = v; }
         public static implicit operator ObscuredLong(long v) => new ObscuredLong(v);
         public static implicit operator long(ObscuredLong o) => o.value;
-        public static ObscuredLong operator ++(ObscuredLong o) => new ObscuredLong(o.value + 1);
-        public static ObscuredLong operator --(ObscuredLong o) => new ObscuredLong(o.value - 1);
         public bool Equals(ObscuredLong o) => value == o.value;
         public override bool Equals(object o) => o is ObscuredLong i && Equals(i);
         public override int GetHashCode() => value.GetHashCode();
@@ -41,13 +36,10 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         ObscuredFloat(float v) { value = v; }
         public static implicit operator ObscuredFloat(float v) => new ObscuredFloat(v);
         public static implicit operator float(ObscuredFloat o) => o.value;
-        public static ObscuredFloat operator ++(ObscuredFloat o) => new ObscuredFloat(o.value + 1);
-        public static ObscuredFloat operator --(ObscuredFloat o) => new ObscuredFloat(o.value - 1);
         public bool Equals(ObscuredFloat o) => value.Equals(o.value);
         public override bool Equals(object o) => o is ObscuredFloat f && Equals(f);
         public override int GetHashCode() => value.GetHashCode();
         public override string ToString() => value.ToString();
-        public string ToString(string format) => value.ToString(format);
     }
 
     public struct ObscuredBool : IEquatable<ObscuredBool>
@@ -97,6 +89,5 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static bool HasKey(string key) => PlayerPrefs.HasKey(key);
         public static void DeleteKey(string key) => PlayerPrefs.DeleteKey(key);
         public static void DeleteAll() => PlayerPrefs.DeleteAll();
-        public static void Save() => PlayerPrefs.Save();
     }
 }

@@ -24,10 +24,6 @@ public static class Localization
         }
     }
 
-    public static string[] knownLanguages { get { Load(); return languages; } }
-
-    public static bool Exists(string key) { Load(); return table.ContainsKey(key); }
-
     public static string Get(string key)
     {
         Load();

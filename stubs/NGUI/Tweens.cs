@@ -11,7 +11,6 @@ public abstract class UITweener : MonoBehaviour
     public bool ignoreTimeScale = true;
     public float delay;
     public float duration = 1f;
-    public int tweenGroup;
     float elapsed;
     bool forward = true;
 
@@ -46,8 +45,6 @@ public abstract class UITweener : MonoBehaviour
         Sample(0f);
     }
 
-    public void PlayForward() => Play(true);
-    public void PlayReverse() => Play(false);
     public void Play(bool playForward)
     {
         forward = playForward;

@@ -5,8 +5,6 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
     public Color color = Color.white;
-    public int depth;
-    public int width = 100, height = 100;
     public float alpha { get => color.a; set => color.a = value; }
 }
 
@@ -80,11 +78,9 @@ public class UICamera : MonoBehaviour
 
     public class MouseOrTouch
     {
-        public Vector2 pos, delta;
         public ClickNotification clickNotification = ClickNotification.Always;
     }
 
     /// <summary>The touch being handled (the host sets it around the OnPress/OnDrag/OnClick it delivers).</summary>
     public static MouseOrTouch currentTouch = new MouseOrTouch();
-    public static Camera currentCamera;
 }

@@ -10,8 +10,6 @@ namespace System
         public static implicit operator long(SecureInt64 s) => s.value;
         public static explicit operator int(SecureInt64 s) => (int)s.value;
         public static SecureInt64 operator +(SecureInt64 a, SecureInt64 b) => new SecureInt64(a.value + b.value);
-        public static SecureInt64 operator -(SecureInt64 a, SecureInt64 b) => new SecureInt64(a.value - b.value);
-        public static SecureInt64 operator ++(SecureInt64 a) => new SecureInt64(a.value + 1);
         public bool Equals(SecureInt64 o) => value == o.value;
         public override bool Equals(object o) => o is SecureInt64 s && Equals(s);
         public override int GetHashCode() => value.GetHashCode();

@@ -2,7 +2,7 @@
 // namespaces; these are the types those namespaces hold that scripts could meet.
 namespace UnityEngine.UI
 {
-    public class Text : Behaviour { public string text; }
+    public class Text : Behaviour { }
 }
 
 namespace UnityEngine.Events

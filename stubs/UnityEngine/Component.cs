@@ -13,7 +13,6 @@ namespace UnityEngine
         public override string name { get => go != null ? go.name : base.name; set { if (go != null) go.name = value; else base.name = value; } }
         public string tag { get => go.tag; set => go.tag = value; }
 
-        public bool CompareTag(string t) => go.tag == t;
         public T GetComponent<T>() => go.GetComponent<T>();
         public Component GetComponent(Type type) => go.GetComponent(type);
         public Component GetComponent(string type) => go.GetComponent(type);
@@ -24,14 +23,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.SendMessage(methodName, value, options);
         public void SendMessage(string methodName, SendMessageOptions options) => go.SendMessage(methodName, null, options);
         public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.BroadcastMessage(methodName, value, options);
-
-        public Renderer renderer => GetComponent<Renderer>();
-        public Rigidbody rigidbody => GetComponent<Rigidbody>();
-        public Collider collider => GetComponent<Collider>();
-        public AudioSource audio => GetComponent<AudioSource>();
-        public Animation animation => GetComponent<Animation>();
-        public Camera camera => GetComponent<Camera>();
-        public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
     }
 
     public class Behaviour : Component
@@ -47,13 +38,11 @@ namespace UnityEngine
                 if (gameObject != null && gameObject.activeInHierarchy && !destroyed) Engine.EnabledChanged(this, value);
             }
         }
-        public bool isActiveAndEnabled => enabledValue && gameObject.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
     {
         [NonSerialized] internal bool awoken, started;
-        public bool useGUILayout = true;
 
         public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1f);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
@@ -75,8 +64,6 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutines(this, c => c.root == routine);
         public void StopCoroutine(Coroutine routine) => Engine.StopCoroutines(this, c => c == routine);
         public void StopAllCoroutines() => Engine.StopCoroutines(this, c => true);
-
-        public static void print(object message) => Debug.Log(message);
     }
 
     public class YieldInstruction { }
@@ -85,24 +72,6 @@ namespace UnityEngine
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
-    public sealed class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        readonly float until;
-        public WaitForSecondsRealtime(float time) { until = Time.realtimeSinceStartup + time; }
-        public override bool keepWaiting => Time.realtimeSinceStartup < until;
-    }
-
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public void Reset() { }
     }
 
     public sealed class Coroutine : YieldInstruction

@@ -14,12 +14,7 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
-        public GameObject(string name, params Type[] components) : this(name, false)
-        {
-            foreach (var t in components) AddComponent(t);
-        }
         internal GameObject(string name, bool prefab)
         {
             this.name = name;
@@ -45,7 +40,6 @@ namespace UnityEngine
                 return true;
             }
         }
-        [Obsolete] public bool active { get => activeInHierarchy; set => SetActive(value); }
 
         public void SetActive(bool value)
         {
@@ -55,8 +49,6 @@ namespace UnityEngine
             activeSelfValue = value;
             if (value && activeInHierarchy) Engine.Activated(this);
         }
-
-        public bool CompareTag(string t) => tag == t;
 
         internal void Attach(Component c)
         {
@@ -110,13 +102,8 @@ namespace UnityEngine
         public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
         public static GameObject FindGameObjectWithTag(string tag) => Engine.Objects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
         public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Objects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
-
-        public Renderer renderer => GetComponent<Renderer>();
-        public Rigidbody rigidbody => GetComponent<Rigidbody>();
-        public Collider collider => GetComponent<Collider>();
     }
 
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
     public enum Space { World, Self }
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 }

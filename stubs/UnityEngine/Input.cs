@@ -19,11 +19,8 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public Vector2 deltaPosition;
-        public float deltaTime;
-        public int tapCount;
         public TouchPhase phase;
     }
 
@@ -33,8 +30,6 @@ namespace UnityEngine
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         static List<Touch> touchList = new List<Touch>();
         public static Vector3 mousePosition;
-        public static bool multiTouchEnabled = true;
-        public static Vector3 acceleration;
 
         // ---- set by the host
         public static void SetKey(KeyCode key, bool pressed)
@@ -58,10 +53,7 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
-        public static bool anyKey => held.Count > 0;
-        public static bool anyKeyDown => down.Count > 0;
         public static float GetAxis(string name) => axes.TryGetValue(name, out var v) ? v : 0f;
-        public static float GetAxisRaw(string name) => Math.Sign(GetAxis(name));
         public static int touchCount => touchList.Count;
         public static Touch GetTouch(int index) => touchList[index];
         public static Touch[] touches => touchList.ToArray();

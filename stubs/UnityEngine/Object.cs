@@ -14,7 +14,6 @@ namespace UnityEngine
         internal bool destroyed;
 
         public virtual string name { get => objectName; set => objectName = value; }
-        public int GetInstanceID() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
 
         static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
         public static implicit operator bool(Object o) => !IsNull(o);
@@ -33,11 +32,6 @@ namespace UnityEngine
         {
             if (IsNull(obj)) return;
             Engine.ScheduleDestroy(obj, t);
-        }
-        public static void DestroyImmediate(Object obj)
-        {
-            if (IsNull(obj)) return;
-            Engine.DestroyNow(obj);
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -75,22 +69,6 @@ namespace UnityEngine
     /// <summary>Marks a field that Instantiate must not copy (as Unity leaves non-serialized state).</summary>
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class DisallowMultipleComponent : Attribute { }
 }

@@ -8,7 +8,6 @@ using System.Linq;
 namespace UnityEngine
 {
     public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-    public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
 
     public class Collider : Component
     {
@@ -61,10 +60,7 @@ namespace UnityEngine
     }
 
     /// <summary>Taken as a unit box scaled by its transform (the mesh's bounds).</summary>
-    public class MeshCollider : Collider
-    {
-        public bool convex;
-    }
+    public class MeshCollider : Collider { }
 
     public class Rigidbody : Component
     {
@@ -75,17 +71,10 @@ namespace UnityEngine
         public float angularDrag = 0.05f;
         public bool isKinematic;
         public bool useGravity = true;
-        public bool detectCollisions = true;
         public RigidbodyConstraints constraints;
         bool sleeping;
 
-        public Vector3 position { get => transform.position; set => transform.position = value; }
-        public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
-        public void MovePosition(Vector3 p) => transform.position = p;
-        public void MoveRotation(Quaternion r) => transform.rotation = r;
         public void WakeUp() => sleeping = false;
-        public void Sleep() => sleeping = true;
-        public bool IsSleeping() => sleeping;
 
         public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
         public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z), ForceMode.Force);
@@ -105,10 +94,6 @@ namespace UnityEngine
         public void AddRelativeForce(float x, float y, float z) => AddRelativeForce(new Vector3(x, y, z));
         public void AddRelativeForce(float x, float y, float z, ForceMode mode) => AddRelativeForce(new Vector3(x, y, z), mode);
         public void AddRelativeForce(Vector3 force, ForceMode mode) => AddForce(transform.TransformDirection(force), mode);
-        public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
-        {
-            if (!isKinematic) angularVelocity += mode == ForceMode.VelocityChange || mode == ForceMode.Impulse ? torque : torque * Time.fixedDeltaTime;
-        }
 
         internal void Integrate(float dt)
         {
@@ -139,7 +124,6 @@ namespace UnityEngine
         public Collider collider { get; internal set; }
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
-        public Rigidbody rigidbody => collider.attachedRigidbody;
         public Vector3 relativeVelocity { get; internal set; }
     }
 
@@ -147,18 +131,9 @@ namespace UnityEngine
     {
         public Collider collider { get; internal set; }
         public Transform transform => collider != null ? collider.transform : null;
-        public Rigidbody rigidbody => collider != null ? collider.attachedRigidbody : null;
         public Vector3 point { get; internal set; }
         public Vector3 normal { get; internal set; }
         public float distance { get; internal set; }
-    }
-
-    public struct LayerMask
-    {
-        public int value;
-        public static implicit operator int(LayerMask m) => m.value;
-        public static implicit operator LayerMask(int v) => new LayerMask { value = v };
-        public static int NameToLayer(string name) => name == "Default" ? 0 : -1;
     }
 
     public static class Physics
@@ -245,15 +220,6 @@ namespace UnityEngine
                 }
             }
             return hitInfo.collider != null;
-        }
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity)
-        {
-            var ray = new Ray(origin, direction);
-            var hits = new List<RaycastHit>();
-            foreach (var c in LiveColliders())
-                if (c.bounds.IntersectRay(ray, out var d) && d <= maxDistance)
-                    hits.Add(new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d), normal = -ray.direction });
-            return hits.ToArray();
         }
     }
 }
