@@ -17,12 +17,7 @@ public static partial class Scenes
         gm.MissionTarget_LifeUI = Make<UISprite>("MissionTarget_Life", gm.MissionTarget_OBJ.transform);
         gm.MissionTarget_OBJ.SetActive(false);
 
-        var gauge = Make<Play_Tutorial_SupportUnit>("SupportUnit");
-        gauge.BombUI = Make<UISprite>("SupportUnit_Gauge", gauge.transform);
-        gauge.Eff = Make("SupportUnit_Eff", gauge.transform);
-        gauge.Ready = new AnimationClip("Ready");
-        gauge.Stop = new AnimationClip("Stop");
-        gauge.StartTime = 10;
+        var gauge = SupportGauge(10);
         var units = Make("Support_Units");
         var unit = Make("Reinforcement", units.transform);
         unit.AddComponent<Rigidbody>();
@@ -124,5 +119,17 @@ public static partial class Scenes
         ai.ForwardMoveSpeed = speed;
         ai.RotationSpeed = 2f;
         return unit;
+    }
+
+    /// <summary>The support-unit gauge (the play scene's and the tutorial's), full after startTime seconds.</summary>
+    static Play_Tutorial_SupportUnit SupportGauge(int startTime)
+    {
+        var gauge = Make<Play_Tutorial_SupportUnit>("SupportUnit");
+        gauge.BombUI = Make<UISprite>("SupportUnit_Gauge", gauge.transform);
+        gauge.Eff = Make("SupportUnit_Eff", gauge.transform);
+        gauge.Ready = new AnimationClip("Ready");
+        gauge.Stop = new AnimationClip("Stop");
+        gauge.StartTime = startTime;
+        return gauge;
     }
 }

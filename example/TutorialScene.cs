@@ -30,12 +30,7 @@ public static partial class Scenes
         ai.phase1Time = 2;
         ai.phase1Direction = Play_Tutorial_Enemy.phase1_Direction.Left;
 
-        var gauge = Make<Play_Tutorial_SupportUnit>("SupportUnit");
-        gauge.BombUI = Make<UISprite>("SupportUnit_Gauge", gauge.transform);
-        gauge.Eff = Make("SupportUnit_Eff", gauge.transform);
-        gauge.Ready = new AnimationClip("Ready");
-        gauge.Stop = new AnimationClip("Stop");
-        gauge.StartTime = 5;
+        var gauge = SupportGauge(5);
         gauge.AnimationButtonOBJ = Button("SupportUnit_Button", gauge.gameObject, "Tutorial_Boom").gameObject;
         gauge.AnimationButtonOBJ.AddComponent<Animation>();
 
