@@ -5,7 +5,8 @@
 //
 // ACTION is one of:
 //   send:OBJECT:METHOD[:ARG]   send a message to the active object of that name (a button's OnClick,
-//                              OnMouseDown, or a script method); ARG, if given, is passed as a string
+//                              OnMouseDown, or a script method); ARG, if given, is passed as an int
+//                              when it is a whole number, otherwise as a string
 //   key:KEYCODE:down|up        press or release a key (Escape is the back key)
 //   pause | resume | quit      OnApplicationPause(true/false) or OnApplicationQuit to every script
 using System;
@@ -53,7 +54,7 @@ public static class Program
             case "send":
                 var go = GameObject.Find(p[1]);
                 if (go == null) Debug.LogWarning("[input] no active object named " + p[1]);
-                else go.SendMessage(p[2], p.Length > 3 ? p[3] : null, SendMessageOptions.DontRequireReceiver);
+                else go.SendMessage(p[2], p.Length > 3 ? Argument(p[3]) : null, SendMessageOptions.DontRequireReceiver);
                 break;
             case "key":
                 Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), p[1]), p[2] == "down");
@@ -64,4 +65,7 @@ public static class Program
             default: Debug.LogWarning("[input] unknown action " + action); break;
         }
     }
+
+    /// <summary>A whole number is passed as an int (e.g. the shop's Buy_Coin(int)), anything else as a string.</summary>
+    static object Argument(string text) => int.TryParse(text, out var n) ? (object)n : text;
 }

@@ -40,6 +40,8 @@ public class Lobby_UI_Gacha_Size : MonoBehaviour {
 				// Only the step from 0 to 1 happens here, so a second overlapping trigger cannot
 				// push CheckNum past 1.
 				CheckNum = CheckNum + 1;
+				// The centred entry is the lobby's chosen unit.
+				GameObject.FindGameObjectWithTag ("GameManager").GetComponent<Game_Manager> ().Selected_GachaNum = int.Parse (Gacha.GetComponent<Lobby_UI_Cacha_List_Setting> ().This_GachaNum);
 			}
 		}
 

@@ -2,7 +2,7 @@
 // the code run. Initialize hands the listener a controller holding the products added to the
 // builder. It answers unpaid: every purchase asked of it fails (PurchaseFailureReason
 // PaymentDeclined), unless a test's own call to UnityPurchasing.PayNext() lets the next one be
-// paid; a paid purchase reaches the listener's ProcessPurchase with a receipt.
+// paid; a paid purchase reaches the listener's ProcessPurchase (with no receipt).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,7 +38,7 @@ namespace UnityEngine.Purchasing
     public class Product
     {
         public ProductDefinition definition { get; }
-        public string receipt { get; internal set; }
+        public string receipt { get; }
         internal Product(ProductDefinition definition) { this.definition = definition; }
     }
 
@@ -77,7 +77,16 @@ namespace UnityEngine.Purchasing
 
     public interface IStoreController
     {
-        void InitiatePurchase(string productId);
+        ProductCollection products { get; }
+        void InitiatePurchase(Product product);
+    }
+
+    public class ProductCollection
+    {
+        readonly Dictionary<string, Product> byId = new Dictionary<string, Product>();
+        internal ProductCollection(List<ProductDefinition> definitions) { foreach (var d in definitions) byId[d.id] = new Product(d); }
+        /// <summary>The product of that general ID, or null.</summary>
+        public Product WithID(string id) => byId.TryGetValue(id, out var product) ? product : null;
     }
 
     public interface IExtensionProvider { }
@@ -99,25 +108,20 @@ namespace UnityEngine.Purchasing
         class Controller : IStoreController
         {
             readonly IStoreListener listener;
-            readonly Dictionary<string, Product> products = new Dictionary<string, Product>();
+            public ProductCollection products { get; }
 
             public Controller(IStoreListener listener, List<ProductDefinition> definitions)
             {
                 this.listener = listener;
-                foreach (var d in definitions) products[d.id] = new Product(d);
+                products = new ProductCollection(definitions);
             }
 
-            public void InitiatePurchase(string productId)
+            public void InitiatePurchase(Product product)
             {
                 bool paid = payNext;
                 payNext = false;
-                if (!products.TryGetValue(productId, out var product)) listener.OnPurchaseFailed(new Product(new ProductDefinition(productId, productId)), PurchaseFailureReason.ProductUnavailable);
-                else if (!paid) listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
-                else
-                {
-                    product.receipt = "{\"Store\":\"" + ConfigurationBuilder.Store + "\",\"TransactionID\":\"" + Guid.NewGuid() + "\",\"Payload\":\"\"}";
-                    listener.ProcessPurchase(new PurchaseEventArgs(product));
-                }
+                if (!paid) listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
+                else listener.ProcessPurchase(new PurchaseEventArgs(product));
             }
         }
     }

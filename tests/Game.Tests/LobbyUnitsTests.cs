@@ -61,9 +61,9 @@ public class LobbyUnitsTests : GameTest
         Assert.Equal("Gacha_Locked", Find<Renderer>("Gacha_6").material.name);
         Assert.Equal(1, Find<Lobby_UI_Gacha_Size>("Gacha_Slot1").CheckNum);
 
-        Find<Game_Manager>("GameManager").Selected_GachaNum = 60;
-        Engine.Frame();
-        Assert.Equal(GameObject.Find("Group3").transform.position.x, GameObject.Find("Now_GachaGroup").transform.position.x);
+        var gm = Find<Game_Manager>("GameManager");
+        Assert.Equal(1, gm.Selected_GachaNum);
+        Assert.Equal(GameObject.Find("Group1").transform.position.x, GameObject.Find("Now_GachaGroup").transform.position.x);
 
         var scroll = GameObject.Find("Gacha_List_Scroll").transform;
         Input.SetMouseButton(0, true);
@@ -73,6 +73,13 @@ public class LobbyUnitsTests : GameTest
         Input.SetAxis("Mouse X", -1);
         Engine.Run(1f);
         Assert.InRange(scroll.position.x, 4.9f, 5.1f);
+
+        // Unit 30 (x 58) scrolled into the centre becomes the chosen unit, in group 2.
+        Engine.Run(10.6f);
+        Input.SetMouseButton(0, false);
+        Engine.Run(3f);
+        Assert.Equal(30, gm.Selected_GachaNum);
+        Assert.Equal(GameObject.Find("Group2").transform.position.x, GameObject.Find("Now_GachaGroup").transform.position.x);
     }
 
     // J11

@@ -1,4 +1,3 @@
-using System.Reflection;
 using CodeStage.AntiCheat.ObscuredTypes;
 using CompleteProject;
 using UnityEngine;
@@ -23,48 +22,37 @@ public class ShopTests : GameTest
         loading.SetActive(true);
     }
 
-    IStoreController Store() =>
-        (IStoreController)typeof(Purchaser).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shop);
-
+    // J16
     [Fact]
-    public void BuyButtonsGrantTheirContent()
+    public void BuyButtonsAskTheStoreAndAnUnpaidBuyGrantsNothing()
     {
         OpenShop();
-        gm.Gold = 1000;
+        int gold = ObscuredPrefs.GetInt("Gold");
         shop.Buy_Coin(2);
-        Assert.Equal(6300, ObscuredPrefs.GetInt("Gold"));
-        Assert.Equal("6300", gm.GoldT.text);
+        Assert.Contains("Log: OnPurchaseFailed: FAIL. Product: '0aerosmash_coin2_', s: PaymentDeclined", Log);
+        Assert.Equal(gold, ObscuredPrefs.GetInt("Gold"));
+        Assert.Equal(gold, gm.Gold);
+        Assert.False(loading.activeSelf);
 
         gm.Selected_GachaNum = 5;
         shop.Gacha_Buy();
-        Assert.Equal(1, ObscuredPrefs.GetInt("Gacha_5"));
-        Assert.Equal(1, ObscuredPrefs.GetInt("BuySometing"));
-        Assert.False(loading.activeSelf);
-
-        shop.RemoveADS_Buy();
-        Assert.Equal(1, ObscuredPrefs.GetInt("noads"));
-        Assert.False(gm.NoADS.activeSelf);
-        Assert.False(gm.ShopNoADS.activeSelf);
-    }
-
-    [Fact]
-    public void TheStoreStartsWithTheShopAndAnUnpaidPurchaseFails()
-    {
-        OpenShop();
-        Assert.True((bool)typeof(Purchaser).GetMethod("IsInitialized", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shop, null));
-        Store().InitiatePurchase("0aerosmash_unit5_nonconsumable");
         Assert.Contains("Log: OnPurchaseFailed: FAIL. Product: '0aerosmash_unit5_', s: PaymentDeclined", Log);
-        Assert.False(loading.activeSelf);
+        shop.RemoveADS_Buy();
+        Assert.Contains("Log: OnPurchaseFailed: FAIL. Product: '0aerosmash_noads_', s: PaymentDeclined", Log);
+        Assert.False(ObscuredPrefs.HasKey("Gacha_5"));
+        Assert.False(ObscuredPrefs.HasKey("noads"));
+        Assert.True(gm.NoADS.activeSelf);
     }
 
     [Fact]
     public void APaidPurchaseWithAnUncheckedReceiptUnlocksNothing()
     {
         OpenShop();
+        gm.Selected_GachaNum = 5;
         UnityPurchasing.PayNext();
-        Store().InitiatePurchase("0aerosmash_unit5_nonconsumable");
+        shop.Gacha_Buy();
         Assert.Contains("Log: Invalid receipt, not unlocking content", Log);
-        Assert.Equal(0, ObscuredPrefs.GetInt("Gacha_5"));
+        Assert.False(ObscuredPrefs.HasKey("Gacha_5"));
         Assert.False(loading.activeSelf);
     }
 }
