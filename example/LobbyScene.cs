@@ -11,6 +11,7 @@ public static partial class Scenes
         gm.gameObject.AddComponent<TweenManager>();
         gm.GoldT = Make<UILabel>("GoldT");
         gm.Option = Window("Option");
+        Button("HardResetButton", gm.gameObject, "HardReset_Button").transform.SetParent(gm.Option.transform, false);
         gm.Gacha_List = Window("Gacha_List");
         gm.Store = Window("Store");
         gm.GameModeSelect = Window("GameModeSelect");

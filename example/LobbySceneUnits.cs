@@ -9,16 +9,18 @@ public static partial class Scenes
 
     static partial void LobbyUnitsAndQuests()
     {
-        // Unit list: a mouse drag moves "Gacha_List_Scroll", the list and its camera trail it; the
-        // entry over "Check_Box_SizeCheck" pops forward; each entry shows its locked or unlocked look.
-        var scroll = Make<Lobby_UI_Scroll>("Gacha_List_Scroll");
+        // Unit list, in Game_Manager's Gacha_List window: a mouse drag moves "Gacha_List_Scroll", the
+        // list and its camera trail it; the entry over "Check_Box_SizeCheck" pops forward; each entry
+        // shows its locked or unlocked look.
+        var listWindow = GameObject.Find("GameManager").GetComponent<Game_Manager>().Gacha_List.transform;
+        var scroll = Make<Lobby_UI_Scroll>("Gacha_List_Scroll", listWindow);
         scroll.X_Point = (ListUnits - 1) * ListGap;
-        var list = Make<Lobby_UI_Gacha_List_Scroll>("Gacha_List_View");
-        Make<Lobby_UI_Scroll_Dummy>("Gacha_List_Camera").Target = scroll.gameObject;
-        var check = Make<BoxCollider>("Check_Box_SizeCheck");
+        var list = Make<Lobby_UI_Gacha_List_Scroll>("Gacha_List_View", listWindow);
+        Make<Lobby_UI_Scroll_Dummy>("Gacha_List_Camera", listWindow).Target = scroll.gameObject;
+        var check = Make<BoxCollider>("Check_Box_SizeCheck", listWindow);
         check.isTrigger = true;
         check.gameObject.AddComponent<Rigidbody>().isKinematic = true;
-        var sizeUp = Make("Gacha_SizeUp");
+        var sizeUp = Make("Gacha_SizeUp", listWindow);
         sizeUp.transform.position = new Vector3(0, 1, -2);
         var looks = new[] { new Material { name = "Gacha_Locked" }, new Material { name = "Gacha_Unlocked" } };
         for (int n = 1; n <= ListUnits; n++)
@@ -36,7 +38,7 @@ public static partial class Scenes
         }
 
         // The marker over the column of the selected unit's group.
-        var group = Make<Lobby_UI_NowGachaGroup>("Gacha_Group");
+        var group = Make<Lobby_UI_NowGachaGroup>("Gacha_Group", listWindow);
         group.Now_GachaGroup = Make("Now_GachaGroup", group.transform);
         var columns = new Transform[5];
         for (int i = 0; i < 5; i++)
@@ -51,7 +53,7 @@ public static partial class Scenes
         group.Group5 = columns[4];
 
         // The buy button of the selected unit, pointed at the shop when it starts.
-        var buy = Make<UIButtonMessage>("Gacha_Buy");
+        var buy = Make<UIButtonMessage>("Gacha_Buy", listWindow);
         buy.functionName = "Gacha_Buy";
         buy.gameObject.AddComponent<Lobby_Button_Target>();
 
@@ -85,12 +87,14 @@ public static partial class Scenes
             effect.Gold_Array[i].transform.localPosition = new Vector3(i % 5 - 2, i / 5 - 1, 0);
         }
 
-        // Daily quests: the board opens from a 3D button and closes from its own button.
+        // Daily quests: the board opens from a 3D button and closes from its own button; three
+        // completed quests pay QuestReward gold, then NewQuest shows the countdown to the next ones.
         var quest = Make<Lobby_UI_Quest>("Quest");
+        quest.QuestReward = 300;
         quest.QuestWindow = Window("Quest_Window", quest.transform);
         var window = quest.QuestWindow.transform;
-        quest.QuestNextTime = Make<UILabel>("QuestNextTime", window);
         quest.NewQuest = Window("NewQuest", window);
+        quest.QuestNextTime = Make<UILabel>("QuestNextTime", quest.NewQuest.transform);
         quest.QuestTimePrgUI = Make<UILabel>("QuestTimePrg", window);
         quest.QuestCoinPrgUI = Make<UILabel>("QuestCoinPrg", window);
         quest.QuestEnemyPrgUI = Make<UILabel>("QuestEnemyPrg", window);

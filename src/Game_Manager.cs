@@ -43,9 +43,25 @@ public class Game_Manager : MonoBehaviour
         Data_Singleton.instance.Loading_Mode = false;
     }
 
+    public void Option_ButtonOn()
+    {
+        Option.SetActive(OptionON = true);
+    }
+
     public void Option_ButtonOff()
     {
         Option.SetActive(OptionON = false);
+    }
+
+    /// <summary>The option window's hard-reset button: the next quit erases the saved data (Lobby_TimeCheck).</summary>
+    public void HardReset_Button()
+    {
+        HardReset = true;
+    }
+
+    public void Gacha_List_On()
+    {
+        Gacha_List.SetActive(Gacha_List_On_Check = true);
     }
 
     public void Gacha_List_Off()
@@ -97,7 +113,7 @@ public class Game_Manager : MonoBehaviour
 
     public void GamePlay_Button()
     {
-        Play(0);
+        Play(ObscuredPrefs.GetInt("GameMode"));
     }
 
     public void TagPlay()
@@ -125,9 +141,10 @@ public class Game_Manager : MonoBehaviour
         Play(5);
     }
 
+    /// <summary>The played mode goes to the play scene in Data_Singleton; ObscuredPrefs "GameMode"
+    /// keeps the choice of Lobby_UI_GameMode's toggle, which PlayButton plays.</summary>
     void Play(int mode)
     {
-        ObscuredPrefs.SetInt("GameMode", mode);
         Data_Singleton.instance.GameMode = mode;
         SceneManager.LoadScene("0_Scene/2_Play");
     }

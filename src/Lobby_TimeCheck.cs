@@ -169,7 +169,7 @@ public class Lobby_TimeCheck : MonoBehaviour
         // Offline time can push these below zero; the next Update tick clamps them to 0.
         FreeGold_Time -= passedTimeSecond;
         GiftADS_Time -= passedTimeSecond;
-        Quest_Time -= passedTimeSecond;
+        if (Quest_CountDownStart) Quest_Time -= passedTimeSecond;
 
         // Lives are credited offline only if they were under the limit when saved.
         if (!Play_HeartLimitOver)
@@ -385,7 +385,7 @@ public class Lobby_TimeCheck : MonoBehaviour
             passedTime();
             FreeGold_Time -= passedTimeSecond;
             GiftADS_Time -= passedTimeSecond;
-            Quest_Time -= passedTimeSecond;
+            if (Quest_CountDownStart) Quest_Time -= passedTimeSecond;
 
             if (!Play_HeartLimitOver)
             {

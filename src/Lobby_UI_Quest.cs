@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Random = UnityEngine.Random;
 
@@ -68,6 +69,8 @@ public class Lobby_UI_Quest : MonoBehaviour
 
     public GameObject TimeScript;
     public int QuestQC;
+    /// <summary>The gold that three completed quests pay (QuestComplete).</summary>
+    public int QuestReward;
 
     //퀘스트 갱신 시간
     public UILabel FreeGoldTimeString;
@@ -109,6 +112,7 @@ public class Lobby_UI_Quest : MonoBehaviour
                 PlayerPrefs.DeleteKey(kind + "Progress");
             }
             PlayerPrefs.DeleteKey("QuestComplete");
+            NewQuest.SetActive(false);
             QuestDice();
             PlayerPrefs.SetInt("QuestOn", 2);
             QuestLoad();
@@ -439,11 +443,15 @@ public class Lobby_UI_Quest : MonoBehaviour
     }
 
     /// <summary>
-    /// Called by Invoke in QuestCheck after the third star: the round ends and the countdown to
-    /// the next quests starts.
+    /// Called by Invoke in QuestCheck after the third star: the reward is paid in gold, the round
+    /// ends and the countdown to the next quests starts.
     /// </summary>
     private void QuestComplete()
     {
+        var GM = GameObject.FindGameObjectWithTag("GameManager").GetComponent<Game_Manager>();
+        GM.Gold += QuestReward;
+        GM.GoldT.text = GM.Gold.ToString();
+        ObscuredPrefs.SetInt("Gold", (int)GM.Gold);
         QuestOn = 1;
         PlayerPrefs.SetInt("QuestOn", QuestOn);
         TimeScript.GetComponent<Lobby_TimeCheck>().Quest_Reset();

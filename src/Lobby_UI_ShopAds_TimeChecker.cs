@@ -104,6 +104,8 @@ public class Lobby_UI_ShopAds_TimeChecker : MonoBehaviour
 	void OnApplicationQuit()
 	{
 		//앱을 종료하면서 저장한다.
+		// Not after the hard reset: Lobby_TimeCheck's quit has erased the saved data, which stays empty.
+		if (Game_Manager.HardReset) return;
 		ObscuredPrefs.SetInt("ShopAds_HeartTime", ShopAds_HeartTime);
 		ObscuredPrefs.SetInt("ShopAds_CoinTime", ShopAds_CoinTime);
 	}

@@ -52,7 +52,7 @@ public class Play_Manager : MonoBehaviour
 
     void Awake()
     {
-        GameMode = ObscuredPrefs.GetInt("GameMode");
+        GameMode = Data_Singleton.instance.GameMode;
         Gold = ObscuredPrefs.GetInt("Gold");
         GoldT.text = Gold.ToString();
         BulletLabel.text = Bullet.ToString("N0") + "/" + bulletmax.ToString("N0");

@@ -304,7 +304,7 @@ public class StageDeadLine_Manager : MonoBehaviour
     public void Make_Stage_Setting()
     {
         tutorial_Check = ObscuredPrefs.GetInt("tutorial");
-        int _GameMode = ObscuredPrefs.GetInt("GameMode");
+        int _GameMode = Data_Singleton.instance.GameMode;
         
         // The tutorial runs while the saved "tutorial" count is below 13 and the mode is not 3.
         // Tutorial_Map raises and saves that count on every call, so the thirteenth tutorial
@@ -331,7 +331,7 @@ public class StageDeadLine_Manager : MonoBehaviour
                 BonusStage = 200;
             }
 
-            // Any saved GameMode other than 0 to 5 builds nothing here, and the enemy spawner is
+            // Any GameMode other than 0 to 5 builds nothing here, and the enemy spawner is
             // not reattached in that case.
             if (TEST_Mode == false)
             {

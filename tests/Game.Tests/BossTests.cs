@@ -11,7 +11,6 @@ public class BossTests : GameTest
     /// <summary>The Play scene in the given mode (as the lobby's buttons set it), past the tutorial.</summary>
     static void LoadPlay(int mode)
     {
-        ObscuredPrefs.SetInt("GameMode", mode);
         ObscuredPrefs.SetInt("tutorial", 13);
         Engine.LoadScene(Scenes.Logo);
         Data_Singleton.instance.GameMode = mode;

@@ -32,6 +32,7 @@ public class LobbyTests : GameTest
         Engine.Run(1.1f);
         Assert.Equal(4, timer.Play_Heart);
         Assert.Equal(180, timer.Play_HeartTimeCount);
+        Assert.Equal(0, timer.Quest_Time); // no quest countdown runs, so the away time is not taken
 
         Engine.MessageAll("OnApplicationPause", true, true);
         Assert.Equal(4, ObscuredPrefs.GetInt("Play_Heart"));
@@ -40,16 +41,20 @@ public class LobbyTests : GameTest
     [Theory]
     [InlineData(false)]
     [InlineData(true)]
-    public void QuitSavesTheHeartsOrWipesThePrefsOnHardReset(bool hardReset)
+    public void QuitSavesTheHeartsOrWipesThePrefsAfterTheHardResetButton(bool hardReset)
     {
         ObscuredPrefs.SetInt("Gold", 10);
         Lobby();
         Lobby_TimeCheck.instance.Play_Heart = 2;
-        Game_Manager.HardReset = hardReset;
-        try { Engine.MessageAll("OnApplicationQuit"); }
+        GM.Option_ButtonOn();
+        try
+        {
+            if (hardReset) Send("HardResetButton", "OnClick");
+            Engine.MessageAll("OnApplicationQuit");
+        }
         finally { Game_Manager.HardReset = false; }
         Assert.Equal(hardReset ? 0 : 2, ObscuredPrefs.GetInt("Play_Heart"));
-        Assert.Equal(!hardReset, PlayerPrefs.HasKey("Gold"));
+        Assert.Equal(!hardReset, PlayerPrefs.HasKey("Gold") || PlayerPrefs.HasKey("ShopAds_HeartTime"));
     }
 
     // J4
@@ -64,8 +69,25 @@ public class LobbyTests : GameTest
         Engine.Frame();
         Assert.Equal(Scenes.Play, Engine.ActiveScene);
         Assert.Equal(3 - cost, Lobby_TimeCheck.instance.Play_Heart);
-        Assert.Equal(mode, ObscuredPrefs.GetInt("GameMode"));
         Assert.Equal(mode, Data_Singleton.instance.GameMode);
+    }
+
+    // J5
+    [Fact]
+    public void PlayButtonPlaysTheChosenModeWhichOtherModesLeaveAlone()
+    {
+        ObscuredPrefs.SetInt("Play_Heart", 5);
+        ObscuredPrefs.SetInt("Gacha_Amount", 8);
+        Lobby();
+        Send("TagModeButton", "OnClick");
+        Send("BossButton", "OnClick");
+        Engine.Frame();
+        Assert.Equal(2, (int)Find<Play_Manager>("GameManager").GameMode);
+        Engine.LoadScene(Scenes.Lobby);
+        Engine.Frame();
+        Send("PlayButton", "OnClick");
+        Engine.Frame();
+        Assert.Equal(1, (int)Find<Play_Manager>("GameManager").GameMode);
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using CodeStage.AntiCheat.ObscuredTypes;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -14,8 +15,9 @@ public class LobbyUnitsTests : GameTest
 
     // J8
     [Fact]
-    public void QuestRoundRollsEndsAfterThreeStarsAndRollsAgainWhenTheCountdownEnds()
+    public void QuestRoundRollsPaysAfterThreeStarsAndRollsAgainWhenTheCountdownEnds()
     {
+        ObscuredPrefs.SetString("GiftGetDate", System.DateTime.Now.ToString("yyyyMMdd")); // no day gift
         Lobby();
         Engine.Frame();
         var quest = Find<Lobby_UI_Quest>("Quest");
@@ -39,13 +41,19 @@ public class LobbyUnitsTests : GameTest
         var timer = Lobby_TimeCheck.instance;
         Assert.Equal(1, PlayerPrefs.GetInt("QuestOn"));
         Assert.True(timer.Quest_CountDownStart);
+        Assert.Equal(300, ObscuredPrefs.GetInt("Gold"));
+        Assert.Equal("300", Find<Game_Manager>("GameManager").GoldT.text);
 
+        quest.QuestBoardOff();
+        quest.QuestBoard();
+        Assert.True(quest.NewQuest.activeSelf);
         timer.Quest_Time = 1;
         Engine.Run(1.1f);
         Assert.Equal(0, PlayerPrefs.GetInt("QuestOn"));
         quest.QuestBoardOff();
         quest.QuestBoard();
         Assert.Equal(2, PlayerPrefs.GetInt("QuestOn"));
+        Assert.False(quest.NewQuest.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("QuestComplete"));
         Assert.Equal(3, Kinds.Count(k => PlayerPrefs.GetInt(k) > 0));
     }
@@ -56,12 +64,13 @@ public class LobbyUnitsTests : GameTest
     {
         PlayerPrefs.SetInt("Chr_5", 1);
         Lobby();
+        var gm = Find<Game_Manager>("GameManager");
+        gm.Gacha_List_On();
         Engine.Frame();
         Assert.Equal("Gacha_Unlocked", Find<Renderer>("Gacha_5").material.name);
         Assert.Equal("Gacha_Locked", Find<Renderer>("Gacha_6").material.name);
         Assert.Equal(1, Find<Lobby_UI_Gacha_Size>("Gacha_Slot1").CheckNum);
 
-        var gm = Find<Game_Manager>("GameManager");
         Assert.Equal(1, gm.Selected_GachaNum);
         Assert.Equal(GameObject.Find("Group1").transform.position.x, GameObject.Find("Now_GachaGroup").transform.position.x);
 
@@ -80,6 +89,10 @@ public class LobbyUnitsTests : GameTest
         Engine.Run(3f);
         Assert.Equal(30, gm.Selected_GachaNum);
         Assert.Equal(GameObject.Find("Group2").transform.position.x, GameObject.Find("Now_GachaGroup").transform.position.x);
+
+        Input.SetKey(KeyCode.Escape, true); // the back key closes the list
+        Engine.Frame();
+        Assert.False(gm.Gacha_List_On_Check || gm.Gacha_List.activeSelf);
     }
 
     // J11
@@ -87,6 +100,7 @@ public class LobbyUnitsTests : GameTest
     public void MessageButtonsReachTheirTargets()
     {
         Lobby();
+        Find<Game_Manager>("GameManager").Gacha_List_On();
         Engine.Frame();
         Assert.Same(GameObject.FindWithTag("Shop"), Find<UIButtonMessage>("Gacha_Buy").target);
 

@@ -7,10 +7,11 @@ public class PlayTests : GameTest
     /// <summary>Loads the Play scene after the Logo scene (its persistent objects) and runs past the
     /// loading cover so the round has started. Past the tutorial unless a test saved "tutorial".
     /// The enemy spawners stay off, so that no enemy comes in the way.</summary>
-    public static void StartRound()
+    public static void StartRound(int mode = 0)
     {
         if (!ObscuredPrefs.HasKey("tutorial")) ObscuredPrefs.SetInt("tutorial", 13);
         Engine.LoadScene(Scenes.Logo);
+        Data_Singleton.instance.GameMode = mode;
         Engine.LoadScene(Scenes.Play);
         foreach (Transform spawner in GameObject.Find("Enemy_Spawn").transform) spawner.gameObject.SetActive(false);
         Engine.Run(1.6f);
@@ -27,10 +28,9 @@ public class PlayTests : GameTest
     [InlineData(0, 2, "Stage1", "Tutorial_DeadLineSet2", "BGM_SurfRock")]
     public void TheRoundBuildsItsModesStage(int mode, int tutorial, string stage, string boundary, string music)
     {
-        ObscuredPrefs.SetInt("GameMode", mode);
         ObscuredPrefs.SetInt("StageNum", 3);
         ObscuredPrefs.SetInt("tutorial", tutorial);
-        StartRound();
+        StartRound(mode);
 
         Assert.True(GM.GamePlay);
         Assert.NotNull(GameObject.Find(stage + "(Clone)"));

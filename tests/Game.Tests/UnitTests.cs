@@ -11,7 +11,6 @@ public class UnitTests : GameTest
     /// power 1, 10 s to hold, a gold gift of 100.</summary>
     static void StartMission(CT type)
     {
-        ObscuredPrefs.SetInt("GameMode", 3);
         ObscuredPrefs.SetInt("tutorial", 13);
         Engine.LoadScene(Scenes.Logo);
         var data = Data_Singleton.instance;
