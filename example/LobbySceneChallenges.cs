@@ -1,6 +1,6 @@
 // The Lobby's challenge select, inside Game_Manager's ChallengeMode window: the strip
 // (Challenge_Manager with its blank Pattern slot, Challange_Root and Challange_PosDummy), its Left and
-// Right buttons, a few stage entries and the button that plays the current stage.
+// Right buttons, the stage entries and the button that plays the current stage.
 using UnityEngine;
 using CT = Challenge_Stage.Challenge_Type;
 
@@ -18,37 +18,46 @@ public static partial class Scenes
         Button("Challenge_Right", strip.gameObject, "Right");
         Button("ChallengeButton", GameObject.Find("PlayLimit"), "PlayChallenge_Heart").transform.SetParent(window, false);
 
-        // Stages 1-8 and the last entry (102), each at its slot of the strip.
-        var types = new[] { CT.enemykill, CT.survival, CT.bigboss, CT.getcoin, CT.defense, CT.protect, CT.cannon, CT.goal, CT.StageClear };
-        for (int n = 0; n < types.Length; n++)
+        // An entry for every stage, 1-101 and the last one (102), each at its slot of the strip: the
+        // types in turn, 1-8 as the lobby has always had them (5-8 the mission rounds). The opponents
+        // and mission units are the play scene's; the mission rounds' enemies hit with power 1.
+        var types = new[] { CT.enemykill, CT.survival, CT.bigboss, CT.getcoin, CT.defense, CT.protect, CT.cannon, CT.goal, CT.rival, CT.useboom, CT.usedash, CT.StageClear };
+        var rival = RivalPrefab();
+        var bigBoss = BigBossPrefab();
+        var defenseUnit = DefenseUnitPrefab();
+        var protectUnit = ProtectUnitPrefab();
+        var cannonUnit = CannonUnitPrefab();
+        var goalStage = GoalStagePrefab();
+        var goalDeadLine = Engine.Prefab("ChallengeDeadLine");
+        for (int n = 1; n <= 102; n++)
         {
-            var stage = Make<Challenge_Stage>("Challenge_Stage" + (n + 1), strip.Challange_Root.transform);
+            var stage = Make<Challenge_Stage>("Challenge_Stage" + n, strip.Challange_Root.transform);
             var t = stage.transform;
-            stage.StageNow = n < types.Length - 1 ? n + 1 : 102;
-            t.localPosition = new Vector3(280 * (stage.StageNow - 1), 50, 0);
-            stage.CT = types[n];
-            stage.Recommanded_Lv = 5 * (n + 1);
-            stage.ChallengeClear_Score = 30 * (n + 1);
-            stage.EnemyLife = stage.EnemyPower = n + 1;
-            stage.GoldGift = n % 2 == 0;
-            stage.BonusGold = 100 * (n + 1);
+            stage.StageNow = n;
+            t.localPosition = new Vector3(280 * (n - 1), 50, 0);
+            stage.CT = n == 102 ? CT.StageClear : types[(n - 1) % types.Length];
+            var mission = stage.CT == CT.defense || stage.CT == CT.protect || stage.CT == CT.cannon || stage.CT == CT.goal;
+            stage.Recommanded_Lv = 5 * n;
+            stage.ChallengeClear_Score = 30 * n;
+            stage.EnemyLife = 1 + (n - 1) / 10;
+            stage.EnemyPower = mission ? 1 : 1 + (n - 1) / 20;
+            stage.GoldGift = n % 2 == 1;
+            stage.BonusGold = 100 * n;
             stage.SubWeaponNum = 1;
-            stage.BigBoss = stage.CT == Challenge_Stage.Challenge_Type.bigboss ? Engine.Prefab("BigBoss") : null;
+            stage.BigBoss = stage.CT == CT.bigboss ? bigBoss : null;
+            stage.Rival = stage.CT == CT.rival ? new[] { rival } : null;
+            stage.BigBossLife = stage.RivalLife = 5 * stage.EnemyLife;
             // The mission units take five hits; protect and cannon are held for 10 s.
-            stage.DefenseUnit = stage.CT == CT.defense ? DefenseUnitPrefab() : null;
-            stage.protectUnit = stage.CT == CT.protect ? ProtectUnitPrefab() : null;
-            stage.cannonUnit = stage.CT == CT.cannon ? CannonUnitPrefab() : null;
-            stage.DefenseUnitLife = stage.protectUnitLife = stage.cannonUnitLife = 5 * stage.EnemyPower;
+            stage.DefenseUnit = stage.CT == CT.defense ? defenseUnit : null;
+            stage.protectUnit = stage.CT == CT.protect ? protectUnit : null;
+            stage.cannonUnit = stage.CT == CT.cannon ? cannonUnit : null;
+            stage.DefenseUnitLife = stage.protectUnitLife = stage.cannonUnitLife = 5;
             stage.protectSecond = stage.cannonProtectTime = 10;
             if (stage.CT == CT.goal)
             {
-                // The goal round's own stage (placed instead of the normal one): a blank background
-                // and a boundary set with the goal off the craft's straight course.
-                stage.ChallengeDeadLine_Pref = Engine.Prefab("ChallengeDeadLine");
-                stage.ChallengeStage_Pref = Blanks("ChallengeStage", 1, true)[0];
-                var goal = GoalPrefab().transform;
-                goal.SetParent(stage.ChallengeStage_Pref.transform, false);
-                goal.localPosition = new Vector3(8, 0, 8);
+                // The goal round's own stage (placed instead of the normal one).
+                stage.ChallengeDeadLine_Pref = goalDeadLine;
+                stage.ChallengeStage_Pref = goalStage;
             }
             stage.Stage_Goal = Window("Stage_Goal", t);
             stage.Stage_GoalUI = Make<UILabel>("Stage_GoalUI", t);
@@ -60,5 +69,16 @@ public static partial class Scenes
             stage.Gold = Window("Gold", t);
             stage.SubWeapon = Window("SubWeapon", t);
         }
+    }
+
+    /// <summary>The goal round's stage: a blank background and a boundary set with the goal off the
+    /// craft's straight course.</summary>
+    static GameObject GoalStagePrefab()
+    {
+        var stage = Blanks("ChallengeStage", 1, true)[0];
+        var goal = GoalPrefab().transform;
+        goal.SetParent(stage.transform, false);
+        goal.localPosition = new Vector3(8, 0, 8);
+        return stage;
     }
 }

@@ -1,6 +1,6 @@
 // The Play scene's core: the manager, the loading cover that starts the round, the stage builder
-// with blank stage and boundary prefabs, the player's craft, the camera, the back key's lobby
-// button and the pickups.
+// with blank stage and boundary prefabs and a steering pad in the obstacle set, the ground's edge,
+// the player's craft, the camera, the back key's lobby button and the pickups.
 using UnityEngine;
 
 public static partial class Scenes
@@ -41,6 +41,26 @@ public static partial class Scenes
         stage.Obstacle_ModeSet0 = Blanks("Obstacle_ModeSet0", 1, false);
         stage.Obstacle_ModeSet1 = Blanks("Obstacle_ModeSet1", 1, false);
         stage.Obstacle_ModeSet2 = Blanks("Obstacle_ModeSet2", 1, false);
+        // A steering pad off the craft's straight course, ahead on its right: it turns the craft back (-z).
+        var pad = Make("Moving_Obj", stage.Obstacle_ModeSet0[0].transform);
+        pad.transform.localPosition = new Vector3(8, 0, 12);
+        pad.transform.localRotation = Quaternion.Euler(0, 180, 0);
+        pad.AddComponent<Rigidbody>();
+        var padArea = pad.AddComponent<BoxCollider>();
+        padArea.size = new Vector3(3, 1, 3);
+        padArea.isTrigger = true;
+        pad.AddComponent<Moving_Obj>();
+
+        // The ground ends 75 out, far past the boundary: what drives off it (a support unit after
+        // its volley, an enemy) touches this "Ground" edge and leaves.
+        for (int side = 0; side < 4; side++)
+        {
+            var edge = Make("Ground_Edge", null, "Ground");
+            var x = side == 0 ? 75 : side == 1 ? -75 : 0;
+            var z = side == 2 ? 75 : side == 3 ? -75 : 0;
+            edge.transform.position = new Vector3(x, 0, z);
+            edge.AddComponent<BoxCollider>().size = x != 0 ? new Vector3(1, 10, 151) : new Vector3(151, 10, 1);
+        }
 
         Make("Enemy_Spawn");
 

@@ -13,17 +13,8 @@ public static partial class Scenes
         Make<Enemy_GoldBoss>("BossGold");
 
         var modes = Make<GameMode_Manager>("GameMode_Manager");
-        var rival = Opponent<Rival_AI>("Rival");
-        rival.SpeedUp = 1;
-        rival.HomingTurnSpeed = 1;
-        rival.HomingTurnSpeedMax = 3;
-        rival.HomingTurnSpeedMin = 0.5f;
-        rival.MinDis = 5;
-        modes.Rival = new[] { rival.gameObject };
-        var bigBoss = Opponent<BigBoss_AI>("BigBoss");
-        bigBoss.ForwardMoveSpeed = 1;
-        bigBoss.Score = 100;
-        modes.BigBoss = new[] { bigBoss.gameObject };
+        modes.Rival = new[] { RivalPrefab() };
+        modes.BigBoss = new[] { BigBossPrefab() };
         Make<Challenge_Play>("Challenge_Play");
 
         // The boss mode builds Obstacle_ModeSet2[0]: its bosses come in with it, ahead of the player.
@@ -48,6 +39,29 @@ public static partial class Scenes
         circle.CircleMove_StartTime_Min = 1;
         circle.CircleMove_StartTime_Max = 3;
         circle.Score = 100;
+    }
+
+    /// <summary>The rival (mode 4 and the challenge's rival stages).</summary>
+    public static GameObject RivalPrefab()
+    {
+        var rival = Opponent<Rival_AI>("Rival");
+        rival.SpeedUp = 1;
+        rival.HomingTurnSpeed = 1;
+        rival.HomingTurnSpeedMax = 3;
+        rival.HomingTurnSpeedMin = 0.5f;
+        rival.MinDis = 5;
+        return rival.gameObject;
+    }
+
+    /// <summary>The big boss (mode 5 and the challenge's big-boss stages): it comes in 3.77 up, and
+    /// its body reaches down to the craft's plane.</summary>
+    public static GameObject BigBossPrefab()
+    {
+        var bigBoss = Opponent<BigBoss_AI>("BigBoss");
+        bigBoss.ForwardMoveSpeed = 1;
+        bigBoss.Score = 100;
+        bigBoss.GetComponent<BoxCollider>().size = new Vector3(4, 8, 4);
+        return bigBoss.gameObject;
     }
 
     /// <summary>A blank opponent tagged "Enemy" (a prefab, or a child of the given set facing the

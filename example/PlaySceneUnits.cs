@@ -26,6 +26,7 @@ public static partial class Scenes
         var mesh = Make<MeshRenderer>("Gacha_Mesh", unit.transform).gameObject;
         var ammo = Make<Play_SupportAmmo>("SupportAmmo", unit.transform);
         ammo.SupportUnit = unit;
+        ammo.SupportAmmo_Arry = new GameObject[7]; // one slot a shot (the script's own array has six)
         for (int i = 0; i < ammo.SupportAmmo_Arry.Length; i++)
         {
             var shot = Make("SupportAmmo" + i, null, "Bullet");

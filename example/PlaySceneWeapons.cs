@@ -10,7 +10,7 @@ public static partial class Scenes
     {
         var player = GameObject.FindWithTag("Now_Player").transform;
 
-        Launcher<Bullet1_Fire, Bullet1_ObjectPool>(player, Bullet1Shot(), 2, 1).SetActive(true);
+        CraftGun(player);
         Launcher<Bullet1_Fire2, Bullet1_ObjectPool2>(player, MissileShot(), 1, 1);
         Launcher<Bullet1_Fire3, Bullet1_ObjectPool3>(player, BoomShot(), 1, 1);
         Launcher<Bullet1_Fire4, Bullet1_ObjectPool4>(player, CircleShot(), 1, 1);
@@ -70,6 +70,9 @@ public static partial class Scenes
         pigs.Time3 = 30;
         pigKit.SetActive(true);
     }
+
+    /// <summary>The craft's own gun, firing from the start (in the Play and the Tutorial scene).</summary>
+    static void CraftGun(Transform player) => Launcher<Bullet1_Fire, Bullet1_ObjectPool>(player, Bullet1Shot(), 2, 1).SetActive(true);
 
     /// <summary>An object switched off, so that its scripts wake only once it is set up and
     /// switched on.</summary>

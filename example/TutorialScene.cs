@@ -1,6 +1,6 @@
-// The first-run Tutorial scene: a round (manager, loading cover, the tutorial's craft), the steering
-// hints, a tutorial enemy, and the support-unit gauge whose button calls a unit and ends the
-// tutorial.
+// The first-run Tutorial scene: a round (manager, loading cover, the tutorial's craft with the play
+// scene's first gun), the steering hints, a tutorial enemy, and the support-unit gauge whose button
+// calls a unit and ends the tutorial.
 using UnityEngine;
 
 public static partial class Scenes
@@ -8,6 +8,7 @@ public static partial class Scenes
     static partial void TutorialScene()
     {
         var gmObj = Round<PC_Ctrl_Tutorial>().gameObject;
+        CraftGun(GameObject.FindWithTag("Now_Player").transform);
 
         var hints = Make<Play_UI_Tutorial>("Tutorial_UI");
         hints.GM = gmObj;

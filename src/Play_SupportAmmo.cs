@@ -4,9 +4,10 @@ public class Play_SupportAmmo : MonoBehaviour
 {
     public GameObject SupportUnit;
     /// <summary>
-    /// One slot for each of the seven shots, Ammo0 to Ammo6.
+    /// The array holds six slots, but Ammo6 indexes slot 6, so the scene must assign a larger array
+    /// for the seventh shot to run.
     /// </summary>
-    public GameObject[] SupportAmmo_Arry = new GameObject[7];
+    public GameObject[] SupportAmmo_Arry = new GameObject[6];
     /// <summary>
     /// Schedules seven shots two seconds apart, from 1s to 13s; each shot fires only if the support
     /// unit is still active at that moment.

@@ -1,5 +1,7 @@
 // Stand-in for Unity's UnityEngine.Input: the host (or a test) sets keys, mouse buttons and
-// position, touches and axes; "down" and "up" last one frame.
+// position, touches and axes; "down" and "up" last one frame, and so does a touch's Began, Moved
+// (with its deltaPosition) or Ended phase: a finger still down is Stationary next frame, a lifted
+// one is gone.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,7 +42,13 @@ namespace UnityEngine
         public static void SetMouseButton(int button, bool pressed) => SetKey(KeyCode.Mouse0 + button, pressed);
         public static void SetAxis(string name, float value) => axes[name] = value;
         public static void SetTouches(params Touch[] touches) => touchList = touches.ToList();
-        internal static void EndFrame() { down.Clear(); up.Clear(); }
+        internal static void EndFrame()
+        {
+            down.Clear();
+            up.Clear();
+            touchList.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
+            touchList = touchList.Select(t => new Touch { position = t.position, phase = TouchPhase.Stationary }).ToList();
+        }
         internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); axes.Clear(); touchList.Clear(); mousePosition = Vector3.zero; }
 
         // ---- read by the scripts

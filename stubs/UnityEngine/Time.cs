@@ -59,7 +59,14 @@ namespace UnityEngine
         public static string persistentDataPath = System.IO.Path.GetTempPath();
         /// <summary>Set when a script calls Quit (the host ends its run then).</summary>
         public static bool QuitCalled { get; private set; }
-        public static void Quit() { QuitCalled = true; Debug.Log("Application.Quit"); }
+        /// <summary>As Unity quits: OnApplicationQuit to every script first (once).</summary>
+        public static void Quit()
+        {
+            if (QuitCalled) return;
+            QuitCalled = true;
+            Debug.Log("Application.Quit");
+            Engine.MessageAll("OnApplicationQuit");
+        }
         [Obsolete] public static void LoadLevel(string name) => Engine.RequestScene(name);
         [Obsolete] public static string loadedLevelName => Engine.LastPart(Engine.ActiveScene);
         internal static void Logged(string text, LogType type) => logMessageReceived?.Invoke(text, "", type);

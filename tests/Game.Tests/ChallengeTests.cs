@@ -35,7 +35,7 @@ public class ChallengeTests : GameTest
         Assert.Equal("生存", Part(2, "Stage_GoalUI").GetComponent<UILabel>().text);
         Assert.True(Part(1, "GiftIcon").activeSelf);
         Assert.False(Part(1, "Stage_GoalUI").activeSelf);
-        Assert.Equal(102, GameObject.Find("Challange_Root").transform.childCount - 9); // the strip's slots
+        Assert.Equal(102, GameObject.Find("Challange_Root").transform.childCount - 102); // the strip's slots
         Assert.Empty(Errors);
     }
 
@@ -43,8 +43,8 @@ public class ChallengeTests : GameTest
     public void AfterTheLastStageTheLastEntryTellsOfAnUpdate()
     {
         OpenChallenges(103);
-        Assert.Equal("Update coming soon", Part(9, "Stage_GoalUI").GetComponent<UILabel>().text);
-        Assert.Equal("All challenges cleared", Part(9, "RecommandedLv").GetComponent<UILabel>().text);
+        Assert.Equal("Update coming soon", Part(102, "Stage_GoalUI").GetComponent<UILabel>().text);
+        Assert.Equal("All challenges cleared", Part(102, "RecommandedLv").GetComponent<UILabel>().text);
     }
 
     [Fact]

@@ -46,7 +46,7 @@ public class LobbyTests : GameTest
         Lobby();
         Lobby_TimeCheck.instance.Play_Heart = 2;
         Game_Manager.HardReset = hardReset;
-        try { Engine.MessageAll("OnApplicationQuit"); }
+        try { Send("GameCloseMenu", "GameClose"); } // the quit menu's quit
         finally { Game_Manager.HardReset = false; }
         Assert.Equal(hardReset ? 0 : 2, ObscuredPrefs.GetInt("Play_Heart"));
         Assert.Equal(!hardReset, PlayerPrefs.HasKey("Gold"));

@@ -132,15 +132,9 @@ public class PlayTests : GameTest
     public void ASteeringPadTurnsTheCraftAndSetsItsSpeed()
     {
         StartRound();
-        var pad = new GameObject("Pad");
-        pad.transform.position = PC.transform.position + new Vector3(0, 0, 1);
-        pad.transform.rotation = Quaternion.Euler(0, 90, 0);
-        pad.transform.localScale = new Vector3(4, 1, 4);
-        pad.AddComponent<Rigidbody>();
-        pad.AddComponent<BoxCollider>().isTrigger = true;
-        pad.AddComponent<Moving_Obj>();
+        PC.transform.position = GameObject.Find("Moving_Obj").transform.position; // the stage's pad
         Engine.Run(0.3f);
-        Assert.Equal(90f, PC.transform.eulerAngles.y, 0);
+        Assert.Equal(180f, PC.transform.eulerAngles.y, 0);
         Assert.Equal(3f, PC._MoveSpeed);
         Assert.True(PC.MoveObjOff);
     }

@@ -66,6 +66,7 @@ public class TutorialTests : GameTest
     public void TheEnemyTurnsOnItsPhaseAndDiesOnTheSecondHit()
     {
         StartTutorial();
+        GameObject.Find("Bullet1_Fire").SetActive(false); // only the test's own hits
         var enemy = Find<Play_Tutorial_Enemy>("Tutorial_Enemy");
         Engine.Run(1f);
         Assert.Equal(18f, enemy.transform.position.z, 1);
