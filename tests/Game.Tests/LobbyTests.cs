@@ -50,7 +50,7 @@ public class LobbyTests : GameTest
         try
         {
             if (hardReset) Send("HardResetButton", "OnClick");
-            Engine.MessageAll("OnApplicationQuit");
+            Send("GameCloseMenu", "GameClose"); // the quit menu's quit
         }
         finally { Game_Manager.HardReset = false; }
         Assert.Equal(hardReset ? 0 : 2, ObscuredPrefs.GetInt("Play_Heart"));
