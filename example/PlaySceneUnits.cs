@@ -19,11 +19,7 @@ public static partial class Scenes
 
         var gauge = SupportGauge(10);
         var units = Make("Support_Units");
-        var unit = Make("Reinforcement", units.transform);
-        unit.AddComponent<Rigidbody>();
-        unit.AddComponent<BoxCollider>().isTrigger = true;
-        unit.AddComponent<Effect_Destroy>();
-        var mesh = Make<MeshRenderer>("Gacha_Mesh", unit.transform).gameObject;
+        var unit = SupportUnit<Reinforcements>(gauge, units.transform);
         var ammo = Make<Play_SupportAmmo>("SupportAmmo", unit.transform);
         ammo.SupportUnit = unit;
         ammo.SupportAmmo_Arry = new GameObject[7]; // one slot a shot (the script's own array has six)
@@ -35,17 +31,6 @@ public static partial class Scenes
             shot.SetActive(false);
             ammo.SupportAmmo_Arry[i] = shot;
         }
-        var support = unit.AddComponent<Reinforcements>();
-        support.Support_UnitRoot = gauge.gameObject;
-        support.Gacha_Mesh = mesh;
-        support.Support_Unit_StartPoint = Make("Support_Unit_StartPoint");
-        support._MoveSpeed = 8;
-        support.Life = 3;
-        support.SpeedTimer = 1;
-        support.Change_Speed = 4;
-        support.MinSpeed = 4;
-        unit.SetActive(false);
-        gauge.SupportUnit_Arry = new[] { unit };
 
         // The button calls a unit, empties the gauge and starts the called unit's volley.
         var button = Button("SupportUnit_Button", gauge.gameObject, "SupportUnit_Coming").gameObject;
@@ -119,6 +104,29 @@ public static partial class Scenes
         ai.Move_Point = points;
         ai.ForwardMoveSpeed = speed;
         ai.RotationSpeed = 2f;
+        return unit;
+    }
+
+    /// <summary>The gauge's support unit, called by its button: Reinforcements in the play scene,
+    /// Play_Tutorial_Reinforcement in the tutorial (the two name their fields alike).</summary>
+    static GameObject SupportUnit<T>(Play_Tutorial_SupportUnit gauge, Transform parent = null) where T : MonoBehaviour
+    {
+        var unit = Make("Reinforcement", parent);
+        unit.AddComponent<Rigidbody>();
+        unit.AddComponent<BoxCollider>().isTrigger = true;
+        unit.AddComponent<Effect_Destroy>();
+        var mesh = Make<MeshRenderer>("Gacha_Mesh", unit.transform).gameObject;
+        dynamic support = unit.AddComponent<T>();
+        support.Support_UnitRoot = gauge.gameObject;
+        support.Gacha_Mesh = mesh;
+        support.Support_Unit_StartPoint = Make("Support_Unit_StartPoint");
+        support._MoveSpeed = 8;
+        support.Life = 3;
+        support.SpeedTimer = 1;
+        support.Change_Speed = 4;
+        support.MinSpeed = 4;
+        unit.SetActive(false);
+        gauge.SupportUnit_Arry = new[] { unit };
         return unit;
     }
 

@@ -35,20 +35,6 @@ public static partial class Scenes
         gauge.AnimationButtonOBJ = Button("SupportUnit_Button", gauge.gameObject, "Tutorial_Boom").gameObject;
         gauge.AnimationButtonOBJ.AddComponent<Animation>();
 
-        var unit = Make("Reinforcement");
-        unit.AddComponent<Rigidbody>();
-        unit.AddComponent<BoxCollider>().isTrigger = true;
-        unit.AddComponent<Effect_Destroy>();
-        var support = unit.AddComponent<Play_Tutorial_Reinforcement>();
-        support.Support_UnitRoot = gauge.gameObject;
-        support.Gacha_Mesh = Make<MeshRenderer>("Gacha_Mesh", unit.transform).gameObject;
-        support.Support_Unit_StartPoint = Make("Support_Unit_StartPoint");
-        support._MoveSpeed = 8;
-        support.Life = 3;
-        support.SpeedTimer = 1;
-        support.Change_Speed = 4;
-        support.MinSpeed = 4;
-        unit.SetActive(false);
-        gauge.SupportUnit_Arry = new[] { unit };
+        SupportUnit<Play_Tutorial_Reinforcement>(gauge);
     }
 }

@@ -288,7 +288,6 @@ public class Lobby_TimeCheck : MonoBehaviour
 
         GiftADS_TimeToString = TimeString(GiftADS_Time);
         FreeGold_TimeToString = TimeString(FreeGold_Time);
-        Quest_TimeToString = TimeString(Quest_Time);
     }
 
     public void FreeGold_Reset()

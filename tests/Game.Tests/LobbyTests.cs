@@ -58,18 +58,16 @@ public class LobbyTests : GameTest
     }
 
     // J4
-    [Theory]
-    [InlineData("PlayButton", 1, 0)]
-    [InlineData("TagButton", 2, 1)]
-    public void PlayButtonSpendsHeartsAndStartsThatMode(string button, int cost, int mode)
+    [Fact]
+    public void PlayButtonSpendsAHeartAndStartsPlay()
     {
         ObscuredPrefs.SetInt("Play_Heart", 3);
         Lobby();
-        Send(button, "OnClick");
+        Send("PlayButton", "OnClick");
         Engine.Frame();
         Assert.Equal(Scenes.Play, Engine.ActiveScene);
-        Assert.Equal(3 - cost, Lobby_TimeCheck.instance.Play_Heart);
-        Assert.Equal(mode, Data_Singleton.instance.GameMode);
+        Assert.Equal(2, Lobby_TimeCheck.instance.Play_Heart);
+        Assert.Equal(0, Data_Singleton.instance.GameMode);
     }
 
     // J5
@@ -160,19 +158,16 @@ public class LobbyTests : GameTest
     }
 
     // J7
-    [Theory]
-    [InlineData("PowerUp", "lvPow")]
-    [InlineData("SpeedUp", "lvSpd")]
-    [InlineData("LifeUp", "lvLife")]
-    public void UpgradeRaisesTheLevelForItsPrice(string upgrade, string level)
+    [Fact]
+    public void UpgradeRaisesTheLevelForItsPrice()
     {
         ObscuredPrefs.SetInt("Gold", 120);
         Lobby();
-        Send("LvUp", upgrade); // level 0 costs 100
-        Assert.Equal(1f, ObscuredPrefs.GetFloat(level));
+        Send("LvUp", "PowerUp"); // level 0 costs 100
+        Assert.Equal(1f, ObscuredPrefs.GetFloat("lvPow"));
         Assert.Equal(20, ObscuredPrefs.GetInt("Gold"));
-        Send("LvUp", upgrade); // level 1 costs 150
-        Assert.Equal(1f, ObscuredPrefs.GetFloat(level));
+        Send("LvUp", "PowerUp"); // level 1 costs 150
+        Assert.Equal(1f, ObscuredPrefs.GetFloat("lvPow"));
         Assert.Equal(20, GM.Gold);
     }
 

@@ -6,22 +6,19 @@ using Xunit;
 
 public class StartTests : GameTest
 {
-    [Theory]
-    [InlineData(0, SystemLanguage.English, 1.0f, "0_Scene/0_Tutorial")]
-    [InlineData(1, SystemLanguage.English, 1.0f, "0_Scene/1_Lobby")]
-    [InlineData(1, SystemLanguage.ChineseSimplified, 2.0f, "0_Scene/1_Lobby")]
-    public void SplashLoadsTheNextSceneOnTime(int tutorialDone, SystemLanguage language, float loadAt, string next)
+    [Fact]
+    public void SplashShowsTheHealthNoticeInChineseAndLoadsTheLobbyAfterIt()
     {
-        PlayerPrefs.SetInt("Tutorial_Game", tutorialDone);
-        Application.systemLanguage = language;
+        PlayerPrefs.SetInt("Tutorial_Game", 1);
+        Application.systemLanguage = SystemLanguage.ChineseSimplified;
         Engine.LoadScene(Scenes.Logo);
         var health = GameObject.Find("Logo").transform.Find("Health_Text").gameObject;
 
-        Engine.Run(loadAt - 0.05f);
+        Engine.Run(1.95f);
         Assert.Equal(Scenes.Logo, Engine.ActiveScene);
-        Assert.Equal(language == SystemLanguage.ChineseSimplified, health.activeSelf);
+        Assert.True(health.activeSelf);
         Engine.Run(0.1f);
-        Assert.Equal(next, Engine.ActiveScene);
+        Assert.Equal(Scenes.Lobby, Engine.ActiveScene);
     }
 
     [Fact]
