@@ -1,6 +1,7 @@
 // Stand-in for NGUI's Localization and UILocalize: the game's table (Resources "Localization", a
-// CSV whose first row is KEY and the language names) gives each key's text in the chosen language;
-// a missing key gives the key itself. The choice is kept in PlayerPrefs "Language", as NGUI does.
+// CSV of plain cells whose first row is KEY and the language names) gives each key's text in the
+// chosen language; a missing key gives the key itself. The choice is kept in PlayerPrefs "Language",
+// as NGUI does.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -38,32 +39,10 @@ public static class Localization
         languages = new string[0];
         var asset = Resources.Load<TextAsset>("Localization");
         if (asset == null) return;
-        var rows = asset.text.Replace("\r", "").Split('\n').Where(l => l.Length > 0).Select(ParseLine).ToList();
+        var rows = asset.text.Replace("\r", "").Split('\n').Where(l => l.Length > 0).Select(l => l.Split(',')).ToList();
         if (rows.Count == 0) return;
         languages = rows[0].Skip(1).ToArray();
         foreach (var r in rows.Skip(1)) table[r[0]] = r.Skip(1).ToArray();
-    }
-
-    static string[] ParseLine(string line)
-    {
-        var cells = new List<string>();
-        var cell = new System.Text.StringBuilder();
-        var quoted = false;
-        for (int i = 0; i < line.Length; i++)
-        {
-            var c = line[i];
-            if (quoted)
-            {
-                if (c == '"' && i + 1 < line.Length && line[i + 1] == '"') { cell.Append('"'); i++; }
-                else if (c == '"') quoted = false;
-                else cell.Append(c);
-            }
-            else if (c == '"') quoted = true;
-            else if (c == ',') { cells.Add(cell.ToString()); cell.Clear(); }
-            else cell.Append(c);
-        }
-        cells.Add(cell.ToString());
-        return cells.ToArray();
     }
 }
 

@@ -15,7 +15,6 @@ public class UILabel : UIWidget
 
 public class UISprite : UIWidget
 {
-    public string spriteName = "";
     public float fillAmount = 1f;
 }
 
@@ -23,15 +22,13 @@ public class UISprite : UIWidget
 /// clicked object as the argument where the receiver takes one.</summary>
 public class UIButtonMessage : MonoBehaviour
 {
-    public enum Trigger { OnClick, OnMouseOver, OnMouseOut, OnPress, OnRelease, OnDoubleClick }
     public GameObject target;
     public string functionName;
-    public Trigger trigger = Trigger.OnClick;
     public bool includeChildren;
 
     void OnClick()
     {
-        if (trigger != Trigger.OnClick || string.IsNullOrEmpty(functionName)) return;
+        if (string.IsNullOrEmpty(functionName)) return;
         var t = target != null ? target : gameObject;
         if (includeChildren) t.BroadcastMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
         else t.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);

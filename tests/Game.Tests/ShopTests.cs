@@ -39,8 +39,8 @@ public class ShopTests : GameTest
         Assert.Contains("Log: OnPurchaseFailed: FAIL. Product: '0aerosmash_unit5_', s: PaymentDeclined", Log);
         shop.RemoveADS_Buy();
         Assert.Contains("Log: OnPurchaseFailed: FAIL. Product: '0aerosmash_noads_', s: PaymentDeclined", Log);
-        Assert.False(ObscuredPrefs.HasKey("Gacha_5"));
-        Assert.False(ObscuredPrefs.HasKey("noads"));
+        Assert.False(PlayerPrefs.HasKey("Gacha_5"));
+        Assert.False(PlayerPrefs.HasKey("noads"));
         Assert.True(gm.NoADS.activeSelf);
     }
 
@@ -52,7 +52,7 @@ public class ShopTests : GameTest
         UnityPurchasing.PayNext();
         shop.Gacha_Buy();
         Assert.Contains("Log: Invalid receipt, not unlocking content", Log);
-        Assert.False(ObscuredPrefs.HasKey("Gacha_5"));
+        Assert.False(PlayerPrefs.HasKey("Gacha_5"));
         Assert.False(loading.activeSelf);
     }
 }
