@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Color, Rect and Bounds.
+// Stand-in for Unity's UnityEngine.Color and Bounds.
 using System;
 
 namespace UnityEngine
@@ -15,12 +15,6 @@ namespace UnityEngine
         public override bool Equals(object o) => o is Color c && this == c;
         public override int GetHashCode() => HashCode.Combine(r, g, b, a);
         public override string ToString() => string.Format(System.Globalization.CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-    }
-
-    public struct Rect
-    {
-        public float x, y, width, height;
-        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
     }
 
     public struct Bounds

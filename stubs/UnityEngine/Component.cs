@@ -48,8 +48,6 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
         public void CancelInvoke() => Engine.CancelInvoke(this, null);
         public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
-        public bool IsInvoking() => Engine.IsInvoking(this, null);
-        public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
         public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
@@ -60,10 +58,6 @@ namespace UnityEngine
             var routine = (IEnumerator)m.Invoke(this, value == null ? null : new[] { value });
             return Engine.StartCoroutine(this, routine, methodName);
         }
-        public void StopCoroutine(string methodName) => Engine.StopCoroutines(this, c => c.methodName == methodName);
-        public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutines(this, c => c.root == routine);
-        public void StopCoroutine(Coroutine routine) => Engine.StopCoroutines(this, c => c == routine);
-        public void StopAllCoroutines() => Engine.StopCoroutines(this, c => true);
     }
 
     public class YieldInstruction { }

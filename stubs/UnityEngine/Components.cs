@@ -28,11 +28,8 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Play(bool withChildren) => isPlaying = true;
-        public void Stop() => isPlaying = false;
-        public void Stop(bool withChildren) => isPlaying = false;
+        public void Play() { }
+        public void Stop() { }
     }
 
     public class AnimationClip : Object
@@ -47,14 +44,9 @@ namespace UnityEngine
         public string playing { get; private set; }
         public bool Play() { playing = clip?.name; return clip != null; }
         public bool Play(string name) { playing = name; return true; }
-        public bool Play(string name, PlayMode mode) => Play(name);
-        public void CrossFade(string name) => playing = name;
         public void CrossFade(string name, float fadeLength) => playing = name;
-        public void CrossFade(string name, float fadeLength, PlayMode mode) => playing = name;
         public void Stop() => playing = null;
     }
-
-    public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
     public class Texture : Object
     {
@@ -70,23 +62,20 @@ namespace UnityEngine
     public class Material : Object
     {
         public Texture mainTexture;
-        public Color color = Color.white;
         public Material() { }
-        public Material(Material source) { mainTexture = source.mainTexture; color = source.color; name = source.name; }
+        public Material(Material source) { mainTexture = source.mainTexture; name = source.name; }
     }
 
     public class Renderer : Component
     {
         public bool enabled = true;
-        Material[] mats = { new Material() };
-        [NonSerialized] bool ownMaterials;
-        /// <summary>As in Unity, the first use of material(s) gives this renderer its own copies.</summary>
-        public Material material { get => Own()[0]; set => Own()[0] = value; }
-        public Material[] materials { get => Own(); set { mats = value; ownMaterials = true; } }
-        Material[] Own()
+        Material mat = new Material();
+        [NonSerialized] bool ownMaterial;
+        /// <summary>As in Unity, the first use of material gives this renderer its own copy.</summary>
+        public Material material
         {
-            if (!ownMaterials) { mats = mats.Select(m => m == null ? null : new Material(m)).ToArray(); ownMaterials = true; }
-            return mats;
+            get { if (!ownMaterial) { mat = mat == null ? null : new Material(mat); ownMaterial = true; } return mat; }
+            set { mat = value; ownMaterial = true; }
         }
     }
     public class MeshRenderer : Renderer { }
@@ -113,7 +102,6 @@ namespace UnityEngine
         }
         public Vector3 ViewportToWorldPoint(Vector3 v) =>
             transform.TransformPoint(new Vector3((v.x - 0.5f) * 2 * HalfWidth, (v.y - 0.5f) * 2 * orthographicSize, v.z));
-        public Vector3 ScreenToWorldPoint(Vector3 s) => ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z));
     }
 
     public struct Keyframe

@@ -325,9 +325,6 @@ namespace UnityEngine
         internal static void CancelInvoke(MonoBehaviour mb, string name) =>
             invokes.RemoveAll(i => i.target == mb && (name == null || i.method == name));
 
-        internal static bool IsInvoking(MonoBehaviour mb, string name) =>
-            invokes.Any(i => i.target == mb && (name == null || i.method == name));
-
         static void RunInvokes()
         {
             var now = Time.timeAsDouble + 1e-6;

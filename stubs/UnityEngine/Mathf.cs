@@ -19,7 +19,6 @@ namespace UnityEngine
     public static class Random
     {
         static System.Random rng = new System.Random();
-        public static void InitState(int seed) { rng = new System.Random(seed); }
         /// <summary>Whole numbers: max is exclusive (min when max is not above it).</summary>
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
         /// <summary>Floats: max is inclusive.</summary>

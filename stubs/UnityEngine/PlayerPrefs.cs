@@ -40,7 +40,7 @@ namespace UnityEngine
         static string Escape(string s) => s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n");
         static string Unescape(string s) => s.Replace("\\n", "\n").Replace("\\t", "\t").Replace("\\\\", "\\");
 
-        public static void Save()
+        static void Save()
         {
             if (path == null) return;
             var inv = CultureInfo.InvariantCulture;

@@ -56,7 +56,6 @@ namespace UnityEngine
         public static event LogCallback logMessageReceived;
         public static SystemLanguage systemLanguage = SystemLanguage.English;
         public static string identifier = "com.example.game";
-        public static string persistentDataPath = System.IO.Path.GetTempPath();
         /// <summary>Set when a script calls Quit (the host ends its run then).</summary>
         public static bool QuitCalled { get; private set; }
         /// <summary>As Unity quits: OnApplicationQuit to every script first (once).</summary>
@@ -82,18 +81,8 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        internal string path;
-        public string name => Engine.LastPart(path ?? "");
-    }
-
-    public enum LoadSceneMode { Single, Additive }
-
     public static class SceneManager
     {
         public static void LoadScene(string sceneName) => Engine.RequestScene(sceneName);
-        public static void LoadScene(string sceneName, LoadSceneMode mode) => Engine.RequestScene(sceneName);
-        public static Scene GetActiveScene() => new Scene { path = Engine.ActiveScene };
     }
 }
