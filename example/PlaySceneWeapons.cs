@@ -1,7 +1,8 @@
 // The Play scene's weapons: the player's launchers, each with its pool of blank bullets, the
 // lock-on turret and the lasers that follow the player, and the bullet pigs. The craft's own gun
 // fires from the start; the other weapon sets wait switched off under the player (the guns of the
-// other units), each ready to run when it is switched on.
+// other units), each ready to run when it is switched on. Play_Manager.Gacha_Weapon says which set
+// is whose: the default set first, then the units 1..114 with the ten sets in turn.
 using UnityEngine;
 
 public static partial class Scenes
@@ -59,6 +60,12 @@ public static partial class Scenes
         sideScript.Phase1EndTime = 0.5f;
         sideScript.MssileSpeed = 12f;
         sideScript.MissleReFireTime = 2f;
+
+        var sets = new[] { "Bullet1_Fire2", "Bullet1_Fire3", "Bullet1_Fire4", "Bullet1_Fire5", "Bullet3_LockOn_Make",
+            "Bullet4_Laser_Make", "Bullet4_PenetrateLaser", "Bullet5_SideMissile", "Bullet8_DragonFlame", "Bullet1_Fire" };
+        var weapons = GameObject.Find("GameManager").GetComponent<Play_Manager>().Gacha_Weapon = new GameObject[ListUnits + 1];
+        weapons[0] = player.Find("Bullet1_Fire").gameObject;
+        for (int n = 1; n <= ListUnits; n++) weapons[n] = player.Find(sets[(n - 1) % sets.Length]).gameObject;
 
         var pigKit = Kit("Play_BulletPig_Manager", null);
         var pigs = pigKit.AddComponent<Play_BulletPig_Manager>();

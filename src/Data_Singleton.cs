@@ -26,6 +26,8 @@ public class Data_Singleton : MonoBehaviour
 
     public string lang;
     public int GameMode;
+    /// <summary>The lobby's chosen unit (Game_Manager.Selected_GachaNum).</summary>
+    public int Selected_GachaNum;
     public bool didDayGift;
     public bool Loading_Mode;
     public bool Shop_Purchaser_Restore;

@@ -129,6 +129,7 @@ public class Game_Manager : MonoBehaviour
     {
         ObscuredPrefs.SetInt("GameMode", mode);
         Data_Singleton.instance.GameMode = mode;
+        Data_Singleton.instance.Selected_GachaNum = Selected_GachaNum;
         SceneManager.LoadScene("0_Scene/2_Play");
     }
 }

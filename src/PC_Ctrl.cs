@@ -339,6 +339,7 @@ public class PC_Ctrl : MonoBehaviour
     public void BoosterMode_On()
     {
         BoosterMode = true;
+        GM.UseDashExp++;
         Booster_Obj.gameObject.SetActive(true);
         // The craft's guns hold fire while it boosts and start again after it.
         BroadcastMessage("StopFire", SendMessageOptions.DontRequireReceiver);

@@ -45,10 +45,20 @@ public class Play_Manager : MonoBehaviour
     public int ItemExp;
     public int BossKillExp;
     public int BulletExp;
+    /// <summary>Support units called and boosters used, for the useboom and usedash challenges.</summary>
+    public int UseBoomExp;
+    public int UseDashExp;
     public bool TimeBonus;
     public bool BonusStage;
     public GameObject Hit_Text;
     public GameObject ReLoad_Text;
+
+    /// <summary>The weapon set of each unit by its number (Game_Manager.Selected_GachaNum); entry 0 is
+    /// the default set, which flies when the chosen unit is not owned.</summary>
+    public GameObject[] Gacha_Weapon;
+
+    int bulletSeen;
+    bool resultSaved;
 
     void Awake()
     {
@@ -56,6 +66,19 @@ public class Play_Manager : MonoBehaviour
         Gold = ObscuredPrefs.GetInt("Gold");
         GoldT.text = Gold.ToString();
         BulletLabel.text = Bullet.ToString("N0") + "/" + bulletmax.ToString("N0");
+        bulletSeen = Bullet;
+    }
+
+    /// <summary>The lobby's chosen unit, if the player owns it ("Chr_n" = 1), flies with its own weapon set.</summary>
+    void Start()
+    {
+        int unit = Data_Singleton.instance.Selected_GachaNum;
+        if (PlayerPrefs.GetInt("Chr_" + unit) == 1)
+        {
+            Gacha_Weapon[0].SetActive(false);
+            Gacha_Weapon[unit].SetActive(true);
+            PC_Ctrl.pc_ctrl.Gacha_Number = unit;
+        }
     }
 
     void Update()
@@ -63,6 +86,35 @@ public class Play_Manager : MonoBehaviour
         if (GamePlay && TimeBonus)
         {
             SurviveTime = SurviveTime + Time.deltaTime;
+        }
+        if (GamePlay && GameMode == 3 && ChallengeCount() >= Data_Singleton.instance.ChallengeClear_Score)
+        {
+            ChallengeClear();
+        }
+    }
+
+    /// <summary>The guns lower Bullet: what they spent goes to the bullet quest, and the label follows.</summary>
+    void LateUpdate()
+    {
+        if (Bullet < bulletSeen)
+        {
+            BulletExp = BulletExp + bulletSeen - Bullet;
+        }
+        bulletSeen = Bullet;
+        BulletLabel.text = Bullet.ToString("N0") + "/" + bulletmax.ToString("N0");
+    }
+
+    /// <summary>The count a challenge of a count type is won at (Data_Singleton.ChallengeClear_Score); other types never reach it.</summary>
+    float ChallengeCount()
+    {
+        switch (Data_Singleton.instance.CT)
+        {
+            case Data_Singleton.Challenge_Type.enemykill: return EnemyKillExp;
+            case Data_Singleton.Challenge_Type.getcoin: return CoinExp;
+            case Data_Singleton.Challenge_Type.survival: return SurviveTime;
+            case Data_Singleton.Challenge_Type.useboom: return UseBoomExp;
+            case Data_Singleton.Challenge_Type.usedash: return UseDashExp;
+            default: return float.MinValue;
         }
     }
 
@@ -78,10 +130,16 @@ public class Play_Manager : MonoBehaviour
         Mission_Make();
     }
 
-    /// <summary>Saves the round's gold and adds its counts to the lobby's quest progress.</summary>
+    /// <summary>Saves the round's gold and adds its counts to the lobby's quest progress, once a round
+    /// (a won challenge's later death saves nothing more).</summary>
     public void GameOver()
     {
         GamePlay = false;
+        if (resultSaved)
+        {
+            return;
+        }
+        resultSaved = true;
         ObscuredPrefs.SetInt("Gold", (int)Gold);
         AddProgress("QuestTimeProgress", (int)SurviveTime);
         AddProgress("QuestCoinProgress", CoinExp);

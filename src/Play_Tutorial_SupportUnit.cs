@@ -81,7 +81,7 @@ public class Play_Tutorial_SupportUnit : MonoBehaviour
 			SupportUnit_Arry[Dice].gameObject.SetActive(true);
 			Sound_Manager.instance.Sound_Source.PlayOneShot(Sound_Manager.instance.SurppotUnit_Coming);
 			Vector3 target = new Vector3(-1409, -139, 1);
-		
+			PC_Ctrl.pc_ctrl.GM.UseBoomExp++;
 		}
 	}
 	public void TextReset()

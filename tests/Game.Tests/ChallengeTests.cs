@@ -80,6 +80,23 @@ public class ChallengeTests : GameTest
     }
 
     [Fact]
+    public void TheEnemyKillEntryIsWonAtItsCountOfKills()
+    {
+        ObscuredPrefs.SetInt("Play_Heart", 1);
+        OpenChallenges(1);
+        GameObject.Find("ChallengeButton").SendMessage("OnClick");
+        Engine.Run(2f);
+        var gm = Find<Play_Manager>("GameManager");
+        gm.EnemyKillExp = 29;
+        Engine.Frame();
+        Assert.True(gm.GamePlay);
+        gm.EnemyKillExp++;
+        Engine.Frame();
+        Assert.False(gm.GamePlay);
+        Assert.Equal(2, ObscuredPrefs.GetInt("ChallengeStage_Clear"));
+    }
+
+    [Fact]
     public void WonChallengeRoundAdvancesTheCurrentStage()
     {
         OpenChallenges(3);

@@ -168,6 +168,33 @@ public class PlayTests : GameTest
         Assert.Empty(Errors);
     }
 
+    [Fact]
+    public void TheGunsShotsShowOnTheAmmoLabelAndMoveTheBulletQuest()
+    {
+        PlayerPrefs.SetInt("QuestOn", 2);
+        PlayerPrefs.SetInt("QuestBullet", 3);
+        StartRound();
+        Engine.Run(3f);
+        Assert.Equal(GM.Bullet + "/50", GM.BulletLabel.text);
+        PC.GameOver();
+        Engine.LoadScene(Scenes.Lobby);
+        var quest = Find<Lobby_UI_Quest>("Quest");
+        quest.QuestBoard();
+        Assert.Equal("3/3", quest.QuestBulletPrgUI.text);
+    }
+
+    [Fact]
+    public void AWonRoundsLaterDeathSavesNothingMore()
+    {
+        StartRound();
+        GM.ChallengeClear();
+        var time = PlayerPrefs.GetInt("QuestTimeProgress");
+        Engine.Run(2f);
+        PC.GameOver();
+        Assert.Equal(1, ObscuredPrefs.GetInt("BonusStage"));
+        Assert.Equal(time, PlayerPrefs.GetInt("QuestTimeProgress"));
+    }
+
     /// <summary>Puts the object of that name on the craft for one physics step.</summary>
     static void Touch(string name)
     {

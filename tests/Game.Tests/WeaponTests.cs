@@ -154,6 +154,29 @@ public class WeaponTests : GameTest
         Assert.True(Vector3.Distance(near.transform.position, laser.DamageSpot.transform.position) < 1e-3f);
     }
 
+    /// <summary>Unit 1 is the list's centred entry; another unit stands for one scrolled to.</summary>
+    [Theory]
+    [InlineData(1, 1, "Bullet1_Fire2", 1)]
+    [InlineData(4, 1, "Bullet1_Fire5", 4)]
+    [InlineData(1, 0, "Bullet1_Fire", 0)]
+    public void TheLobbysChosenUnitFliesWithItsWeaponSetIfOwned(int unit, int owned, string set, int number)
+    {
+        PlayerPrefs.SetInt("Tutorial_Game", 1);
+        ObscuredPrefs.SetInt("Play_Heart", 1);
+        ObscuredPrefs.SetInt("tutorial", 13);
+        PlayerPrefs.SetInt("Chr_" + unit, owned);
+        Engine.LoadScene(Scenes.Logo);
+        Engine.Run(1.1f);
+        var lobby = Find<Game_Manager>("GameManager");
+        Assert.Equal(1, lobby.Selected_GachaNum);
+        lobby.Selected_GachaNum = unit;
+        GameObject.Find("PlayButton").SendMessage("OnClick");
+        Engine.Run(0.1f);
+        player = GameObject.FindWithTag("Now_Player").transform;
+        Assert.Equal(new[] { set }, player.Cast<Transform>().Where(k => k.gameObject.activeSelf && k.name.StartsWith("Bullet")).Select(k => k.name));
+        Assert.Equal(number, PC_Ctrl.pc_ctrl.Gacha_Number);
+    }
+
     [Fact]
     public void BoomExplodesAndGoesBack()
     {
