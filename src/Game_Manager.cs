@@ -146,6 +146,7 @@ public class Game_Manager : MonoBehaviour
     void Play(int mode)
     {
         Data_Singleton.instance.GameMode = mode;
+        Data_Singleton.instance.Selected_GachaNum = Selected_GachaNum;
         SceneManager.LoadScene("0_Scene/2_Play");
     }
 }

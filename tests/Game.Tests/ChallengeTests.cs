@@ -31,7 +31,7 @@ public class ChallengeTests : GameTest
         var data = Data_Singleton.instance;
         Assert.Equal(2, data.ChallengeStageNow);
         Assert.Equal(Data_Singleton.Challenge_Type.survival, data.CT);
-        Assert.Equal(60f, data.ChallengeClear_Score);
+        Assert.Equal(32f, data.ChallengeClear_Score);
         Assert.Equal("生存", Part(2, "Stage_GoalUI").GetComponent<UILabel>().text);
         Assert.True(Part(1, "GiftIcon").activeSelf);
         Assert.False(Part(1, "Stage_GoalUI").activeSelf);
@@ -77,6 +77,23 @@ public class ChallengeTests : GameTest
         Engine.Frame();
         Assert.Equal(9, ObscuredPrefs.GetInt("ChallengeStage_Clear"));
         Assert.Empty(Errors);
+    }
+
+    [Fact]
+    public void TheEnemyKillEntryIsWonAtItsCountOfKills()
+    {
+        ObscuredPrefs.SetInt("Play_Heart", 1);
+        OpenChallenges(1);
+        GameObject.Find("ChallengeButton").SendMessage("OnClick");
+        Engine.Run(2f);
+        var gm = Find<Play_Manager>("GameManager");
+        gm.EnemyKillExp = 9;
+        Engine.Frame();
+        Assert.True(gm.GamePlay);
+        gm.EnemyKillExp++;
+        Engine.Frame();
+        Assert.False(gm.GamePlay);
+        Assert.Equal(2, ObscuredPrefs.GetInt("ChallengeStage_Clear"));
     }
 
     [Fact]
