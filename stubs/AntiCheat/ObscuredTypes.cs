@@ -40,7 +40,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static void SetString(string key, string value) => PlayerPrefs.SetString(key, value);
         public static bool GetBool(string key, bool defaultValue = false) => PlayerPrefs.Get(key, defaultValue);
         public static void SetBool(string key, bool value) => PlayerPrefs.Set(key, value);
-        public static bool HasKey(string key) => PlayerPrefs.HasKey(key);
         public static void DeleteAll() => PlayerPrefs.DeleteAll();
     }
 }

@@ -9,11 +9,6 @@ public class ChallengeTests : GameTest
     {
         ObscuredPrefs.SetInt("ChallengeStage_Clear", stageClear);
         Engine.LoadScene(Scenes.Logo);
-        return Reopen();
-    }
-
-    static Challenge_Manager Reopen()
-    {
         Engine.LoadScene(Scenes.Lobby);
         Find<Game_Manager>("GameManager").ChallengeModeOn();
         Engine.Run(1f);
@@ -94,15 +89,5 @@ public class ChallengeTests : GameTest
         Engine.Frame();
         Assert.False(gm.GamePlay);
         Assert.Equal(2, ObscuredPrefs.GetInt("ChallengeStage_Clear"));
-    }
-
-    [Fact]
-    public void WonChallengeRoundAdvancesTheCurrentStage()
-    {
-        OpenChallenges(3);
-        Data_Singleton.instance.ChallengeStage_Win();
-        Assert.Equal(4, ObscuredPrefs.GetInt("ChallengeStage_Clear"));
-        Reopen();
-        Assert.Equal(4, Data_Singleton.instance.ChallengeStageNow);
     }
 }

@@ -57,19 +57,6 @@ public class LobbyTests : GameTest
         Assert.Equal(!hardReset, PlayerPrefs.HasKey("Gold") || PlayerPrefs.HasKey("ShopAds_HeartTime"));
     }
 
-    // J4
-    [Fact]
-    public void PlayButtonSpendsAHeartAndStartsPlay()
-    {
-        ObscuredPrefs.SetInt("Play_Heart", 3);
-        Lobby();
-        Send("PlayButton", "OnClick");
-        Engine.Frame();
-        Assert.Equal(Scenes.Play, Engine.ActiveScene);
-        Assert.Equal(2, Lobby_TimeCheck.instance.Play_Heart);
-        Assert.Equal(0, Data_Singleton.instance.GameMode);
-    }
-
     // J5
     [Fact]
     public void PlayButtonPlaysTheChosenModeWhichOtherModesLeaveAlone()
@@ -88,6 +75,7 @@ public class LobbyTests : GameTest
         Assert.Equal(1, (int)Find<Play_Manager>("GameManager").GameMode);
     }
 
+    // J4 (PlayTests: the play button spends a heart and starts the round)
     [Fact]
     public void TooFewHeartsShowTheMessageThenTheStore()
     {

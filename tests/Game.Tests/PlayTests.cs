@@ -9,7 +9,7 @@ public class PlayTests : GameTest
     /// The enemy spawners stay off, so that no enemy comes in the way.</summary>
     public static void StartRound(int mode = 0)
     {
-        if (!ObscuredPrefs.HasKey("tutorial")) ObscuredPrefs.SetInt("tutorial", 13);
+        if (!PlayerPrefs.HasKey("tutorial")) ObscuredPrefs.SetInt("tutorial", 13);
         Engine.LoadScene(Scenes.Logo);
         Data_Singleton.instance.GameMode = mode;
         Engine.LoadScene(Scenes.Play);
@@ -147,10 +147,12 @@ public class PlayTests : GameTest
         ObscuredPrefs.SetInt("tutorial", 13);
         Engine.LoadScene(Scenes.Logo);
         Engine.Run(1.1f);
+        var hearts = Lobby_TimeCheck.instance.Play_Heart;
         GameObject.Find("PlayButton").SendMessage("OnClick");
         Engine.Run(1.6f);
         Assert.Equal(Scenes.Play, Engine.ActiveScene);
         Assert.True(GM.GamePlay);
+        Assert.Equal(hearts - 1, Lobby_TimeCheck.instance.Play_Heart);
 
         PC.GameOver();
         Input.SetKey(KeyCode.Escape, true);

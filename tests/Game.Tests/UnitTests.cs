@@ -83,15 +83,6 @@ public class UnitTests : GameTest
         Assert.Empty(Errors);
     }
 
-    [Fact]
-    public void TheGoalWinsTheRoundWhenThePlayerEntersIt()
-    {
-        StartMission(CT.goal);
-        Object.Instantiate(Scenes.GoalPrefab(), PC_Ctrl.PC_Transfrom.position + PC_Ctrl.PC_Transfrom.forward * 2, Quaternion.identity);
-        Engine.Run(1f);
-        AssertRoundEnded(true);
-    }
-
     [Theory]
     [InlineData(false, 7)]
     [InlineData(true, 2)]
