@@ -16,12 +16,10 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        public bool isPlaying { get; private set; }
         /// <summary>The clip that was started last (Play or PlayOneShot).</summary>
         public AudioClip lastPlayed { get; private set; }
-        public void Play() { isPlaying = true; lastPlayed = clip; }
+        public void Play() { lastPlayed = clip; }
         public void Play(ulong delay) => Play();
-        public void Stop() => isPlaying = false;
         public void PlayOneShot(AudioClip c) { lastPlayed = c; }
         public void PlayOneShot(AudioClip c, float volumeScale) { lastPlayed = c; }
     }
@@ -39,24 +37,19 @@ namespace UnityEngine
 
     public class Animation : Behaviour
     {
-        public AnimationClip clip;
-        /// <summary>The clip name that was started last (Play or CrossFade).</summary>
+        /// <summary>The clip name that was started last (CrossFade).</summary>
         public string playing { get; private set; }
-        public bool Play() { playing = clip?.name; return clip != null; }
-        public bool Play(string name) { playing = name; return true; }
         public void CrossFade(string name, float fadeLength) => playing = name;
-        public void Stop() => playing = null;
     }
 
     public class Texture : Object
     {
         public Texture() { }
         public Texture(string name) { this.name = name; }
-        public int width, height;
     }
     public class Texture2D : Texture
     {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height) { }
     }
 
     public class Material : Object
