@@ -444,10 +444,13 @@ public class Lobby_UI_Quest : MonoBehaviour
 
     /// <summary>
     /// Called by Invoke in QuestCheck after the third star: the reward is paid in gold, the round
-    /// ends and the countdown to the next quests starts.
+    /// ends and the countdown to the next quests starts. A board opened again within the 3 s
+    /// invokes it once more; only the call that finds the round open pays.
     /// </summary>
     private void QuestComplete()
     {
+        if (QuestOn != 2)
+            return;
         var GM = GameObject.FindGameObjectWithTag("GameManager").GetComponent<Game_Manager>();
         GM.Gold += QuestReward;
         GM.GoldT.text = GM.Gold.ToString();

@@ -375,6 +375,7 @@ public class PC_Ctrl : MonoBehaviour
         if (other.gameObject.tag == "Coin")
         {
             Gold_Get(); 
+            other.gameObject.SetActive(false);
         }
         if (other.gameObject.tag == "Enemy")
         {

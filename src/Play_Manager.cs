@@ -114,6 +114,7 @@ public class Play_Manager : MonoBehaviour
             case Data_Singleton.Challenge_Type.survival: return SurviveTime;
             case Data_Singleton.Challenge_Type.useboom: return UseBoomExp;
             case Data_Singleton.Challenge_Type.usedash: return UseDashExp;
+            case Data_Singleton.Challenge_Type.StageClear: return Score;
             default: return float.MinValue;
         }
     }

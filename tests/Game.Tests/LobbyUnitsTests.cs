@@ -37,7 +37,9 @@ public class LobbyUnitsTests : GameTest
         {
             Engine.Run(s == 1 ? 1.05f : 1f);
             Assert.Equal(s, stars.Count(star => star.activeSelf));
+            if (s == 1) quest.QuestBoard(); // opened again within the 3 s: paid once
         }
+        Engine.Run(1.1f);
         var timer = Lobby_TimeCheck.instance;
         Assert.Equal(1, PlayerPrefs.GetInt("QuestOn"));
         Assert.True(timer.Quest_CountDownStart);

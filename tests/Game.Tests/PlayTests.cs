@@ -109,8 +109,12 @@ public class PlayTests : GameTest
         StartRound();
         Assert.Equal(101, GM.Gold);
         Assert.Equal("101", GM.GoldT.text);
-        Touch("Coin");
-        Assert.Equal(102, GM.Gold);
+        foreach (var at in new[] { new Vector3(0, 0, -20), new Vector3(0, 0, 3), PC.transform.position }) // over the taken coin's spot
+        {
+            PC.transform.position = at;
+            Engine.Frame();
+        }
+        Assert.Equal(101, GM.Gold);
         Engine.Run(1f);
 
         var enemy = new GameObject("Enemy") { tag = "Enemy" };
@@ -122,8 +126,8 @@ public class PlayTests : GameTest
         Touch("Enemy");
         Assert.False(PC.gameObject.activeSelf);
         Assert.False(GM.GamePlay);
-        Assert.Equal(102, ObscuredPrefs.GetInt("Gold"));
-        Assert.Equal(6, PlayerPrefs.GetInt("QuestCoinProgress"));
+        Assert.Equal(101, ObscuredPrefs.GetInt("Gold"));
+        Assert.Equal(5, PlayerPrefs.GetInt("QuestCoinProgress"));
         Assert.Equal(1, PlayerPrefs.GetInt("QuestItemProgress"));
         Assert.Equal(1, PlayerPrefs.GetInt("QuestTimeProgress"));
     }
