@@ -38,10 +38,10 @@ public static partial class Scenes
             stage.CT = n == 102 ? CT.StageClear : types[(n - 1) % types.Length];
             var mission = stage.CT == CT.defense || stage.CT == CT.protect || stage.CT == CT.cannon || stage.CT == CT.goal;
             stage.Recommanded_Lv = 5 * n;
-            // What a count stage asks: kills or coins, seconds alive, support units called, boosters used,
-            // the round's score (10 a plain enemy).
-            stage.ChallengeClear_Score = stage.CT == CT.survival ? 30 + n : stage.CT == CT.useboom ? 2 : stage.CT == CT.usedash ? 3
-                : stage.CT == CT.StageClear ? 10 * (5 + n / 4) : 10 + n / 4;
+            // What a count stage asks: kills, coins taken, seconds alive, support units called, boosters
+            // used, the round's score (10 a plain enemy).
+            stage.ChallengeClear_Score = stage.CT == CT.survival ? 30 + n : stage.CT == CT.useboom || stage.CT == CT.getcoin ? 2
+                : stage.CT == CT.usedash ? 3 : stage.CT == CT.StageClear ? 10 * (5 + n / 4) : 10 + n / 4;
             stage.EnemyLife = 1 + (n - 1) / 10;
             stage.EnemyPower = mission ? 1 : 1 + (n - 1) / 20;
             stage.GoldGift = n % 2 == 1;
