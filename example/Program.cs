@@ -32,8 +32,8 @@ public static class Program
         {
             if (args[i] == "--prefs") prefs = args[++i];
             else if (args[i] == "--language") Application.systemLanguage = (SystemLanguage)Enum.Parse(typeof(SystemLanguage), args[++i]);
-            else if (args[i] == "--at") { actions.Add(new KeyValuePair<float, string>(float.Parse(args[i + 1], CultureInfo.InvariantCulture), args[i + 2])); i += 2; }
-            else seconds = float.Parse(args[i], CultureInfo.InvariantCulture);
+            else if (args[i] == "--at") { actions.Add(new KeyValuePair<float, string>(Number(args[i + 1]), args[i + 2])); i += 2; }
+            else seconds = Number(args[i]);
         }
         actions.Sort((a, b) => a.Key.CompareTo(b.Key));
 

@@ -96,6 +96,10 @@ public class Play_Manager : MonoBehaviour
     /// <summary>The guns lower Bullet: what they spent goes to the bullet quest, and the label follows.</summary>
     void LateUpdate()
     {
+        if (Bullet == bulletSeen)
+        {
+            return;
+        }
         if (Bullet < bulletSeen)
         {
             BulletExp = BulletExp + bulletSeen - Bullet;
