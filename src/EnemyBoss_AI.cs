@@ -475,10 +475,6 @@ public class EnemyBoss_AI : MonoBehaviour
 
     void OnDisable()
     {
-        GameObject BossGold = GameObject.Find("BossGold");
-        BossGold.transform.position = transform.position;
-        BossGold.GetComponent<Enemy_GoldBoss>().BossGold_Make();
-
         transform.position = new Vector3(0, 0, 0);
         CancelInvoke();
     }

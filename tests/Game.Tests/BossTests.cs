@@ -45,8 +45,25 @@ public class BossTests : GameTest
         Assert.Equal((0, 0f, false), (GM.BossGaugeCount, GM.BossGaugeNow, GM.BossOn));
         Assert.Equal(100, (int)GM.Score);
         var gold = Find<GoldObjectPool>("GoldManager").pooledObjects.Where(c => c.activeSelf);
-        Assert.True(gold.Count(c => Vector3.Distance(c.transform.position, at) < 2) >= 10);
+        Assert.Equal(10, gold.Count(c => Vector3.Distance(c.transform.position, at) < 2));
         Assert.Empty(Errors);
+    }
+
+    [Fact]
+    public void ABossThatReachesTheGroundEmptiesTheBossGaugeAndDropsNoGold()
+    {
+        LoadPlay(2);
+        Engine.Run(1.6f);
+        var boss = Find<EnemyBoss_AI>("Boss");
+        var coins = Find<GoldObjectPool>("GoldManager").pooledObjects;
+        var gold = coins.Count(c => c.activeSelf);
+        GM.BossOn = true;
+
+        var ground = new GameObject("Ground") { tag = "Ground" };
+        Engine.Message(boss.gameObject, "OnTriggerEnter", ground.AddComponent<BoxCollider>(), true);
+        Assert.False(boss.gameObject.activeSelf);
+        Assert.False(GM.BossOn);
+        Assert.Equal(gold, coins.Count(c => c.activeSelf));
     }
 
     [Fact]
