@@ -140,20 +140,6 @@ public class Rival_AI : MonoBehaviour {
 		Move();
 		DistantCheck();
 
-		
-	// The rotation and forward step run every frame even after Move stops homing, so the rival
-	// keeps steering at the target.
-	Vector3 dir = Target.position - transform.position;
-		
-		dir.Normalize ();
-		
-		Quaternion tr = Quaternion.LookRotation(dir);
-		
-		transform.rotation = Quaternion.Slerp(transform.rotation, tr, HomingTurnSpeed * Time.deltaTime);
-		
-		
-		transform.Translate (Vector3.forward * Speed * Time.deltaTime);
-
 		if(Distant > MinDis)
 		{
 			if(HomingTurnSpeed < HomingTurnSpeedMax)
@@ -225,8 +211,8 @@ public class Rival_AI : MonoBehaviour {
 			Distant = Distant_P;
 		}
 		
-		// Once within DistantLimit, Move stops homing; no code shown here sets Homing back to
-		// true.
+		// Once within DistantLimit, Move stops homing: the rival flies straight on and homes again
+		// after Timer (turnningMove).
 		if(Distant < DistantLimit)
 		{
 			Homing = false;
@@ -247,6 +233,10 @@ public class Rival_AI : MonoBehaviour {
 			
 			
 			transform.Translate (Vector3.forward * Speed * Time.deltaTime);
+		}
+		else
+		{
+			turnningMove();
 		}
 		
 	}

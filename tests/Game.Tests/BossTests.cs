@@ -124,6 +124,26 @@ public class BossTests : GameTest
         Assert.Empty(Errors);
     }
 
+    [Fact]
+    public void TheRivalStepsOnceAFrameWhileHomingAndFliesStraightOnOnceHomingStops()
+    {
+        LoadPlay(4);
+        Engine.Run(0.04f);
+        var rival = GameObject.Find(Modes.Rival[0].name + "(Clone)").GetComponent<Rival_AI>();
+        var from = rival.transform.position;
+        var step = rival.Speed * Time.deltaTime;
+        Engine.Run(0.02f);
+        Assert.InRange(Vector3.Distance(from, rival.transform.position), step * 0.99f, step * 1.01f);
+
+        PC_Ctrl.pc_ctrl.transform.position += new Vector3(20, 0, 0); // off to the side
+        rival.DistantLimit = 1000; // within it: homing stops
+        rival.Timer = 1;
+        Engine.Run(0.02f);
+        var heading = rival.transform.rotation;
+        Engine.Run(0.5f);
+        Assert.Equal(heading, rival.transform.rotation);
+    }
+
     [Theory]
     [InlineData(Data_Singleton.Challenge_Type.rival, 2)]
     [InlineData(Data_Singleton.Challenge_Type.bigboss, 1)]
