@@ -71,7 +71,7 @@ public class EnemyBoss_AI_Big : MonoBehaviour
 
     void Destory_Sound()
     {
-        int Sound_Pick = Random.Range(0, 2);
+        int Sound_Pick = Random.Range(0, 3);
         if (DestorySoundType == DestorySound_Type.Set1)
         {
             if (Sound_Pick == 0)

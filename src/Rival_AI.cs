@@ -300,7 +300,7 @@ public class Rival_AI : MonoBehaviour {
 
 	void Destory_Sound()
 	{
-		int soundNum = Random.Range(0,2);
+		int soundNum = Random.Range(0,3);
 
 		if(DestorySoundType == DestorySound_Type.Set1)
 		{
