@@ -272,6 +272,8 @@ public class BigBoss_AI : MonoBehaviour
 	/// </summary>
 	void OnDisable () 
 	{
+		Base.mainTexture = Normal;
+		HitEffOn = false;
 		transform.position = new Vector3(0f, 0f, 0f);
 		CancelInvoke();
 	}

@@ -234,6 +234,7 @@ public class EnemyBoss_AI_Big : MonoBehaviour
     void OnDisable()
     {
         Base.mainTexture = Normal;
+        on = false;
         transform.position = new Vector3(0, 0, 0);
         CancelInvoke();
     }

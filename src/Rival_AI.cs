@@ -65,6 +65,8 @@ public class Rival_AI : MonoBehaviour {
 	void OnDisable()
 	{
 		Life = LifeBase;
+		Base.mainTexture = Normal;
+		HitType = false;
 		CancelInvoke("Gamemode3Direction");
 	}
 
