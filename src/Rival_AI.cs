@@ -157,7 +157,7 @@ public class Rival_AI : MonoBehaviour {
 
 		else if(Distant < MinDis)
 		{
-			if(HomingTurnSpeed > HomingTurnSpeedMin && Speed > baseSpeed)
+			if(Speed > baseSpeed)
 			{
 				Speed = Speed - 0.02f;
 			}
