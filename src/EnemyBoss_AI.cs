@@ -178,7 +178,7 @@ public class EnemyBoss_AI : MonoBehaviour
 
     void Destory_Sound()
     {
-        int Sound_Pick = Random.Range(0, 2);
+        int Sound_Pick = Random.Range(0, 3);
         if (DestorySoundType == DestorySound_Type.Set1)
         {
             if (Sound_Pick == 0)
@@ -475,10 +475,6 @@ public class EnemyBoss_AI : MonoBehaviour
 
     void OnDisable()
     {
-        GameObject BossGold = GameObject.Find("BossGold");
-        BossGold.transform.position = transform.position;
-        BossGold.GetComponent<Enemy_GoldBoss>().BossGold_Make();
-
         transform.position = new Vector3(0, 0, 0);
         CancelInvoke();
     }

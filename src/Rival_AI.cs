@@ -65,6 +65,8 @@ public class Rival_AI : MonoBehaviour {
 	void OnDisable()
 	{
 		Life = LifeBase;
+		Base.mainTexture = Normal;
+		HitType = false;
 		CancelInvoke("Gamemode3Direction");
 	}
 
@@ -140,20 +142,6 @@ public class Rival_AI : MonoBehaviour {
 		Move();
 		DistantCheck();
 
-		
-	// The rotation and forward step run every frame even after Move stops homing, so the rival
-	// keeps steering at the target.
-	Vector3 dir = Target.position - transform.position;
-		
-		dir.Normalize ();
-		
-		Quaternion tr = Quaternion.LookRotation(dir);
-		
-		transform.rotation = Quaternion.Slerp(transform.rotation, tr, HomingTurnSpeed * Time.deltaTime);
-		
-		
-		transform.Translate (Vector3.forward * Speed * Time.deltaTime);
-
 		if(Distant > MinDis)
 		{
 			if(HomingTurnSpeed < HomingTurnSpeedMax)
@@ -169,7 +157,7 @@ public class Rival_AI : MonoBehaviour {
 
 		else if(Distant < MinDis)
 		{
-			if(HomingTurnSpeed > HomingTurnSpeedMin && Speed > baseSpeed)
+			if(Speed > baseSpeed)
 			{
 				Speed = Speed - 0.02f;
 			}
@@ -225,8 +213,8 @@ public class Rival_AI : MonoBehaviour {
 			Distant = Distant_P;
 		}
 		
-		// Once within DistantLimit, Move stops homing; no code shown here sets Homing back to
-		// true.
+		// Once within DistantLimit, Move stops homing: the rival flies straight on and homes again
+		// after Timer (turnningMove).
 		if(Distant < DistantLimit)
 		{
 			Homing = false;
@@ -247,6 +235,10 @@ public class Rival_AI : MonoBehaviour {
 			
 			
 			transform.Translate (Vector3.forward * Speed * Time.deltaTime);
+		}
+		else
+		{
+			turnningMove();
 		}
 		
 	}
@@ -310,7 +302,7 @@ public class Rival_AI : MonoBehaviour {
 
 	void Destory_Sound()
 	{
-		int soundNum = Random.Range(0,2);
+		int soundNum = Random.Range(0,3);
 
 		if(DestorySoundType == DestorySound_Type.Set1)
 		{

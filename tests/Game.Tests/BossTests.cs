@@ -45,8 +45,25 @@ public class BossTests : GameTest
         Assert.Equal((0, 0f, false), (GM.BossGaugeCount, GM.BossGaugeNow, GM.BossOn));
         Assert.Equal(100, (int)GM.Score);
         var gold = Find<GoldObjectPool>("GoldManager").pooledObjects.Where(c => c.activeSelf);
-        Assert.True(gold.Count(c => Vector3.Distance(c.transform.position, at) < 2) >= 10);
+        Assert.Equal(10, gold.Count(c => Vector3.Distance(c.transform.position, at) < 2));
         Assert.Empty(Errors);
+    }
+
+    [Fact]
+    public void ABossThatReachesTheGroundEmptiesTheBossGaugeAndDropsNoGold()
+    {
+        LoadPlay(2);
+        Engine.Run(1.6f);
+        var boss = Find<EnemyBoss_AI>("Boss");
+        var coins = Find<GoldObjectPool>("GoldManager").pooledObjects;
+        var gold = coins.Count(c => c.activeSelf);
+        GM.BossOn = true;
+
+        var ground = new GameObject("Ground") { tag = "Ground" };
+        Engine.Message(boss.gameObject, "OnTriggerEnter", ground.AddComponent<BoxCollider>(), true);
+        Assert.False(boss.gameObject.activeSelf);
+        Assert.False(GM.BossOn);
+        Assert.Equal(gold, coins.Count(c => c.activeSelf));
     }
 
     [Fact]
@@ -105,6 +122,26 @@ public class BossTests : GameTest
         Assert.NotSame(first, next);
         Assert.Equal(1, GM.BossKillExp);
         Assert.Empty(Errors);
+    }
+
+    [Fact]
+    public void TheRivalStepsOnceAFrameWhileHomingAndFliesStraightOnOnceHomingStops()
+    {
+        LoadPlay(4);
+        Engine.Run(0.04f);
+        var rival = GameObject.Find(Modes.Rival[0].name + "(Clone)").GetComponent<Rival_AI>();
+        var from = rival.transform.position;
+        var step = rival.Speed * Time.deltaTime;
+        Engine.Run(0.02f);
+        Assert.InRange(Vector3.Distance(from, rival.transform.position), step * 0.99f, step * 1.01f);
+
+        PC_Ctrl.pc_ctrl.transform.position += new Vector3(20, 0, 0); // off to the side
+        rival.DistantLimit = 1000; // within it: homing stops
+        rival.Timer = 1;
+        Engine.Run(0.02f);
+        var heading = rival.transform.rotation;
+        Engine.Run(0.5f);
+        Assert.Equal(heading, rival.transform.rotation);
     }
 
     [Theory]
