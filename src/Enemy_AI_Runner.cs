@@ -104,12 +104,13 @@ public class Enemy_AI_Runner : MonoBehaviour {
         }
     }
     public void Damage() {
-        // A coin is placed on every hit, before life is reduced.
+        // A coin is placed on every hit while the pool has one, before life is reduced.
         GoldObjectPool pool = GameObject.Find("GoldManager").GetComponent<GoldObjectPool>();
         GameObject gold = pool.current.GetpooledObject();
-        if(gold == null) return;
+        if(gold != null) {
             gold.transform.position = this.gameObject.transform.position;
             gold.SetActive(true);
+        }
         Life -= DamagePoint;
         if(Life <= 0) {
             GetComponent<Effect_Destroy>().Destroy_Effect();

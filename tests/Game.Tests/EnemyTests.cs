@@ -135,6 +135,20 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
+    public void RunnerDiesToABulletWhenNoCoinIsFree()
+    {
+        var gold = Find<GoldObjectPool>("GoldManager");
+        gold.willGrow = false;
+        gold.pooledObjects.Clear();
+        var enemy = Spawn("Enemy_Runner_Spawn", new Vector3(0, 0, -40));
+        Engine.Frame();
+        Touch(enemy, "Bullet").AddComponent<Bullet_Power>().Power = 2;
+        Engine.Frame();
+        Assert.False(enemy.activeSelf);
+        Assert.Equal(15, (long)gm.Score);
+    }
+
+    [Fact]
     public void RunnerCirclesWhenItsCheckerMeetsTheDeadLineAndDiesOnGround()
     {
         var enemy = Spawn("Enemy_Runner_Spawn", new Vector3(0, 0, -40));
