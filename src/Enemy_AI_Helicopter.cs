@@ -39,6 +39,8 @@ public class Enemy_AI_Helicopter : MonoBehaviour {
     public float SpeedDownfloat;
     float DamagePoint;
     float LifeReset;
+    bool HomingType_StraightReset;
+    bool HomingType_HelicopterModeReset;
     public bool ItemDrop;
     public int Coin_Chance;
     public DestorySound_Type DestorySoundType;
@@ -58,6 +60,8 @@ public class Enemy_AI_Helicopter : MonoBehaviour {
         // The inspector values become the caps that SpeedUp climbs back toward.
         HomingTurnSpeedMax = HomingTurnSpeed;
         SpeedMax = Speed;
+        HomingType_StraightReset = HomingType_Straight;
+        HomingType_HelicopterModeReset = HomingType_HelicopterMode;
         PC = GameObject.FindGameObjectWithTag("Now_Player").transform;
         // Parented to the player so it moves with them.
         TargetPos.transform.parent = PC;
@@ -66,12 +70,18 @@ public class Enemy_AI_Helicopter : MonoBehaviour {
         // s. TargetArray must not be empty, or the index throws.
         TargetDice();
         GM = GameObject.Find("GameManager").GetComponent<Play_Manager>();
+    }
+    void OnEnable() {
+        // Each life, the pooled enemy's own timers start again; OnDisable cancels the last life's.
         if(Target_RandomChange == true) {
             Target_Random_Change();
         }
         if(HelicopterMode_OffTimer == true) {
             Invoke("HelicopterMode_Off", HelicopterMode_OffTime);
         }
+    }
+    void OnDisable() {
+        CancelInvoke();
     }
     void HelicopterMode_Off() {
         // Stops the target re-rolls. Only turnningMove sets Homing to true, and Straight mode
@@ -255,6 +265,13 @@ public class Enemy_AI_Helicopter : MonoBehaviour {
     }
     void Reset() {
         Life = LifeReset;
+        // The pooled enemy's next life starts with Start's speeds and mode, Homing not yet latched.
+        Speed = SpeedMax;
+        HomingTurnSpeed = HomingTurnSpeedMax;
+        Homing = false;
+        TurnTimer = 0;
+        HomingType_Straight = HomingType_StraightReset;
+        HomingType_HelicopterMode = HomingType_HelicopterModeReset;
     }
 
     void DropItem() {

@@ -135,6 +135,30 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
+    public void HelicopterComesBackFromThePoolWithItsFirstSpeedAndMode()
+    {
+        var enemy = Spawn("Enemy_Helicopter_Spawn", new Vector3(0, 0, -40));
+        var ai = enemy.GetComponent<Enemy_AI_Helicopter>();
+        ai.HelicopterMode_OffTimer = true;
+        ai.HelicopterMode_OffTime = 2;
+        Engine.Run(2.1f);
+        enemy.transform.position = ai.Target.position;
+        Engine.Run(0.5f);
+        Touch(enemy, "Bullet").AddComponent<Bullet_Power>().Power = 3;
+        Engine.Frame();
+        Assert.False(enemy.activeSelf);
+
+        Assert.Same(enemy, Spawn("Enemy_Helicopter_Spawn", new Vector3(0, 0, -40)));
+        enemy.transform.rotation = Quaternion.Euler(0, 180, 0);
+        Assert.Equal(6f, ai.Speed);
+        Assert.True(ai.HomingType_HelicopterMode);
+        Engine.Run(0.5f);
+        Assert.Equal(180f, enemy.transform.eulerAngles.y, 1);
+        Engine.Run(2f);
+        Assert.True(ai.HomingType_Straight);
+    }
+
+    [Fact]
     public void RunnerDiesToABulletWhenNoCoinIsFree()
     {
         var gold = Find<GoldObjectPool>("GoldManager");
