@@ -79,10 +79,6 @@ public class Play_Tutorial_Enemy : MonoBehaviour
         // disabled.
         LifeReset = Life;
         GM = GameObject.Find("GameManager").GetComponent<Play_Manager>();
-        //게임 시간에따라 enemy 스피드 증가
-        Invoke("SpeedUp", 120f);
-        Invoke("SpeedUp", 160f);
-        Invoke("SpeedUp", 210f);
 
 
 
@@ -96,6 +92,11 @@ public class Play_Tutorial_Enemy : MonoBehaviour
         // Detaches from the spawner so parent movement does not drag the enemy along.
         this.transform.parent = null;
         AI_phase = 0;
+        //게임 시간에따라 enemy 스피드 증가
+        // Counted from each activation, as OnDisable cancels them.
+        Invoke("SpeedUp", 120f);
+        Invoke("SpeedUp", 160f);
+        Invoke("SpeedUp", 210f);
         // Random.Range with ints excludes the upper bound, so the turn interval is 1, 2 or 3
         // seconds and the dice is 0, 1 or 2.
         RandomMoveTurnTimeLimit = Random.Range(1, 4);

@@ -85,6 +85,19 @@ public class TutorialTests : GameTest
         Assert.Empty(Errors);
     }
 
+    [Fact]
+    public void TheEnemySpeedsUpAfterTwoMinutesOnceAgainWhenItComesBack()
+    {
+        StartTutorial();
+        GameObject.Find("Bullet1_Fire").SetActive(false);
+        var enemy = Find<Play_Tutorial_Enemy>("Tutorial_Enemy");
+        Engine.Frame();
+        enemy.gameObject.SetActive(false);
+        enemy.gameObject.SetActive(true);
+        Engine.Run(120.1f);
+        Assert.Equal(2.3f, enemy.ForwardMoveSpeed, 3);
+    }
+
     static void Shoot(Play_Tutorial_Enemy enemy)
     {
         var bullet = Scenes.Make<Bullet_Power>("Bullet", null, "Bullet");
