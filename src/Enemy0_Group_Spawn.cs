@@ -59,8 +59,8 @@ public class Enemy0_Group_Spawn : MonoBehaviour {
 
     void Spawn()
     {
-        // The integer overload excludes the upper bound, giving 0, 1 or 2.
-        EnemyPosition_Dice = Random.Range(0, 3);
+        // The integer overload excludes the upper bound, giving 0 to 3, one value per spawn point.
+        EnemyPosition_Dice = Random.Range(0, 4);
 
         if (EnemyPosition_Dice == 0)
         {

@@ -71,7 +71,7 @@ public class Enemy_AI_Circle : MonoBehaviour
 
     void Destory_Sound()
     {
-        int Num = Random.Range(0, 2);
+        int Num = Random.Range(0, 3);
 
 
 

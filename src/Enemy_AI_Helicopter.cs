@@ -289,7 +289,7 @@ public class Enemy_AI_Helicopter : MonoBehaviour {
     }
 
     void Destory_Sound() {
-        int Dice = UnityEngine.Random.Range(0, 2);
+        int Dice = UnityEngine.Random.Range(0, 3);
         // Set4 matches none of the branches below, so it plays no clip.
         if(DestorySoundType == DestorySound_Type.Set1) {
             if(Dice == 0) {

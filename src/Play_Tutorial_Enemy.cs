@@ -170,8 +170,8 @@ public class Play_Tutorial_Enemy : MonoBehaviour
     void Destory_Sound()
     {
 
-        // Range(0, 2) only yields 0 or 1, so the dice == 2 branches never run.
-        int dice = Random.Range(0, 2);
+        // Range(0, 3) yields 0, 1 or 2, one value per clip in a set.
+        int dice = Random.Range(0, 3);
 
         if (DestorySoundType == DestorySound_Type.Set1)
         {
