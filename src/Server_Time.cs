@@ -16,10 +16,18 @@ public class Server_Time : MonoBehaviour
         IPAddress[] addresses = Dns.GetHostEntry(NtpServer).AddressList;
         IPEndPoint ipEndPoint = new IPEndPoint(addresses[0], 123);
         Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-        socket.Connect(ipEndPoint);
-        socket.Send(ntpData);
-        socket.Receive(ntpData);
-        socket.Close();
+        try
+        {
+            // A lost reply ends the wait after 3 s (a SocketException) instead of freezing the frame.
+            socket.ReceiveTimeout = 3000;
+            socket.Connect(ipEndPoint);
+            socket.Send(ntpData);
+            socket.Receive(ntpData);
+        }
+        finally
+        {
+            socket.Close();
+        }
         // Transmit timestamp at bytes 40-47: big-endian seconds since 1900, then a 32-bit
         // fraction; a fraction of 0x80000000 adds 500 ms.
         ulong intPart = (ulong)ntpData[40] << 24 | (ulong)ntpData[41] << 16 | (ulong)ntpData[42] << 8 | (ulong)ntpData[43];

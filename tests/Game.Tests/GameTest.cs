@@ -13,7 +13,7 @@ public abstract class GameTest : IDisposable
 {
     protected readonly List<string> Log = new List<string>();
     readonly string prefsFile = Path.GetTempFileName();
-    readonly Ntp.NtpResponder ntp = StartResponder();
+    protected readonly Ntp.NtpResponder ntp = StartResponder();
 
     protected GameTest()
     {
