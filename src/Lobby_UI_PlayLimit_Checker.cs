@@ -42,16 +42,9 @@ public class Lobby_UI_PlayLimit_Checker : MonoBehaviour {
 
 	void Start()
 	{
-		TimeChekerOBJ = GameObject.FindGameObjectWithTag("TimeChecker");
-
-
-		// The time checker is enabled before it is read so the heart count and timer keep running
-		// while this screen is open.
-		if (!TimeChekerOBJ.GetComponent<Lobby_TimeCheck> ().enabled) {
-
-			TimeChekerOBJ.GetComponent<Lobby_TimeCheck> ().enabled = true;
-		}
-		TimeCheck = GameObject.FindGameObjectWithTag("TimeChecker").GetComponent<Lobby_TimeCheck>();
+		// The time checker is enabled once found so the heart count and timer keep running while
+		// this screen is open.
+		TimeChecker_Connect ();
 
 		if (TimeCheck == null) 
 		{
@@ -65,13 +58,13 @@ public class Lobby_UI_PlayLimit_Checker : MonoBehaviour {
 
 	void TimeChecker_Connect()
 	{
+		TimeChekerOBJ = GameObject.FindGameObjectWithTag("TimeChecker");
+		TimeCheck = TimeChekerOBJ == null ? null : TimeChekerOBJ.GetComponent<Lobby_TimeCheck>();
 
+		if (TimeCheck != null && !TimeCheck.enabled) {
 
-		if (!TimeChekerOBJ.GetComponent<Lobby_TimeCheck> ().enabled) {
-
-			TimeChekerOBJ.GetComponent<Lobby_TimeCheck> ().enabled = true;
+			TimeCheck.enabled = true;
 		}
-		TimeCheck = GameObject.FindGameObjectWithTag("TimeChecker").GetComponent<Lobby_TimeCheck>();
 
 		if (TimeCheck != null) 
 		{
@@ -86,7 +79,9 @@ public class Lobby_UI_PlayLimit_Checker : MonoBehaviour {
 
 	void Update()
 	{
-		
+		// Nothing to show until the time checker is found.
+		if (TimeCheck == null)
+			return;
 		// The count is copied each frame; the play handlers test this copy, so it can lag a spend
 		// made earlier in the same frame.
 		PlayHeart = TimeCheck.Play_Heart;

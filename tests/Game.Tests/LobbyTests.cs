@@ -108,6 +108,21 @@ public class LobbyTests : GameTest
         Assert.Equal(50, GM.Gold);
     }
 
+    [Fact]
+    public void HeartsShowOnceTheTimeCheckerTurnsUpAfterTheLobbyOpens()
+    {
+        ObscuredPrefs.SetInt("Play_Heart", 5);
+        Engine.LoadScene(Scenes.Logo);
+        var checker = GameObject.Find("TimeChecker");
+        checker.SetActive(false); // not found by its tag when the lobby starts
+        Engine.LoadScene(Scenes.Lobby);
+        Engine.Frame();
+        checker.SetActive(true);
+        Engine.Run(1.1f);
+        Assert.Equal("5", Find<UILabel>("Play_Heart").text);
+        Assert.DoesNotContain(Errors, e => e.Contains("PlayLimit_Checker"));
+    }
+
     // J5
     [Theory]
     [InlineData(7, false)]
