@@ -36,26 +36,26 @@ public class GameCloseMenu : MonoBehaviour {
 	void Update () {
 	
 		// GetKey is true every frame the key is held, so the order of these checks decides which
-		// window closes first.
-		if(Input.GetKey(KeyCode.Escape)&&GM.OptionON){ //로비씬 옵션창이 켜져 있을 때
+		// window closes first, and QuitMenu lets a held key close one window per cooldown.
+		if(Input.GetKey(KeyCode.Escape)&&GM.OptionON&&QuitMenu){ //로비씬 옵션창이 켜져 있을 때
 			QuitMenu=false;
 			GM.Option_ButtonOff();
 			Invoke("QuitMenuOn",0.3f);
 			return;
 		} 
-		else if(Input.GetKey(KeyCode.Escape)&&GM.Gacha_List_On_Check){ //로비씬 리스트창이 켜져 있을 때
+		else if(Input.GetKey(KeyCode.Escape)&&GM.Gacha_List_On_Check&&QuitMenu){ //로비씬 리스트창이 켜져 있을 때
 			QuitMenu=false;
 			GM.Gacha_List_Off();
 			Invoke("QuitMenuOn",0.5f);
 			return;
 		}
-		else if(Input.GetKey(KeyCode.Escape)&&GM.StoreON){ //스토어창이 켜져 있을 때
+		else if(Input.GetKey(KeyCode.Escape)&&GM.StoreON&&QuitMenu){ //스토어창이 켜져 있을 때
 			QuitMenu=false;
 			GM.Store_Off();
 			Invoke("QuitMenuOn",0.5f);
 			return;
 		}
-		else if(Input.GetKey(KeyCode.Escape)&&GM.GameModeButtonShow){ //게임 모드 선택이 켜져 있을 때
+		else if(Input.GetKey(KeyCode.Escape)&&GM.GameModeButtonShow&&QuitMenu){ //게임 모드 선택이 켜져 있을 때
 			QuitMenu=false;
 			GM.GameMode_Off();
 			Invoke("QuitMenuOn",0.5f);
@@ -71,7 +71,7 @@ public class GameCloseMenu : MonoBehaviour {
 		
 		
 		
-		else if(Input.GetKey(KeyCode.Escape)&&GM.ChallengeModeCloseMenu){ //도전 모드 리스트창이 켜져 있을 때
+		else if(Input.GetKey(KeyCode.Escape)&&GM.ChallengeModeCloseMenu&&QuitMenu){ //도전 모드 리스트창이 켜져 있을 때
 			GM.ChallengeModeOff();
 			QuitMenu=false;
 			Invoke("QuitMenuOn",0.5f);

@@ -221,6 +221,20 @@ public class LobbyTests : GameTest
     }
 
     [Fact]
+    public void HeldBackKeyClosesOneWindowPerCooldown()
+    {
+        Lobby();
+        GM.Store_On();
+        GM.Gacha_List_On();
+        Input.SetKey(KeyCode.Escape, true);
+        Engine.Run(0.1f);
+        Assert.False(GM.Gacha_List_On_Check);
+        Assert.True(GM.StoreON);
+        Engine.Run(0.5f);
+        Assert.False(GM.StoreON);
+    }
+
+    [Fact]
     public void ClosingThePlaySceneLobbyButtonHidesIt()
     {
         Lobby();
