@@ -43,8 +43,7 @@ public class Challenge_Manager : MonoBehaviour {
 
         if (Challange_PosDummy.transform.localPosition.x < 0)
         {
-            // New x mixes the local x with the world y and z of the dummy.
-            Challange_PosDummy.transform.localPosition = new Vector3(Challange_PosDummy.transform.localPosition.x + 280,Challange_PosDummy.transform.position.y,Challange_PosDummy.transform.position.z);
+            Challange_PosDummy.transform.localPosition = new Vector3(Challange_PosDummy.transform.localPosition.x + 280,Challange_PosDummy.transform.localPosition.y,Challange_PosDummy.transform.localPosition.z);
         }
     }
     void Right()
@@ -54,7 +53,7 @@ public class Challenge_Manager : MonoBehaviour {
         // Scrolling stops at -28000, which is 100 steps of 280 from 0.
         if (Challange_PosDummy.transform.localPosition.x > -28000)
         {
-            Challange_PosDummy.transform.localPosition = new Vector3(Challange_PosDummy.transform.localPosition.x - 280, Challange_PosDummy.transform.position.y, Challange_PosDummy.transform.position.z);
+            Challange_PosDummy.transform.localPosition = new Vector3(Challange_PosDummy.transform.localPosition.x - 280, Challange_PosDummy.transform.localPosition.y, Challange_PosDummy.transform.localPosition.z);
         }
     }
 

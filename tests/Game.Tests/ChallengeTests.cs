@@ -47,10 +47,11 @@ public class ChallengeTests : GameTest
     {
         var strip = OpenChallenges(1);
         var dummy = strip.Challange_PosDummy.transform;
+        dummy.parent.position = new Vector3(0, 100, 0); // the window, off the origin as a UI root is
         GameObject.Find("Challenge_Left").SendMessage("OnClick");
         Assert.Equal(0f, dummy.localPosition.x);
         GameObject.Find("Challenge_Right").SendMessage("OnClick");
-        Assert.Equal(-280f, dummy.localPosition.x);
+        Assert.Equal((-280f, 0f), (dummy.localPosition.x, dummy.localPosition.y));
         Engine.Run(1f);
         Assert.Equal(-280f, strip.Challange_Root.transform.position.x, 0);
         dummy.localPosition = new Vector3(-28000, 0, 0);
