@@ -385,6 +385,9 @@ public class Lobby_TimeCheck : MonoBehaviour
             FreeGold_Time -= passedTimeSecond;
             GiftADS_Time -= passedTimeSecond;
             if (Quest_CountDownStart) Quest_Time -= passedTimeSecond;
+            // In every scene, as in Awake (the lobby's shop-ad checker only shows them).
+            ShopAds_HeartTime -= passedTimeSecond;
+            ShopAds_CoinTime -= passedTimeSecond;
 
             if (!Play_HeartLimitOver)
             {

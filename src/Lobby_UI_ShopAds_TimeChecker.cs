@@ -111,8 +111,8 @@ public class Lobby_UI_ShopAds_TimeChecker : MonoBehaviour
 	}
 
 	/// <summary>
-	/// On pause the timers are saved; on resume the time spent away is taken off the shared timers,
-	/// and Update picks the new values up on its next tick.
+	/// On pause the timers are saved; on resume Lobby_TimeCheck takes the time spent away off the
+	/// shared timers, and Update picks the new values up on its next tick.
 	/// </summary>
 	void OnApplicationPause(bool pauseStatus)
 	{
@@ -125,11 +125,6 @@ public class Lobby_UI_ShopAds_TimeChecker : MonoBehaviour
 		else if (isPause)
 		{//재시작
 			Debug.Log ("Return");
-			//앱이 종료되었다가 다시 실행되었을때 이전에 저장했던 시간을 가져와서 다시 계산한다. - UI에 출력
-			Lobby_TimeCheck.instance.passedTime(); //현재 - 이전의 시간차이
-			int time = Lobby_TimeCheck.instance.passedTimeSecond;
-			Lobby_TimeCheck.instance.ShopAds_HeartTime -= time;
-			Lobby_TimeCheck.instance.ShopAds_CoinTime -= time;
 		}
 	}
 }

@@ -190,6 +190,21 @@ public class LobbyTests : GameTest
         Assert.False(GM.NoADS.activeSelf);
     }
 
+    [Theory]
+    [InlineData(Scenes.Lobby)]
+    [InlineData(Scenes.Play)]
+    public void TimeAwayComesOffTheShopAdTimersOnceInAnyScene(string scene)
+    {
+        ObscuredPrefs.SetInt("ShopAds_HeartTime", 500);
+        Engine.LoadScene(Scenes.Logo);
+        Engine.LoadScene(scene);
+        Engine.Frame();
+        Engine.MessageAll("OnApplicationPause", true, true);
+        PlayerPrefs.SetString("SaveLastTime", DateTime.Now.AddSeconds(-400).ToString());
+        Engine.MessageAll("OnApplicationPause", false, true);
+        Assert.Equal(100, Lobby_TimeCheck.instance.ShopAds_HeartTime);
+    }
+
     // J13
     [Fact]
     public void LanguageTogglesChooseTheLanguage()
