@@ -4,7 +4,7 @@ using Xunit;
 public class DecorationTests : GameTest
 {
     [Fact]
-    public void LobbySpinnersTurnBySpeedAndWithTheDrag()
+    public void LobbySpinnersTurnBySpeedAndWithTheDragAndTheTitleTilts()
     {
         Engine.LoadScene(Scenes.Lobby);
         Engine.Run(1f);
@@ -14,6 +14,8 @@ public class DecorationTests : GameTest
         GameObject.Find("Unit_Model").SendMessage("OnDrag", new Vector2(20, 0));
         Assert.Equal(350f, GameObject.Find("Unit_Model").transform.localEulerAngles.y, 1);
         Assert.Equal(UICamera.ClickNotification.None, UICamera.currentTouch.clickNotification);
+        Engine.Run(0.3f); // the title's tilt, begun at 0.9 s, takes 0.3 s
+        Assert.Equal(30f, GameObject.Find("Title").transform.localEulerAngles.z, 1);
     }
 
     [Theory]
