@@ -22,9 +22,6 @@ namespace UnityEngine
         public static Quaternion Euler(float x, float y, float z) =>
             AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
         public static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
-        /// <summary>Unity's old API: Euler angles in radians.</summary>
-        public static Quaternion EulerAngles(float x, float y, float z) => Euler(x * Mathf.Rad2Deg, y * Mathf.Rad2Deg, z * Mathf.Rad2Deg);
-        public static Quaternion EulerAngles(Vector3 e) => EulerAngles(e.x, e.y, e.z);
 
         public Vector3 eulerAngles
         {
