@@ -108,6 +108,21 @@ public class LobbyTests : GameTest
         Assert.Equal(50, GM.Gold);
     }
 
+    [Fact]
+    public void HeartsShowOnceTheTimeCheckerTurnsUpAfterTheLobbyOpens()
+    {
+        ObscuredPrefs.SetInt("Play_Heart", 5);
+        Engine.LoadScene(Scenes.Logo);
+        var checker = GameObject.Find("TimeChecker");
+        checker.SetActive(false); // not found by its tag when the lobby starts
+        Engine.LoadScene(Scenes.Lobby);
+        Engine.Frame();
+        checker.SetActive(true);
+        Engine.Run(1.1f);
+        Assert.Equal("5", Find<UILabel>("Play_Heart").text);
+        Assert.DoesNotContain(Errors, e => e.Contains("PlayLimit_Checker"));
+    }
+
     // J5
     [Theory]
     [InlineData(7, false)]
@@ -175,6 +190,21 @@ public class LobbyTests : GameTest
         Assert.False(GM.NoADS.activeSelf);
     }
 
+    [Theory]
+    [InlineData(Scenes.Lobby)]
+    [InlineData(Scenes.Play)]
+    public void TimeAwayComesOffTheShopAdTimersOnceInAnyScene(string scene)
+    {
+        ObscuredPrefs.SetInt("ShopAds_HeartTime", 500);
+        Engine.LoadScene(Scenes.Logo);
+        Engine.LoadScene(scene);
+        Engine.Frame();
+        Engine.MessageAll("OnApplicationPause", true, true);
+        PlayerPrefs.SetString("SaveLastTime", DateTime.Now.AddSeconds(-400).ToString());
+        Engine.MessageAll("OnApplicationPause", false, true);
+        Assert.Equal(100, Lobby_TimeCheck.instance.ShopAds_HeartTime);
+    }
+
     // J13
     [Fact]
     public void LanguageTogglesChooseTheLanguage()
@@ -203,6 +233,20 @@ public class LobbyTests : GameTest
             Assert.False(GM.StoreON);
             Assert.Equal(press == 1, quitMenu.activeSelf);
         }
+    }
+
+    [Fact]
+    public void HeldBackKeyClosesOneWindowPerCooldown()
+    {
+        Lobby();
+        GM.Store_On();
+        GM.Gacha_List_On();
+        Input.SetKey(KeyCode.Escape, true);
+        Engine.Run(0.1f);
+        Assert.False(GM.Gacha_List_On_Check);
+        Assert.True(GM.StoreON);
+        Engine.Run(0.5f);
+        Assert.False(GM.StoreON);
     }
 
     [Fact]
