@@ -140,23 +140,24 @@ public class Bullet1_Fire : MonoBehaviour
 
     void Update()    //총알 수에 따른 발사 여부
     {
-        // Checked every frame. Cancelling here also drops burst shots still pending from the last
-        // cycle.
+        // Checked every frame. Only the cycle stops: the last cycle's burst shots, already paid
+        // for, still leave.
         if (GM.Bullet <= 0) //2. soket에 총알 개수가 0이거나 그 이하일 때
         {//1. 적군과 부수 요소들의 발사가 아닐 경우
             if (Enemy_Fire == false && SupportUnit_Fire == false)
             {//1. InvokeRepeating 정지
-                CancelInvoke();
+                CancelInvoke("StartInvoke");
 
                 //2. FireEffect = false
                 if (FireEffect_On == true)
                 {//2-2. 총 발사해서 PlayerBullet이 떨어질 때 불빛을 없앤다.
                     PS.Stop();
                 }
-            }
 
-            // Works as a latch, so the restart below runs once per refill instead of every frame.
-            Bullet_Ammo = false;    //총알이 없다고 판단
+                // Works as a latch, so the restart below runs once per refill instead of every
+                // frame. Enemy and support launchers never stop, so they need no restart.
+                Bullet_Ammo = false;    //총알이 없다고 판단
+            }
         }
 
         //새로 교체됐을 시 총알 발사 가능

@@ -120,7 +120,7 @@ public class Bullet1_Fire2 : MonoBehaviour
         // SupportUnit_Fire exempts a launcher, so enemy launchers of this class stop too.
         if (GM.Bullet == 0 && SupportUnit_Fire == false) //2. soket에 총알 개수가 0일 때
         {//1. InvokeRepeating 정지
-            CancelInvoke();
+            CancelInvoke("StartInvoke");
 
             // A latch, so the restart below happens once per refill and not every frame.
             Bullet_Ammo = false;    //총알이 없다고 판단

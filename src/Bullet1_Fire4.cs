@@ -91,7 +91,7 @@ public class Bullet1_Fire4 : MonoBehaviour
         // stop too.
         if (GM.Bullet == 0) //2. soket에 총알 개수가 0일 때
         {//1. InvokeRepeating 정지
-            CancelInvoke();
+            CancelInvoke("StartInvoke");
 
             // A latch, so the restart below fires once per refill.
             Bullet_Ammo = false;    //총알이 없다고 판단

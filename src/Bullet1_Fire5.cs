@@ -90,7 +90,7 @@ public class Bullet1_Fire5 : MonoBehaviour
         // Enemy_Fire check here.
         if (GM.Bullet == 0) //2. soket에 총알 개수가 0일 때
         {//1. InvokeRepeating 정지
-            CancelInvoke();
+            CancelInvoke("StartInvoke");
 
             // A latch, so the restart below runs once per refill.
             Bullet_Ammo = false;    //총알이 없다고 판단
