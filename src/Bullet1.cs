@@ -37,7 +37,8 @@ public class Bullet1 : MonoBehaviour
         if (other.gameObject.tag == "Enemy" && Player_Fire == true && Collider_Check == 1)
         {//1. Collider_Check = 2;  2. Bullet_Life -1;
             Bullet_Life = Bullet_Life - 1; //내구도 감소
-            // A value of 2 blocks further hits until OnTriggerExit sets it back to 1.
+            // A value of 2 blocks further hits until OnTriggerExit (or the removal below) sets it
+            // back to 1.
             Collider_Check = 2; //Collider_Check 를 2로 활성화
         }
 
@@ -56,20 +57,22 @@ public class Bullet1 : MonoBehaviour
         {//1. Bullet_Life = bullet_LifeMax; 2. gameObject SetActive false(총알 이부 풀드)
             // This runs after the decrement in the same call, so the hit that takes durability
             // from 1 to 0 also removes the bullet. A bullet with Bullet_Life 3 vanishes on its
-            // third hit.
+            // third hit. No exit comes once it is gone, so the hit guard is opened here.
             Bullet_Life = bullet_LifeMax;
+            Collider_Check = 1;
             gameObject.SetActive(false);
         }
         //4-2. 아군(현재 플레이어)이 1. 적군A(적군 플레이어), 적군B(적군 클론), 적군미사일(Boss 1,2), PC_And_Bullet(Boss3) 또는 바닥과 충돌했을 때
         if (other.gameObject.tag == "Now_Player" && Enemy_Fire == true && Bullet_Life <= 0)
         {//1. Bullet_Life = bullet_LifeMax; //2. gameObject SetActive false(총알 이부 풀드)
-            // On the last hit the player is pushed twice: once with BulletBounce_Force above and
-            // once with a fixed 150 below.
+            // On the last hit the player is pushed twice with BulletBounce_Force: once above and
+            // once below.
             Bullet_Life = bullet_LifeMax;
+            Collider_Check = 1;
             gameObject.SetActive(false);
 
             //넉백
-            PC_Ctrl.PC_RB.AddForce(transform.forward * 150);
+            PC_Ctrl.PC_RB.AddForce(transform.forward * BulletBounce_Force);
         }
     }
 

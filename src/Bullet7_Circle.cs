@@ -21,8 +21,8 @@ public class Bullet7_Circle : MonoBehaviour {
 	}
 
 	void OnTriggerEnter(Collider other) {
-		// Collider_Check blocks repeated hits until OnTriggerExit, so each pass costs only one
-		// life.
+		// Collider_Check blocks repeated hits until OnTriggerExit (or the removal below), so each
+		// pass costs only one life.
 		if( other.gameObject.tag == "Enemy" && Player_Fire == true && Collider_Check == 1){
 			Bullet_Life = Bullet_Life -1;
 			Collider_Check = 2;
@@ -33,16 +33,17 @@ public class Bullet7_Circle : MonoBehaviour {
 			PC_Ctrl.PC_RB.AddForce(transform.forward * BulletBounce_Force );
 		}
 		// Checked after the decrement, so the hit that brings life to 0 disables the bullet and
-		// restores its life for reuse.
+		// restores its life and its hit guard (no exit comes once it is gone) for reuse.
 		if( other.gameObject.tag == "Enemy" && Player_Fire == true && Bullet_Life <= 0){
 			Bullet_Life = bullet_LifeMax;
+			Collider_Check = 1;
 			this.gameObject.SetActive (false);
 		}
 		if( other.gameObject.tag == "Now_Player" && Enemy_Fire == true && Bullet_Life <= 0){
 			Bullet_Life = bullet_LifeMax;
+			Collider_Check = 1;
 			this.gameObject.SetActive (false);
-			// The final hit uses a fixed push of 150, not BulletBounce_Force.
-			PC_Ctrl.PC_RB.AddForce(transform.forward * 150 );
+			PC_Ctrl.PC_RB.AddForce(transform.forward * BulletBounce_Force );
 
 		}
 	}
