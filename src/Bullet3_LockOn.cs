@@ -44,11 +44,12 @@ public class Bullet3_LockOn : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Re-enabling clears the firing state, so firing restarts only after a new lock.
+	/// Re-enabling clears the firing state and the lock, so firing restarts only after a new lock.
 	/// </summary>
 	void OnEnable(){
 		Bullet_Ammo = true;
 		FireOn = 0;
+		LockOn = false;
 	}
 	void Awake(){
 		GM = GameObject.Find("GameManager").GetComponent<Play_Manager>();
@@ -97,19 +98,19 @@ public class Bullet3_LockOn : MonoBehaviour {
 
 	void Update () {
 		transform.position = PC.transform.position;
-		// Running out of ammo stops all scheduled firing; the next block restarts it once ammo
-		// returns.
+		// Running out of ammo stops all scheduled firing; the next block asks for it again once
+		// ammo returns, if a target is locked.
 		if(GM.Bullet <= 0){
 			CancelInvoke();
 			Bullet_Ammo = false;
 		}
 		if (Bullet_Ammo == false && GM.Bullet>0) {
-			InvokeRepeating("StartInvoke", FirstFireTime, fireRepeatingTime);
+			if (LockOn == true) FireOn = 1;
 			Bullet_Ammo = true;
 		}
 
-		// FireOn works as a one-shot latch: the trigger sets it to 1, and 2 stops InvokeRepeating
-		// from being stacked every frame.
+		// FireOn works as a one-shot latch: the trigger (or a lock waiting for ammo or the player)
+		// sets it to 1, and 2 stops InvokeRepeating from being stacked every frame.
 		if (FireOn == 1) {
 			InvokeRepeating("StartInvoke", FirstFireTime, fireRepeatingTime);
 			FireOn = 2;
@@ -141,14 +142,18 @@ public class Bullet3_LockOn : MonoBehaviour {
 
 		if (DistantCheckOn == true && Target != null) {
 			DistantCheck();
-			// Out of range only clears Target; LockOn stays true, so no new Enemy is acquired.
+			// Out of range releases the lock and cancels firing, as a deactivated target does.
 			if(Distant_P>DistantLimit){
 				Target = null;
+				LockOn = false;
+				CancelInvoke();
 			}
 		}
 		
+		// A held lock asks for firing again, which starts once the player is back.
 		if (PC.activeSelf ==false) {
 			CancelInvoke();
+			if (LockOn == true) FireOn = 1;
 		}
 	}
 
