@@ -65,7 +65,6 @@ public class Bullet4_Laser : MonoBehaviour {
 		}
 	}
 	void FireX(){
-		Ta = 0;
 		FireOn = false;
 		Laser.gameObject.SetActive (false);
 		DamageSpot.gameObject.SetActive(false);
@@ -94,14 +93,15 @@ public class Bullet4_Laser : MonoBehaviour {
 		}
 		
 
-		// ReFire remembers that firing stopped for lack of ammo, so only FireO is rescheduled once
-		// ammo returns.
+		// ReFire remembers that firing stopped for lack of ammo (ending the pulse), so FireO and
+		// DamageO are rescheduled once ammo returns.
 		if (GM.Bullet <= 0) {
 			CancelInvoke (); 
 			ReFire = true;
-			FireOn = false;
+			FireX ();
 		} else if(GM.Bullet>0 && ReFire){
 			InvokeRepeating ("FireO", FireStartTime, FireRate);
+			InvokeRepeating ("DamageO", DamageRate, DamageRate);
 			ReFire = false;
 		}
 
@@ -124,7 +124,8 @@ public class Bullet4_Laser : MonoBehaviour {
 			DamageSpot.transform.position = new Vector3(-100,-100,-100);
 		} else {
 			BulletCheck();
-			// Ta adds up firing time; every full second costs one ammo and then resets.
+			// Ta adds up firing time over the pulses; every full second costs one ammo and then
+			// resets.
 			if (Ta >= 1) {
 				GM.Bullet = GM.Bullet - 1;
 				Ta = 0;
@@ -145,8 +146,8 @@ public class Bullet4_Laser : MonoBehaviour {
 				}else{
 					hitdistance = hit.distance;
 					float result = Distant - Distant_P2;  
-					// Beam length is set from the X plus Z distance to the hit, less 0.5 so it
-					// ends short of the enemy.
+					// Beam length is set from the ground distance to the hit, less 0.5 so it ends
+					// short of the enemy.
 					LaserEndPoint.transform.localPosition = new Vector3(Distant_P-0.5f,0,0);
 					DamageSpot.transform.position = hit.transform.position;
 				}	
@@ -165,7 +166,7 @@ public class Bullet4_Laser : MonoBehaviour {
 		if(Distant_z<0){
 			Distant_z = Distant_z *-1;
 		}
-		Distant_P = Distant_x + Distant_z;
+		Distant_P = new Vector3(Distant_x, 0, Distant_z).magnitude;
 		if(Distant_P<0){
 			Distant = Distant_P *-1;
 		}else{

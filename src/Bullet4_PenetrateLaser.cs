@@ -61,11 +61,12 @@ public class Bullet4_PenetrateLaser : MonoBehaviour {
 	}
 
 	void Update () {
-		// Stops every schedule when ammo runs out; ReFire restarts both the pulse and the damage
-		// toggle.
+		// Stops every schedule and ends the pulse when ammo runs out; ReFire restarts both the
+		// pulse and the damage toggle.
 		if (GM.Bullet <= 0) {
 			CancelInvoke (); 
 			ReFire = true;
+			FireX ();
 		} else if (GM.Bullet > 0 && ReFire == true) {
 			InvokeRepeating ("FireO", FireStartTime, FireRate);
 			InvokeRepeating ("DamageO", 1, DamageRate);
