@@ -54,9 +54,9 @@ public class Bullet8_DragonFlame : MonoBehaviour {
         // parent transforms twice.
         gameObject.transform.parent = null;
         Bullet_Ammo = true;
-        // Each enable schedules a fresh repeating StartInvoke; OnDisable cancels it, so repeated
-        // enable/disable does not stack schedules.
-        InvokeRepeating("StartInvoke", FirstFireTime, fireRepeatingTime);
+        // Each enable starts the flame's cycle once, as the refill in Update does (FireFrame keeps
+        // it going); OnDisable cancels it, so repeated enable/disable does not stack schedules.
+        Invoke("StartInvoke", FirstFireTime);
     }
     void Awake()
     {
@@ -67,12 +67,12 @@ public class Bullet8_DragonFlame : MonoBehaviour {
 
     public void ReStart_Fire()
     {
-        InvokeRepeating("StartInvoke", FirstFireTime, fireRepeatingTime);
+        Invoke("StartInvoke", FirstFireTime);
     }
     public void ReStart_Fire_Booster()
     {
         // Booster restart uses a fixed 0.9 second first delay instead of FirstFireTime.
-        InvokeRepeating("StartInvoke", 0.9f, fireRepeatingTime);
+        Invoke("StartInvoke", 0.9f);
     }
     void StartInvoke()
     {
@@ -107,8 +107,9 @@ public class Bullet8_DragonFlame : MonoBehaviour {
         else
         {
             DragonFrame_Eff.Stop();
-            // Cancelling FireAll can leave the collider in whichever state its last toggle set.
+            // The collider goes off with FireAll, whichever state its last toggle set.
             CancelInvoke("FireAll");
+            DragonFrameCollostion.SetActive(false);
         }
 
     }
@@ -143,7 +144,7 @@ public class Bullet8_DragonFlame : MonoBehaviour {
         transform.position = Root.transform.position;
         transform.rotation = Root.transform.rotation;
         // With no ammo or an inactive player, the player's own flame is shut down; enemy and
-        // support copies keep their schedules running and only lose Bullet_Ammo.
+        // support copies keep their schedules running, so they need no restart.
         if(GM.Bullet <= 0 || PC_Ctrl.PC_Transfrom.gameObject.activeSelf == false)
         {
             if (Enemy_Fire == false && SupportUnit_Fire == false)
@@ -155,8 +156,8 @@ public class Bullet8_DragonFlame : MonoBehaviour {
                 {
                     PS.Stop();
                 }
+                Bullet_Ammo = false;
             }
-            Bullet_Ammo = false;
         }
         // Restarts once ammo returns; Bullet_Ammo true stops this from scheduling StartInvoke
         // again on every frame.
