@@ -68,9 +68,40 @@ public class WeaponTests : GameTest
         Engine.Run(4f);
         Assert.DoesNotContain(pool.pooledObjects, b => b.activeSelf);
 
-        gm.Bullet = 3;
+        gm.Bullet = 1;
         Assert.NotEmpty(Fired(pool));
-        Assert.Equal(2, gm.Bullet);
+        Assert.Equal(0, gm.Bullet);
+    }
+
+    /// <summary>The cycle that spends the last bullet still fires its shots.</summary>
+    [Theory]
+    [InlineData("Bullet1_Fire2")]
+    [InlineData("Bullet1_Fire3")]
+    [InlineData("Bullet1_Fire4")]
+    [InlineData("Bullet1_Fire5")]
+    public void LauncherFiresTheLastBulletsCycle(string set)
+    {
+        Play();
+        var pool = Weapon(set).GetComponent<Bullet3_ObjectPool_LockOn>();
+        gm.Bullet = 1;
+
+        Assert.NotEmpty(Fired(pool));
+        Assert.Equal(0, gm.Bullet);
+    }
+
+    [Fact]
+    public void SupportLauncherKeepsItsRateWhenThePlayersAmmoRunsOutAndComesBack()
+    {
+        Play();
+        var gun = GameObject.Find("Bullet1_Fire");
+        gun.GetComponent<Bullet1_Fire>().SupportUnit_Fire = true;
+        gm.Bullet = 0;
+        Engine.Frame();
+        gm.Bullet = 5;
+
+        Engine.Run(4f);
+        Assert.Equal(6, gun.GetComponent<Bullet1_ObjectPool>().pooledObjects.Count(b => b.activeSelf));
+        Assert.Equal(5, gm.Bullet);
     }
 
     [Fact]
@@ -100,6 +131,11 @@ public class WeaponTests : GameTest
         Engine.Run(0.2f);
         Assert.False(bullet.gameObject.activeSelf);
         Assert.Equal(2, bullet.Bullet_Life);
+
+        // Fired again along the same path, its first hit counts.
+        for (int i = 0; i < 100 && !bullet.gameObject.activeSelf; i++) Engine.Frame();
+        Engine.Run(0.3f);
+        Assert.Equal(1, bullet.Bullet_Life);
     }
 
     [Fact]
@@ -124,19 +160,67 @@ public class WeaponTests : GameTest
         Assert.NotEqual(launched, missile.transform.position);
     }
 
-    [Fact]
-    public void LockOnTurretFiresAtATargetInRange()
+    /// <summary>Gives the craft the lock-on set; its turret, with an enemy in its range.</summary>
+    Bullet3_LockOn Turret(out GameObject enemy)
     {
         Play();
         Weapon("Bullet3_LockOn_Make");
-        var turret = Object.FindObjectOfType<Bullet3_LockOn>();
-        var enemy = Enemy(player.position + new Vector3(3, 0, 3));
+        enemy = Enemy(player.position + new Vector3(3, 0, 3));
+        return Object.FindObjectOfType<Bullet3_LockOn>();
+    }
+
+    [Fact]
+    public void LockOnTurretFiresAtATargetInRange()
+    {
+        var turret = Turret(out var enemy);
         var ammo = gm.Bullet;
 
         Engine.Run(0.8f);
         Assert.Same(enemy.transform, turret.Target);
         Assert.True(Vector3.Angle(turret.transform.forward, enemy.transform.position - turret.transform.position) < 5);
         Assert.NotEmpty(Fired(turret.GetComponent<Bullet3_ObjectPool_LockOn>()));
+        Assert.Equal(ammo - 1, gm.Bullet);
+    }
+
+    /// <summary>Switched off while locked (the turret, or the player that it follows), it fires again once back.</summary>
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void LockOnTurretFiresAgainWhenItOrThePlayerComesBack(bool playerGoes)
+    {
+        var turret = Turret(out _);
+        Engine.Run(0.8f);
+        Assert.True(turret.LockOn);
+
+        var gone = playerGoes ? player.gameObject : turret.gameObject;
+        gone.SetActive(false);
+        Engine.Run(1f);
+        gone.SetActive(true);
+        var ammo = gm.Bullet;
+        Engine.Run(1f);
+        Assert.True(gm.Bullet < ammo);
+    }
+
+    [Fact]
+    public void LockOnTurretLetsATargetOutOfRangeGoAndHoldsFireWithoutALock()
+    {
+        var turret = Turret(out var first);
+        Engine.Run(0.8f);
+        first.transform.position = player.position + new Vector3(30, 0, 0);
+        Engine.Frame();
+        var ammo = gm.Bullet;
+        Engine.Run(1.5f);
+        Assert.Equal(ammo, gm.Bullet);
+
+        gm.Bullet = 0;
+        Engine.Frame();
+        gm.Bullet = ammo;
+        Engine.Run(1.5f);
+        Assert.Equal(ammo, gm.Bullet);
+
+        var next = Enemy(player.position + new Vector3(-3, 0, 3));
+        Engine.Run(0.8f);
+        Assert.Same(next.transform, turret.Target);
         Assert.Equal(ammo - 1, gm.Bullet);
     }
 
@@ -190,5 +274,57 @@ public class WeaponTests : GameTest
         Assert.False(boom.Bullet_Obj.activeSelf);
         Engine.Run(0.5f);
         Assert.False(boom.gameObject.activeSelf);
+    }
+
+    /// <summary>Pulses of 1.5 s every 2 s from 0.5 s.</summary>
+    [Fact]
+    public void LaserSpendsABulletPerSecondOfBeamAndTogglesItsDamageAgainAfterARefill()
+    {
+        Play();
+        Weapon("Bullet4_Laser_Make");
+        var laser = Object.FindObjectOfType<Bullet4_Laser>();
+        var ammo = gm.Bullet;
+        Engine.Run(6.2f);
+        Assert.Equal(ammo - 4, gm.Bullet);
+
+        gm.Bullet = 0;
+        Engine.Frame();
+        gm.Bullet = ammo;
+        Engine.Run(0.6f);
+        Assert.True(laser.FireOn);
+        var states = new System.Collections.Generic.HashSet<bool>();
+        for (int i = 0; i < 10; i++, Engine.Frame()) states.Add(laser.DamageSpot.activeSelf);
+        Assert.Equal(2, states.Count);
+    }
+
+    [Fact]
+    public void PenetratingLaserEndsItsPulseWhenTheAmmoRunsOut()
+    {
+        Play();
+        var laser = Weapon("Bullet4_PenetrateLaser").GetComponent<Bullet4_PenetrateLaser>();
+        gm.Bullet = 1;
+
+        Engine.Run(3f);
+        Assert.Equal(0, gm.Bullet);
+        Assert.False(laser.FireOn);
+        Assert.False(laser.Laser.activeSelf);
+    }
+
+    /// <summary>From 0.5 s: off until 6.5 s, then on and off by turns every 3 s, 3 bullets an on phase.
+    /// At 60 frames a second an on phase ends after an odd number of its 0.1 s damage toggles.</summary>
+    [Fact]
+    public void DragonFlameBurnsByTurnsAndItsDamageGoesOffWithIt()
+    {
+        Time.fixedDeltaTime = 1f / 60;
+        Play();
+        var flame = Weapon("Bullet8_DragonFlame").GetComponent<Bullet8_DragonFlame>();
+        gm.Bullet = 100;
+
+        Engine.Run(8f);
+        Assert.Equal(97, gm.Bullet);
+        Engine.Run(2f);
+        Assert.False(flame.DragonFrameCollostion.activeSelf);
+        Engine.Run(9f);
+        Assert.Equal(91, gm.Bullet);
     }
 }
