@@ -72,6 +72,7 @@ public class PC_Ctrl : MonoBehaviour
     public float SpeedDown_Time;
 
     float _MoveSpeed_Reset;
+    float Life_Reset;
 
     bool SpeedUPM;
     public float SpeedTimer;
@@ -97,9 +98,9 @@ public class PC_Ctrl : MonoBehaviour
         else
         {
             float boostLife = ObscuredPrefs.GetFloat("lvLife");
-            // Each life level adds 0.1 to the current Life; for example, Life 3 with lvLife 5
+            // Each life level adds 0.1 to the craft's own Life; for example, Life 3 with lvLife 5
             // gives 3.5.
-            BaseLife = Life + boostLife / 10f; Life = Life + boostLife / 10f;
+            BaseLife = Life_Reset + boostLife / 10f; Life = Life_Reset + boostLife / 10f;
         }
 
         GM.TimeBonusStart();
@@ -141,6 +142,7 @@ public class PC_Ctrl : MonoBehaviour
         PC_Transfrom = gameObject.GetComponent<Transform>();
         PC = this.gameObject;
         StunTime = 0.8f;
+        Life_Reset = Life;
 
         //lv Up//
         float boostSpeed = ObscuredPrefs.GetFloat("lvSpd");
@@ -179,12 +181,12 @@ public class PC_Ctrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs after Move in Update. When GamePlay is true, Move has already advanced LineTouch 1 to
-    /// 2, so this bounce branch only fires while GamePlay is false.
+    /// Runs after Move in Update. When GamePlay is true, Move has already driven the craft and
+    /// advanced LineTouch 1 to 2, so this drive and bounce only act while GamePlay is false.
     /// </summary>
     void MobileMove()
     {
-        if (LineTouch == 0)
+        if (LineTouch == 0 && GM.GamePlay == false)
         {
             transform.Translate(Vector3.forward * _MoveSpeed * Time.deltaTime);
         }

@@ -65,7 +65,7 @@ public class PlayTests : GameTest
         StartRound();
         var start = PC.transform.position;
         Engine.Run(0.2f);
-        Assert.True(PC.transform.position.z > start.z + 1.5f);
+        Assert.Equal(start.z + 1f, PC.transform.position.z, 2); // _MoveSpeed 5
 
         Input.SetKey(KeyCode.LeftArrow, true);
         Engine.Run(1f);
@@ -130,6 +130,18 @@ public class PlayTests : GameTest
         Assert.Equal(5, PlayerPrefs.GetInt("QuestCoinProgress"));
         Assert.Equal(1, PlayerPrefs.GetInt("QuestItemProgress"));
         Assert.Equal(1, PlayerPrefs.GetInt("QuestTimeProgress"));
+    }
+
+    /// <summary>Each life level adds 0.1 to the craft's life, once, however often it is enabled.</summary>
+    [Fact]
+    public void TheLifeUpgradeIsAddedOnceWhenTheCraftIsEnabledAgain()
+    {
+        ObscuredPrefs.SetFloat("lvLife", 50);
+        StartRound();
+        PC.GameOver();
+        PC.gameObject.SetActive(true);
+        Assert.Equal(8f, PC.BaseLife);
+        Assert.Equal(8f, PC.Life);
     }
 
     [Fact]
