@@ -1249,15 +1249,15 @@ public class StageDeadLine_Manager : MonoBehaviour
         }
         else
         {
-            // ChallengeDeadLine_Pref is spawned at Stage_Pos and ChallengeStage_Pref at
+            // ChallengeStage_Pref is spawned at Stage_Pos and ChallengeDeadLine_Pref at
             // DeadLine_Pos. Both are spawned without a null check, so ChallengeStage_Pref must be
             // set whenever ChallengeDeadLine_Pref is.
-            GameObject obj0 = Data_Singleton.instance.ChallengeDeadLine_Pref;
+            GameObject obj0 = Data_Singleton.instance.ChallengeStage_Pref;
 
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
 
-            GameObject obj1 = Data_Singleton.instance.ChallengeStage_Pref;
+            GameObject obj1 = Data_Singleton.instance.ChallengeDeadLine_Pref;
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
 

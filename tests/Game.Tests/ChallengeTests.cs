@@ -67,7 +67,10 @@ public class ChallengeTests : GameTest
         GameObject.Find("ChallengeButton").SendMessage("OnClick");
         Engine.Frame();
         foreach (Transform spawner in GameObject.Find("Enemy_Spawn").transform) spawner.gameObject.SetActive(false);
+        GameObject.Find("DeadLine_Pos").transform.position = new Vector3(0, 0, 50);
         Engine.Run(2f);
+        Assert.Equal(new Vector3(8, 0, 8), GameObject.Find("Goal").transform.position); // on the stage, at Stage_Pos
+        Assert.Equal(new Vector3(0, 0, 50), GameObject.Find("ChallengeDeadLine(Clone)").transform.position);
         PC_Ctrl.PC_Transfrom.position = GameObject.Find("Goal").transform.position;
         Engine.Frame();
         Assert.Equal(9, ObscuredPrefs.GetInt("ChallengeStage_Clear"));
