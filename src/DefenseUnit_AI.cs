@@ -152,10 +152,9 @@ public class DefenseUnit_AI : MonoBehaviour
 		Move_Point_Root.transform.position = new Vector3(0f, 0f, 0f);
 		Move_Point_Root.transform.rotation = Quaternion.Euler(0,0,0);
 
-		// The target is point 1 while the index is 0; Start puts the unit on point 0, so the first
-		// advance aims at point 1 again.
+		// Start puts the unit on point 0, so the route starts at point 1.
 		Target = Move_Point[1];
-		Now_MovePoint = 0;
+		Now_MovePoint = 1;
 		Last_MovePoint = Move_Point.Length-1;
 
 	}	
@@ -317,6 +316,7 @@ public class DefenseUnit_AI : MonoBehaviour
 	void OnDisable () 
 	{
 		Base.mainTexture=Normal;
+		HitEffOn = false;
 
 		Life = LifeReset;
 		transform.position = new Vector3(0f, 0f, 0f);

@@ -83,6 +83,17 @@ public class UnitTests : GameTest
         Assert.Empty(Errors);
     }
 
+    [Fact]
+    public void TheDefenceUnitHeadsOnToItsNextPointOnReachingPoint1()
+    {
+        StartMission(CT.defence);
+        var unit = Find<DefenseUnit_AI>("DefenseUnit(Clone)");
+        var point1 = unit.Move_Point[1].GetComponent<Collider>();
+        for (int i = 0; i < 500 && !unit.GetComponent<Collider>().bounds.Intersects(point1.bounds); i++) Engine.Frame();
+        Engine.Frame();
+        Assert.Same(unit.Move_Point[2], unit.Target);
+    }
+
     [Theory]
     [InlineData(false, 7)]
     [InlineData(true, 2)]
