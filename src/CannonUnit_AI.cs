@@ -241,6 +241,7 @@ public class CannonUnit_AI : MonoBehaviour
 	void OnDisable () 
 	{
 		Base.mainTexture=Normal;
+		HitEffOn = false;
 		
 		Life = LifeReset;
 		transform.position = new Vector3(0f, 0f, 0f);

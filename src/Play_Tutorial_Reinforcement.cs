@@ -50,6 +50,7 @@ public class Play_Tutorial_Reinforcement : MonoBehaviour
     void OnDisable()
     {
         Base.mainTexture = Normal;
+        hitEffectOn = false;
         // Restores speed values, life and the start position so the next summon starts fresh.
         SpeedTimer = SpeedTimer_Reset;
         this.Life = BaseLife;
@@ -123,7 +124,7 @@ public class Play_Tutorial_Reinforcement : MonoBehaviour
 
             }
             // Prevents stacking flashes while a 0.1s hit flash is already running.
-            if (hitEffectOn == false)
+            else if (hitEffectOn == false)
             {
                 StartCoroutine("HitEff");
                 

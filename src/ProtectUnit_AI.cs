@@ -95,9 +95,7 @@ public class ProtectUnit_AI : MonoBehaviour {
 
 	void Destory_Sound()
 	{
-		// Random.Range with ints excludes the upper bound, so soundNum is only 0 or 1 and the
-		// third sound of each set never plays.
-		int soundNum = Random.Range(0,2);
+		int soundNum = Random.Range(0,3);
 		
 		if(DestorySoundType == DestorySound_Type.Set1)
 		{
@@ -239,6 +237,7 @@ public class ProtectUnit_AI : MonoBehaviour {
 	void OnDisable()
 	{
 		Base.mainTexture = Normal;
+		HitType = false;
 		Life = LifeReset;
 		this.transform.position = new Vector3(0,0,0);
 

@@ -141,7 +141,7 @@ public class Reinforcements : MonoBehaviour
             }
 
             // A hit during the 0.1 s flash does not restart it.
-            if (!hitEffectActive)
+            else if (!hitEffectActive)
             {
                 StartCoroutine("HitEff");
 
