@@ -25,7 +25,6 @@ public static partial class Scenes
         flame.DragonFrameCollostion.SetActive(false);
         flame.DragonFrameEff = Make<ParticleSystem>("DragonFrameEff", flameKit.transform).gameObject;
         flame.FirstFireTime = 0.5f;
-        flame.fireRepeatingTime = 6f;
 
         // The turret is made at the origin by its maker and follows the player from there.
         var turret = Engine.Prefab("Bullet3_LockOn");
