@@ -191,8 +191,8 @@ public static partial class Scenes
 
     /// <summary>A laser's parts under its root (which follows the player): the beam's base ahead
     /// of the player, turned so that its x axis (which the scripts scale and measure along) points
-    /// forward, the beam, its end (10 ahead at most) and the damage spot, which rays pass through;
-    /// a pulse of 1.5 s every 2 s.</summary>
+    /// forward, the beam, its end (10 ahead at most) and the damage spot, which rays pass through
+    /// and whose own kinematic body keeps its contacts from the player's; a pulse of 1.5 s every 2 s.</summary>
     static void Laser(GameObject rig, dynamic laser)
     {
         laser.Root_Pos = rig;
@@ -206,6 +206,7 @@ public static partial class Scenes
         laser.LaserEndPos.transform.localPosition = new Vector3(10, 0, 0);
         laser.DamageSpot = Hitter(Make("DamageSpot", rig.transform), 0.5f);
         laser.DamageSpot.layer = 2;
+        laser.DamageSpot.AddComponent<Rigidbody>().isKinematic = true;
         laser.FireStartTime = 0.5f;
         laser.FireRate = 2f;
         laser.FireStopRate = 1.5f;

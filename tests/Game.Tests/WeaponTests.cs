@@ -310,6 +310,21 @@ public class WeaponTests : GameTest
         Assert.False(laser.Laser.activeSelf);
     }
 
+    /// <summary>The beam's damage spot, a child of the craft's kit, keeps its contacts its own.</summary>
+    [Fact]
+    public void PenetratingLaserSpotOnAnEnemyTakesNoLifeFromTheCraft()
+    {
+        Play();
+        var laser = Weapon("Bullet4_PenetrateLaser").GetComponent<Bullet4_PenetrateLaser>();
+        var life = PC_Ctrl.pc_ctrl.Life;
+        Engine.Run(1f);
+        Enemy(laser.LaserEndPos.transform.position);
+
+        Engine.Run(3f);
+        Assert.True(player.gameObject.activeSelf);
+        Assert.Equal(life, PC_Ctrl.pc_ctrl.Life);
+    }
+
     /// <summary>From 0.5 s: off until 6.5 s, then on and off by turns every 3 s, 3 bullets an on phase.
     /// At 60 frames a second an on phase ends after an odd number of its 0.1 s damage toggles.</summary>
     [Fact]
