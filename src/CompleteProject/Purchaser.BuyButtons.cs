@@ -24,25 +24,25 @@ namespace CompleteProject
         /// Any other value, including 0 or a negative number, requests nothing and only logs
         /// nothing.
         /// </summary>
-        public void Buy_Coin(int a) {
+        public void Buy_Coin(int pack) {
             // The flag is cleared before the value is checked, so an unmatched value still leaves
             // the restore flag false even though no product is requested.
             Data_Singleton.instance.Shop_Purchaser_Restore = false;
             // Each pack is a consumable product, so the same number can be bought again and again.
             // The log lines only trace which branch ran.
-            if (a == 1) {
+            if (pack == 1) {
                 Debug.Log("buy coin1");
                 BuyProductID(kProductID0aerosmash_BuyCoin1_Consumable);
-            } else if (a == 2) {
+            } else if (pack == 2) {
                 Debug.Log("buy coin2");
                 BuyProductID(kProductID0aerosmash_BuyCoin2_Consumable);
-            } else if (a == 3) {
+            } else if (pack == 3) {
                 Debug.Log("buy coin3");
                 BuyProductID(kProductID0aerosmash_BuyCoin3_Consumable);
-            } else if (a == 4) {
+            } else if (pack == 4) {
                 Debug.Log("buy coin4");
                 BuyProductID(kProductID0aerosmash_BuyCoin4_Consumable);
-            } else if (a == 5) {
+            } else if (pack == 5) {
                 Debug.Log("buy coin5");
                 BuyProductID(kProductID0aerosmash_BuyCoin5_Consumable);
             }
