@@ -549,7 +549,7 @@ namespace CompleteProject
 				} else if (String.Equals(args.purchasedProduct.definition.id,kProductID0aerosmash_BuyCoin1_Consumable, StringComparison.Ordinal)) {
 					// Coin packs are consumables, so each delivery adds its amount again. For
 					// example, 1000 gold plus this pack gives 3200.
-					SecureInt64 gold = (SecureInt64)2200;
+					SecureInt64 gold = 2200;
 					// The sum is computed in SecureInt64, then written back to GM.Gold before it
 					// is saved and displayed, so the stored value and the label both show the new
 					// total.
@@ -563,25 +563,25 @@ namespace CompleteProject
 					GM.GoldT.text = GM.Gold.ToString ();
 				} else if (String.Equals(args.purchasedProduct.definition.id,kProductID0aerosmash_BuyCoin2_Consumable, StringComparison.Ordinal)) {
 					// Second coin pack: adds 5300 gold. For example, 1000 becomes 6300.
-					SecureInt64 gold = (SecureInt64)5300;
+					SecureInt64 gold = 5300;
 					GM.Gold = GM.Gold + gold;
 					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("Gold", (int)GM.Gold);
 					GM.GoldT.text = GM.Gold.ToString ();
 				} else if (String.Equals(args.purchasedProduct.definition.id,kProductID0aerosmash_BuyCoin3_Consumable, StringComparison.Ordinal)) {
 					// Third coin pack: adds 13500 gold. For example, 1000 becomes 14500.
-					SecureInt64 gold = (SecureInt64)13500;
+					SecureInt64 gold = 13500;
 					GM.Gold = GM.Gold + gold;
 					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("Gold", (int)GM.Gold);
 					GM.GoldT.text = GM.Gold.ToString ();
 				} else if (String.Equals(args.purchasedProduct.definition.id,kProductID0aerosmash_BuyCoin4_Consumable, StringComparison.Ordinal)) {
 					// Fourth coin pack: adds 23000 gold. For example, 1000 becomes 24000.
-					SecureInt64 gold = (SecureInt64)23000;
+					SecureInt64 gold = 23000;
 					GM.Gold = GM.Gold + gold;
 					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("Gold", (int)GM.Gold); 
 					GM.GoldT.text = GM.Gold.ToString ();
 				} else if (String.Equals(args.purchasedProduct.definition.id,kProductID0aerosmash_BuyCoin5_Consumable, StringComparison.Ordinal)) {
 					// Fifth coin pack: adds 33500 gold. For example, 1000 becomes 34500.
-					SecureInt64 gold = (SecureInt64)33500;
+					SecureInt64 gold = 33500;
 					GM.Gold = GM.Gold + gold;
 					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("Gold", (int)GM.Gold);
 					GM.GoldT.text = GM.Gold.ToString ();
