@@ -17,7 +17,6 @@ public class ChallengeTests : GameTest
 
     static GameObject Part(int entry, string name) => GameObject.Find("Challenge_Stage" + entry).transform.Find(name).gameObject;
 
-    // J26
     [Fact]
     public void CurrentEntryCopiesItsSettingsAndShowsItsMissionNameAndEarlierOnesTheirGift()
     {

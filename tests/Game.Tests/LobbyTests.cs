@@ -17,7 +17,6 @@ public class LobbyTests : GameTest
 
     static Game_Manager GM => Find<Game_Manager>("GameManager");
 
-    // J3
     [Fact]
     public void HeartsAreCreditedOfflineRefilledByTheCountdownAndSavedOnPause()
     {
@@ -57,7 +56,6 @@ public class LobbyTests : GameTest
         Assert.Equal(!hardReset, PlayerPrefs.HasKey("Gold") || PlayerPrefs.HasKey("ShopAds_HeartTime"));
     }
 
-    // J5
     [Fact]
     public void PlayButtonPlaysTheChosenModeWhichOtherModesLeaveAlone()
     {
@@ -75,7 +73,7 @@ public class LobbyTests : GameTest
         Assert.Equal(1, (int)Find<Play_Manager>("GameManager").GameMode);
     }
 
-    // J4 (PlayTests: the play button spends a heart and starts the round)
+    // That the play button spends a heart and starts the round is tested in PlayTests.
     [Fact]
     public void TooFewHeartsShowTheMessageThenTheStore()
     {
@@ -123,7 +121,6 @@ public class LobbyTests : GameTest
         Assert.DoesNotContain(Errors, e => e.Contains("PlayLimit_Checker"));
     }
 
-    // J5
     [Theory]
     [InlineData(7, false)]
     [InlineData(8, true)]
@@ -144,7 +141,6 @@ public class LobbyTests : GameTest
         Assert.Equal(0, ObscuredPrefs.GetInt("GameMode"));
     }
 
-    // J6
     [Fact]
     public void DayGiftPaysOncePerDay()
     {
@@ -160,7 +156,6 @@ public class LobbyTests : GameTest
         Assert.Equal("200", GM.GoldT.text);
     }
 
-    // J7
     [Fact]
     public void UpgradeRaisesTheLevelForItsPrice()
     {
@@ -174,7 +169,6 @@ public class LobbyTests : GameTest
         Assert.Equal(20, GM.Gold);
     }
 
-    // J9
     [Fact]
     public void ShopAdButtonsShowWhenTheirTimersRunOut()
     {
@@ -205,7 +199,6 @@ public class LobbyTests : GameTest
         Assert.Equal(100, Lobby_TimeCheck.instance.ShopAds_HeartTime);
     }
 
-    // J13
     [Fact]
     public void LanguageTogglesChooseTheLanguage()
     {
@@ -217,7 +210,6 @@ public class LobbyTests : GameTest
         Assert.Equal("English", Localization.language);
     }
 
-    // J14
     [Fact]
     public void BackKeyClosesTheOpenWindowFirstThenOpensTheQuitMenu()
     {
@@ -268,7 +260,6 @@ public class LobbyTests : GameTest
         Assert.Equal(1f, Time.timeScale);
     }
 
-    // J15
     [Fact]
     public void HelpPictureAndSoundToggle()
     {

@@ -13,7 +13,6 @@ public class LobbyUnitsTests : GameTest
         Engine.LoadScene(Scenes.Lobby);
     }
 
-    // J8
     [Fact]
     public void QuestRoundRollsPaysAfterThreeStarsAndRollsAgainWhenTheCountdownEnds()
     {
@@ -60,7 +59,6 @@ public class LobbyUnitsTests : GameTest
         Assert.Equal(3, Kinds.Count(k => PlayerPrefs.GetInt(k) > 0));
     }
 
-    // J10
     [Fact]
     public void UnitListShowsUnlockedUnitsMarksTheGroupAndScrollsWithinItsBounds()
     {
@@ -97,7 +95,6 @@ public class LobbyUnitsTests : GameTest
         Assert.False(gm.Gacha_List_On_Check || gm.Gacha_List.activeSelf);
     }
 
-    // J11
     [Fact]
     public void MessageButtonsReachTheirTargets()
     {
@@ -110,7 +107,6 @@ public class LobbyUnitsTests : GameTest
         Assert.True(Find<Lobby_UI_Quest>("Quest").QuestWindow.activeSelf);
     }
 
-    // J12
     [Fact]
     public void GoldPlusFliesPooledCoinsToThePurseAndHidesThem()
     {

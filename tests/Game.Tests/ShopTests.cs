@@ -22,7 +22,6 @@ public class ShopTests : GameTest
         loading.SetActive(true);
     }
 
-    // J16
     [Fact]
     public void BuyButtonsAskTheStoreAndAnUnpaidBuyGrantsNothing()
     {

@@ -1,4 +1,4 @@
-// J19: the player's weapons in the Play scene as the example builds it.
+// The player's weapons in the Play scene as the example builds it.
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
