@@ -6,17 +6,17 @@ namespace UnityEngine
 {
     public static class Time
     {
-        static double time_, unscaled;
+        static double timeValue, unscaled;
         static float scale = 1f;
         public static float fixedDeltaTime = 0.02f;
         public static float timeScale { get => scale; set => scale = Math.Max(0f, value); }
         public static float deltaTime => fixedDeltaTime * scale;
-        public static float time => (float)time_;
+        public static float time => (float)timeValue;
         public static float unscaledDeltaTime => fixedDeltaTime;
         public static float unscaledTime => (float)unscaled;
-        internal static double timeAsDouble => time_;
-        internal static void Advance() { time_ += fixedDeltaTime * scale; unscaled += fixedDeltaTime; }
-        internal static void Reset() { time_ = 0; unscaled = 0; scale = 1f; fixedDeltaTime = 0.02f; }
+        internal static double timeAsDouble => timeValue;
+        internal static void Advance() { timeValue += fixedDeltaTime * scale; unscaled += fixedDeltaTime; }
+        internal static void Reset() { timeValue = 0; unscaled = 0; scale = 1f; fixedDeltaTime = 0.02f; }
     }
 
     public enum LogType { Error, Assert, Warning, Log, Exception }
