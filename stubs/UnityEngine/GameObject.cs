@@ -19,8 +19,7 @@ namespace UnityEngine
         {
             this.name = name;
             isPrefab = prefab;
-            var t = new Transform();
-            Attach(t);
+            Attach(new Transform());
             Engine.Register(this);
         }
 

@@ -133,7 +133,7 @@ namespace UnityEngine
 
         static void Deliver(Collider self, Collider other, bool trigger, string phase)
         {
-            object arg = trigger ? other : (object)new Collision { collider = other };
+            object arg = trigger ? other : new Collision { collider = other };
             var name = (trigger ? "OnTrigger" : "OnCollision") + phase;
             Engine.Message(self.gameObject, name, arg, true);
             var rbObject = self.attachedRigidbody?.gameObject;
