@@ -154,7 +154,7 @@ namespace UnityEngine
             var m = FindMethod(mb.GetType(), "Start", 0);
             if (m == null) return;
             var r = Invoke(mb, m, null);
-            if (r is IEnumerator e) StartCoroutine(mb, e, null);
+            if (r is IEnumerator e) StartCoroutine(mb, e);
         }
 
         // ---------------------------------------------------------------- life cycle
@@ -270,7 +270,7 @@ namespace UnityEngine
             var ps = m.GetParameters();
             var args = ps.Length == 0 ? null : new[] { withArg ? arg : Type.Missing };
             var r = Invoke(mb, m, args);
-            if (r is IEnumerator e && (name.StartsWith("On") || name == "Start") && mb.gameObject.activeInHierarchy) StartCoroutine(mb, e, null);
+            if (r is IEnumerator e && (name.StartsWith("On") || name == "Start") && mb.gameObject.activeInHierarchy) StartCoroutine(mb, e);
             return true;
         }
 
@@ -341,7 +341,7 @@ namespace UnityEngine
         }
 
         // ---------------------------------------------------------------- coroutines
-        internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string name)
+        internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
         {
             if (routine == null) return null;
             if (!mb.gameObject.activeInHierarchy)
@@ -349,7 +349,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { owner = mb, root = routine, methodName = name };
+            var c = new Coroutine { owner = mb };
             c.stack.Push(routine);
             coroutines.Add(c);
             Advance(c);
