@@ -24,7 +24,7 @@ public class PC_Ctrl : MonoBehaviour
     /// <summary>
     /// Coins added per pickup.
     /// </summary>
-    ObscuredLong gone = 1L;
+    ObscuredLong goldPerCoin = 1L;
     public static PC_Ctrl pc_ctrl;
     public static Rigidbody PC_RB;
     public static Transform PC_Transfrom;
@@ -361,11 +361,11 @@ public class PC_Ctrl : MonoBehaviour
         // With Gacha_Number 109, each coin adds twice to Gold, but CoinExp still grows only once.
         if(Gacha_Number == 109)
         {
-            GM.Gold += gone;
+            GM.Gold += goldPerCoin;
         }
-        GM.Gold += gone;
+        GM.Gold += goldPerCoin;
         GM.GoldT.text = GM.Gold.ToString();
-        GM.CoinExp = (int)(GM.CoinExp + gone);
+        GM.CoinExp = (int)(GM.CoinExp + goldPerCoin);
     }
     void OnTriggerEnter(Collider other)
     {
