@@ -93,7 +93,7 @@ public class PC_Ctrl : MonoBehaviour
         Play_BoosterBullet_Manager = GameObject.FindGameObjectWithTag("BoosterBonus").GetComponent<Play_BoosterBullet_Manager>();
 
         // Mode 1 fixes life at 1 and ignores the life upgrade.
-        if (GM.GameMode == (ObscuredInt)1)
+        if (GM.GameMode == 1)
         { BaseLife = 1; Life = 1; }
         else
         {
@@ -111,7 +111,7 @@ public class PC_Ctrl : MonoBehaviour
         // completely.
         LifeUI.fillAmount = (Life * 0.1f);
 
-        if (GM.GameMode == (ObscuredInt)1)
+        if (GM.GameMode == 1)
         {
             Enemy_Spawn = GameObject.Find("Enemy_Spawn");
         }
@@ -391,7 +391,7 @@ public class PC_Ctrl : MonoBehaviour
                 LifeUI.fillAmount = (Life * 0.1f);
                 if (Life <= 0)
                 {
-                    if(GM.GameMode == (ObscuredInt)1)
+                    if(GM.GameMode == 1)
                     {
                         // Unparented before GameOver disables this object, so if Enemy_Spawn sits
                         // under the player it is not deactivated along with it.
