@@ -337,7 +337,7 @@ public class StageDeadLine_Manager : MonoBehaviour
             {
                 if (_GameMode == 3)
                 {
-                    Challnge_Make_Stage();
+                    Challenge_Make_Stage();
                 }
                 else if (_GameMode == 0)
                 {
@@ -1237,7 +1237,7 @@ public class StageDeadLine_Manager : MonoBehaviour
     /// challenge type is StageClear. Otherwise it uses the Data_Singleton prefabs and music, with
     /// no obstacle set and no bonus stage.
     /// </summary>
-    void Challnge_Make_Stage()
+    void Challenge_Make_Stage()
     {
         if (Data_Singleton.instance.ChallengeDeadLine_Pref == null)
         {
