@@ -1070,7 +1070,7 @@ public class StageDeadLine_Manager : MonoBehaviour
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
 
-            GameObject obj1 = BonusStage_DeadLineSet[Num0]; ;
+            GameObject obj1 = BonusStage_DeadLineSet[Num0];
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
 
@@ -1140,7 +1140,7 @@ public class StageDeadLine_Manager : MonoBehaviour
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
 
-            GameObject obj1 = BonusStage_DeadLineSet[Num0]; ;
+            GameObject obj1 = BonusStage_DeadLineSet[Num0];
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
 
