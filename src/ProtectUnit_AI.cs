@@ -41,7 +41,7 @@ public class ProtectUnit_AI : MonoBehaviour {
 
 	public GoldObjectPool GoldObjectPool;
 
-	bool HitType ;
+	bool HitEffOn ;
 
 	public DestorySound_Type DestorySoundType;
 
@@ -87,10 +87,10 @@ public class ProtectUnit_AI : MonoBehaviour {
 	{
 		Base.mainTexture = Hit;
 
-		HitType = true;
+		HitEffOn = true;
 		yield return new WaitForSeconds(0.1f);
 		Base.mainTexture = Normal;
-		HitType = false;
+		HitEffOn = false;
 	}
 
 	void Destory_Sound()
@@ -206,8 +206,8 @@ public class ProtectUnit_AI : MonoBehaviour {
 
 		else
 		{
-			// HitType blocks stacking of the flash coroutine while a 0.1 s hit flash is running.
-			if(!HitType)
+			// HitEffOn blocks stacking of the flash coroutine while a 0.1 s hit flash is running.
+			if(!HitEffOn)
 			{
 				StartCoroutine("HitEff");
 			}
@@ -237,7 +237,7 @@ public class ProtectUnit_AI : MonoBehaviour {
 	void OnDisable()
 	{
 		Base.mainTexture = Normal;
-		HitType = false;
+		HitEffOn = false;
 		Life = LifeReset;
 		this.transform.position = new Vector3(0,0,0);
 
