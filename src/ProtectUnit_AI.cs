@@ -181,9 +181,9 @@ public class ProtectUnit_AI : MonoBehaviour {
 
 	void EnemySpawn()
 	{
-		GameObject Move = GameObject.Find("Enemy_Spawn");
-		Move.transform.parent = transform;
-		Move.transform.position = transform.position;
+		GameObject Enemy = GameObject.Find("Enemy_Spawn");
+		Enemy.transform.parent = transform;
+		Enemy.transform.position = transform.position;
 	}
 
 	public void Damage()
