@@ -6,7 +6,7 @@ public class Play_DeadLineColor : MonoBehaviour {
 	public Texture Hit;
 	public Material Base;
 	
-	private bool Tor;
+	private bool HitNext;
 
 	void Start () {
 		Base = GetComponent<Renderer>().material;
@@ -15,12 +15,12 @@ public class Play_DeadLineColor : MonoBehaviour {
 	}
 
 	public void HitEff(){
-		if (Tor) {
+		if (HitNext) {
 			Base.mainTexture = Hit;
-			Tor = false;
+			HitNext = false;
 		} else {
 			Base.mainTexture = Normal;
-			Tor = true;
+			HitNext = true;
 		}
 	}
 				
