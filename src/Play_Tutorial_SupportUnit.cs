@@ -16,7 +16,7 @@ public class Play_Tutorial_SupportUnit : MonoBehaviour
 	public GameObject Eff;                //버튼 주의
 
 	public float Uifillnow;               //서포트 유닛 게이지가 올라가는 스크립트
-	float Uifilltime;
+	float Uifillamount;
 	public int TimeMin;				      //Support Unit Time에 대한 범위
 	public int TimeMax;
 	public int StartTime;                 //최초 서포트 유닛의 등장 소요 시간
@@ -56,8 +56,8 @@ public class Play_Tutorial_SupportUnit : MonoBehaviour
 			// The gauge fills only while no unit is out; fillAmount is elapsed / StartTime, e.g.
 			// 3s of 6s gives 0.5.
 			Uifillnow += Time.deltaTime;
-			Uifilltime = Uifillnow / StartTime;
-			BombUI.fillAmount = Uifilltime;
+			Uifillamount = Uifillnow / StartTime;
+			BombUI.fillAmount = Uifillamount;
 		}
 		// Once full, AniStart stays true and the ready animation is re-crossfaded every frame
 		// until Tutorial_Boom clears it.
