@@ -24,7 +24,7 @@ public class PC_Ctrl : MonoBehaviour
     /// <summary>
     /// Coins added per pickup.
     /// </summary>
-    ObscuredLong gone = 1L;
+    ObscuredLong goldPerCoin = 1L;
     public static PC_Ctrl pc_ctrl;
     public static Rigidbody PC_RB;
     public static Transform PC_Transfrom;
@@ -93,7 +93,7 @@ public class PC_Ctrl : MonoBehaviour
         Play_BoosterBullet_Manager = GameObject.FindGameObjectWithTag("BoosterBonus").GetComponent<Play_BoosterBullet_Manager>();
 
         // Mode 1 fixes life at 1 and ignores the life upgrade.
-        if (GM.GameMode == (ObscuredInt)1)
+        if (GM.GameMode == 1)
         { BaseLife = 1; Life = 1; }
         else
         {
@@ -111,7 +111,7 @@ public class PC_Ctrl : MonoBehaviour
         // completely.
         LifeUI.fillAmount = (Life * 0.1f);
 
-        if (GM.GameMode == (ObscuredInt)1)
+        if (GM.GameMode == 1)
         {
             Enemy_Spawn = GameObject.Find("Enemy_Spawn");
         }
@@ -361,11 +361,11 @@ public class PC_Ctrl : MonoBehaviour
         // With Gacha_Number 109, each coin adds twice to Gold, but CoinExp still grows only once.
         if(Gacha_Number == 109)
         {
-            GM.Gold += gone;
+            GM.Gold += goldPerCoin;
         }
-        GM.Gold += gone;
+        GM.Gold += goldPerCoin;
         GM.GoldT.text = GM.Gold.ToString();
-        GM.CoinExp = (int)(GM.CoinExp + gone);
+        GM.CoinExp = (int)(GM.CoinExp + goldPerCoin);
     }
     void OnTriggerEnter(Collider other)
     {
@@ -391,7 +391,7 @@ public class PC_Ctrl : MonoBehaviour
                 LifeUI.fillAmount = (Life * 0.1f);
                 if (Life <= 0)
                 {
-                    if(GM.GameMode == (ObscuredInt)1)
+                    if(GM.GameMode == 1)
                     {
                         // Unparented before GameOver disables this object, so if Enemy_Spawn sits
                         // under the player it is not deactivated along with it.
