@@ -16,11 +16,11 @@ public class NewBehaviourScript : MonoBehaviour
     void shake1()
     {
         Vector3 Pos1 = new Vector3(20, 0, 0);
-        Quaternion Vector = Quaternion.Euler(new Vector3(0f, 0f, 30));
+        Quaternion roll = Quaternion.Euler(new Vector3(0f, 0f, 30));
         // Tweens the rotation of a from its current value to a 30 degree roll over 0.3 s.
-        TweenRotation tposition = UITweener.Begin<TweenRotation>(a, 0.3f, 0);
-        tposition.from = tposition.rotation.eulerAngles;
-        tposition.to = Vector.eulerAngles;
+        TweenRotation tween = UITweener.Begin<TweenRotation>(a, 0.3f, 0);
+        tween.from = tween.rotation.eulerAngles;
+        tween.to = roll.eulerAngles;
     }
 
     void shake2()
