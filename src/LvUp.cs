@@ -67,10 +67,10 @@ public class LvUp : MonoBehaviour
             Debug.Log("lvUp" + lvPow);
             powLv.text = lvPow.ToString("");
             powLvNeedGold.text = (lvPow * PriceBase2 + PriceBase).ToString();
-            GameObject obj4 = BasePowUI.gameObject;
+            GameObject baseBar = BasePowUI.gameObject;
             GM.Sound_Source.PlayOneShot(Sound_Manager.instance.DestroySoundSet4_3);
             // Shrinks the bar to 0.9 and starts the TweenScale pop 0.01 s later.
-            obj4.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
+            baseBar.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
             Invoke("PowUpScale", 0.01f);
         }
     }
@@ -94,9 +94,9 @@ public class LvUp : MonoBehaviour
             lvSpd = Mathf.Floor(lvSpd * 10.0f) / 10.0f;
             speedLv.text = lvSpd.ToString("");
             speedLvNeedGold.text = (lvSpd * PriceBase2 + PriceBase).ToString();
-            GameObject obj4 = BaseSpdUI.gameObject;
+            GameObject baseBar = BaseSpdUI.gameObject;
             GM.Sound_Source.PlayOneShot(Sound_Manager.instance.DestroySoundSet4_3);
-            obj4.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
+            baseBar.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
             Invoke("SpeedUpScale", 0.01f);
         }
     }
@@ -116,7 +116,7 @@ public class LvUp : MonoBehaviour
         Scale(BaseLifeUI.gameObject);
     }
 
-    private void ScaleZero(GameObject A)
+    private void ScaleReset(GameObject A)
     {
         A.transform.localScale = new Vector3(1, 1, 1);
     }
@@ -139,9 +139,9 @@ public class LvUp : MonoBehaviour
             lvLife = Mathf.Floor(lvLife * 10.0f) / 10.0f;
             lifeLv.text = lvLife.ToString("");
             lifeLvNeedGold.text = (lvLife * PriceBase2 + PriceBase).ToString();
-            GameObject obj4 = BaseLifeUI.gameObject;
+            GameObject baseBar = BaseLifeUI.gameObject;
             GM.Sound_Source.PlayOneShot(Sound_Manager.instance.DestroySoundSet4_3);
-            obj4.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
+            baseBar.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
             Invoke("LifeUpScale", 0.01f);
         }
     }
