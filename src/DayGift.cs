@@ -56,7 +56,7 @@ public class DayGift : MonoBehaviour
         }
     }
 
-    void BBB()
+    void giveToGoldNow()
     {
         giveToGold();
     }
