@@ -17,7 +17,7 @@ public class Lobby_UI_Gacha_List_Scroll : MonoBehaviour {
 		
 		Target = GameObject.Find("Gacha_List_Scroll");
 	}
-	void DistanctCheck()
+	void DistanceCheck()
 	{
 		f_x = Target.transform.position.x;
 		f_z = Target.transform.position.z;

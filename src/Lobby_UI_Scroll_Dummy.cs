@@ -15,7 +15,7 @@ public class Lobby_UI_Scroll_Dummy : MonoBehaviour {
 	void Start () {
 	}
 
-    void DistanctCheck()
+    void DistanceCheck()
     {
         f_x = Target.transform.position.x;
         f_z = Target.transform.position.z;
