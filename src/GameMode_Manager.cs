@@ -29,13 +29,10 @@ public class GameMode_Manager : MonoBehaviour {
 		Vector3 PCPos = new Vector3(0f,3.77f,20);
 		transform.position = PCPos;
 
-		Vector3 t;
-		t = PCPos;
-		
 		Quaternion r;
 		r = Quaternion.Euler(0,-180, 0);
 		transform.rotation = r;
-		PCObj = Instantiate(PC, t,  r) as GameObject;
+		PCObj = Instantiate(PC, PCPos,  r) as GameObject;
 	}
 
 	public void Make_RivalMode () 
@@ -48,7 +45,7 @@ public class GameMode_Manager : MonoBehaviour {
 	public void Make_BigBossMode () 
 	{	
 		Debug.Log("???");
-		int Rival_Num = Random.Range(0, BigBoss.Length);
-		GameObject Boss = Instantiate (BigBoss[Rival_Num], new Vector3(0f,3.77f,20), Quaternion.Euler(0,-180,0))  as GameObject;
+		int BigBoss_Num = Random.Range(0, BigBoss.Length);
+		GameObject Boss = Instantiate (BigBoss[BigBoss_Num], new Vector3(0f,3.77f,20), Quaternion.Euler(0,-180,0))  as GameObject;
 	}
 }
