@@ -30,11 +30,11 @@ public class Challenge_Manager : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-        Vector3 dumy = Challange_PosDummy.transform.position;
+        Vector3 dummyPos = Challange_PosDummy.transform.position;
 
 
         // Eases the strip toward the dummy each frame rather than jumping there.
-        Challange_Root.transform.position = Vector3.Lerp(Challange_Root.transform.position, dumy ,Speed * Time.deltaTime  );
+        Challange_Root.transform.position = Vector3.Lerp(Challange_Root.transform.position, dummyPos ,Speed * Time.deltaTime  );
 
 
     }
