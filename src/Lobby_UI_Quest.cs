@@ -279,8 +279,7 @@ public class Lobby_UI_Quest : MonoBehaviour
             // Lobby_TimeCheck's Update.
             TimeScript.GetComponent<Lobby_TimeCheck>().RECheck();
             var Q_Time = TimeScript.GetComponent<Lobby_TimeCheck>().Quest_Time;
-            var Now_Q_Time = TimeString(Q_Time);
-            QuestNextTime.text = Now_Q_Time;
+            QuestNextTime.text = TimeString(Q_Time);
         }
     }
 
