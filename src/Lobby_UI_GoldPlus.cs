@@ -50,7 +50,7 @@ public class Lobby_UI_GoldPlus : MonoBehaviour {
 		int r_Num =  Random.Range(0,15);
 
 
-		GameObject A = Gold_Array [r_Num];
+		GameObject spawnPoint = Gold_Array [r_Num];
 		GameObject Gold = GoldObjectPool.current.GetpooledObject ();
 
 		// An empty pool drops that coin rather than making a new one.
@@ -58,8 +58,8 @@ public class Lobby_UI_GoldPlus : MonoBehaviour {
 			return;
 
 		Gold.transform.parent = parent.transform;
-		Gold.transform.position = A.transform.position;
-		Gold.transform.rotation = A.transform.rotation;
+		Gold.transform.position = spawnPoint.transform.position;
+		Gold.transform.rotation = spawnPoint.transform.rotation;
 
 		Gold.SetActive (true);
 
