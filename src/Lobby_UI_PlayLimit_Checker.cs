@@ -16,7 +16,7 @@ public class Lobby_UI_PlayLimit_Checker : MonoBehaviour {
 	public UILabel Play_Heart_Label;
 	public UILabel Play_HeartTimeCountFull;
 
-	GameObject TimeChekerOBJ;
+	GameObject TimeCheckerOBJ;
 
 	public BoxCollider PlayButton_Col;
 	public BoxCollider TagButton_Col;
@@ -58,8 +58,8 @@ public class Lobby_UI_PlayLimit_Checker : MonoBehaviour {
 
 	void TimeChecker_Connect()
 	{
-		TimeChekerOBJ = GameObject.FindGameObjectWithTag("TimeChecker");
-		TimeCheck = TimeChekerOBJ == null ? null : TimeChekerOBJ.GetComponent<Lobby_TimeCheck>();
+		TimeCheckerOBJ = GameObject.FindGameObjectWithTag("TimeChecker");
+		TimeCheck = TimeCheckerOBJ == null ? null : TimeCheckerOBJ.GetComponent<Lobby_TimeCheck>();
 
 		if (TimeCheck != null && !TimeCheck.enabled) {
 
