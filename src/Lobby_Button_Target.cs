@@ -14,11 +14,6 @@ public class Lobby_Button_Target : MonoBehaviour
         // or null if none exists.
         GameObject Event = GameObject.FindGameObjectWithTag("Shop");
         this.gameObject.GetComponent<UIButtonMessage>().target = Event;
-
-
-        this.gameObject.GetComponent<UIButtonMessage>().target = Event;
-        this.gameObject.GetComponent<UIButtonMessage>().target = Event;
-        this.gameObject.GetComponent<UIButtonMessage>().target = Event;
     }
 
     // Update is called once per frame
