@@ -43,7 +43,7 @@ public class Enemy0_Group_Spawn : MonoBehaviour {
 
     public void StartInvoke()
     {
-        InvokeRepeating("Spawn", (float)SpawnStartTime, (float)SpawnTime);
+        InvokeRepeating("Spawn", SpawnStartTime, SpawnTime);
     }
 
     void OnDisable()

@@ -27,7 +27,7 @@ public class Enemy0_Spawn : MonoBehaviour {
 
     public void StartInvoke()
     {
-        InvokeRepeating("Spawn", (float)SpawnStartTime, (float)SpawnTime);
+        InvokeRepeating("Spawn", SpawnStartTime, SpawnTime);
     }
 
     void OnDisable()

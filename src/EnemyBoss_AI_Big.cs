@@ -21,7 +21,7 @@ public class EnemyBoss_AI_Big : MonoBehaviour
     public GoldObjectPool GoldObjectPool;
     bool on;
 
-    public EnemyBoss_AI_Big.DestorySound_Type DestorySoundType;
+    public DestorySound_Type DestorySoundType;
     public enum DestorySound_Type
     {
         Set1,
