@@ -135,8 +135,7 @@ public class BigBoss_AI : MonoBehaviour
 			Destory_Sound();
 			// The manager score is cut to a whole number before this boss's points are added: 12.7
 			// plus 50 gives 62.
-			int DIV = (int)GM.Score;
-			GM.Score = DIV + Score;
+			GM.Score = (int)GM.Score + Score;
 
 			if(Data_Singleton.instance.GameMode == 5)
 			{

@@ -179,8 +179,7 @@ public class Enemy0_AI : MonoBehaviour {
             }
             Destroy_Effect();
             Destory_Sound();
-            int a = (int)GM.Score;
-            GM.Score = a + Score;
+            GM.Score = (int)GM.Score + Score;
             GM.EnemyKillExp += 1;
             Reset();
             GM.KillBonusUp();

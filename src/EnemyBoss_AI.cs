@@ -155,8 +155,7 @@ public class EnemyBoss_AI : MonoBehaviour
             GM.BossGaugeNow = 0;
             Destroy_Effect();
             Destory_Sound();
-            int prev = (int)GM.Score;
-            GM.Score = (System.SecureInt64)(prev + Score);
+            GM.Score = (int)GM.Score + Score;
             GM.EnemyKillExp = GM.EnemyKillExp + 1;
             Reset();
             GM.KillBonusUp();

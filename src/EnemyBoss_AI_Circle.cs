@@ -193,8 +193,7 @@ public class EnemyBoss_AI_Circle : MonoBehaviour
                 DropItem();
             }
             Destroy_Effect();
-            int prev = (int)GM.Score;
-            GM.Score = (System.SecureInt64)(prev + Score);
+            GM.Score = (int)GM.Score + Score;
             GM.EnemyKillExp = GM.EnemyKillExp + 1;
             Reset();
             gameObject.SetActive(false);

@@ -256,8 +256,7 @@ public class Enemy_AI_Helicopter : MonoBehaviour {
             if(ItemDrop == true) {
                 DropItem();
             }
-            int PlusScore = (int)GM.Score;
-            GM.Score = PlusScore + Score;
+            GM.Score = (int)GM.Score + Score;
             GetComponent<Effect_Destroy>().Destroy_Effect();
             Reset();
             this.gameObject.SetActive(false);

@@ -114,8 +114,7 @@ public class Enemy_AI_Runner : MonoBehaviour {
         Life -= DamagePoint;
         if(Life <= 0) {
             GetComponent<Effect_Destroy>().Destroy_Effect();
-            int PlusScore = (int)GM.Score;
-            GM.Score = PlusScore + Score;
+            GM.Score = (int)GM.Score + Score;
             Reset();
             this.gameObject.SetActive(false);
         }
