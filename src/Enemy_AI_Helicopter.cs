@@ -95,9 +95,8 @@ public class Enemy_AI_Helicopter : MonoBehaviour {
         InvokeRepeating("TargetDice", 1f,Target_RandomChange_Time);
     }
     void TargetDice() {
-        int value = TargetArray.Length;
         // Range with int bounds excludes the maximum, so Dice1 runs from 0 to Length-1.
-        int Dice1 = UnityEngine.Random.Range(0, value+0);
+        int Dice1 = UnityEngine.Random.Range(0, TargetArray.Length);
         Target = TargetArray[Dice1].transform;
     }
 
