@@ -19,7 +19,7 @@ public class EnemyBoss_AI_Big : MonoBehaviour
 
     //Pool
     public GoldObjectPool GoldObjectPool;
-    bool on;
+    bool HitEffOn;
 
     public DestorySound_Type DestorySoundType;
     public enum DestorySound_Type
@@ -63,10 +63,10 @@ public class EnemyBoss_AI_Big : MonoBehaviour
     public IEnumerator HitEff()
     {
         Base.mainTexture = Hit;
-        on = true;
+        HitEffOn = true;
         yield return new WaitForSeconds(0.1f);
         Base.mainTexture = Normal;
-        on = false;
+        HitEffOn = false;
     }
 
     void Destory_Sound()
@@ -171,7 +171,7 @@ public class EnemyBoss_AI_Big : MonoBehaviour
                 Gold();
             }
 
-            if (!on)
+            if (!HitEffOn)
             {
                 StartCoroutine("HitEff");
             }
@@ -233,7 +233,7 @@ public class EnemyBoss_AI_Big : MonoBehaviour
     void OnDisable()
     {
         Base.mainTexture = Normal;
-        on = false;
+        HitEffOn = false;
         transform.position = new Vector3(0, 0, 0);
         CancelInvoke();
     }
