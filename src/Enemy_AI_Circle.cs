@@ -58,12 +58,12 @@ public class Enemy_AI_Circle : MonoBehaviour
 
 
         // The integer range (0, 2) gives only 0 or 1, which is one value per direction.
-        int Dierction = Random.Range(0, 2);
+        int direction_dice = Random.Range(0, 2);
 
 
-        if (Dierction == 0)
+        if (direction_dice == 0)
             Direction = Circle_Direction.Left;
-        if (Dierction == 1)
+        if (direction_dice == 1)
             Direction = Circle_Direction.Right;
 
     }
@@ -179,12 +179,12 @@ public class Enemy_AI_Circle : MonoBehaviour
             if (SelfBoomOn)
                 Invoke(nameof(SelfBoom), SelfBoomTimer);
 
-            int Dierction = Random.Range(0, 2);
+            int direction_dice = Random.Range(0, 2);
 
 
-            if (Dierction == 0)
+            if (direction_dice == 0)
                 Direction = Circle_Direction.Left;
-            if (Dierction == 1)
+            if (direction_dice == 1)
                 Direction = Circle_Direction.Right;
 
         }
@@ -310,15 +310,15 @@ public class Enemy_AI_Circle : MonoBehaviour
 
         if (rand < Coin_Chance)
         {
-            GameObject cube = CoinManager.current.GetpooledObject();
+            GameObject coin = CoinManager.current.GetpooledObject();
             // If the pool has no free coin, the drop is skipped.
-            if (cube == null)
+            if (coin == null)
             {
                 return;
             }
 
-            cube.transform.position = this.gameObject.transform.position;
-            cube.SetActive(true);
+            coin.transform.position = this.gameObject.transform.position;
+            coin.SetActive(true);
         }
     }
 
