@@ -442,7 +442,6 @@ public class EnemyBoss_AI : MonoBehaviour
 
     void DropItem()
     {
-        //채웠음
         GoldObjectPool pool = GameObject.Find("GoldManager").GetComponent<GoldObjectPool>();
         int dice = Random.Range(0, 100);
 

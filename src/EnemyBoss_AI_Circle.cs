@@ -248,7 +248,6 @@ public class EnemyBoss_AI_Circle : MonoBehaviour
 
     void DropItem()
     {
-        //채웠음
         GoldObjectPool pool = GameObject.Find("GoldManager").GetComponent<GoldObjectPool>();
         int dice = Random.Range(0, 100);
 
