@@ -199,19 +199,19 @@ public class Enemy0_AI : MonoBehaviour {
     void Destory_Sound()
     {
         // The integer overload gives 0, 1 or 2, one value per clip in a set.
-        int a = Random.Range(0,3);
+        int soundNum = Random.Range(0,3);
 
         if (DestorySoundType == DestorySound_Type.Set1)
         {
-            if (a == 0)
+            if (soundNum == 0)
             {
                 Sound_Manager.instance.Sound_Source.PlayOneShot(Sound_Manager.instance.DestroySoundSet1_1);
             }
-            else if (a == 1)
+            else if (soundNum == 1)
             {
                 Sound_Manager.instance.Sound_Source.PlayOneShot(Sound_Manager.instance.DestroySoundSet1_2);
             }
-            else if (a == 2)
+            else if (soundNum == 2)
             {
                 Sound_Manager.instance.Sound_Source.PlayOneShot(Sound_Manager.instance.DestroySoundSet1_3);
             }
@@ -219,15 +219,15 @@ public class Enemy0_AI : MonoBehaviour {
 
         if (DestorySoundType == DestorySound_Type.Set2)
         {
-            if (a == 0)
+            if (soundNum == 0)
             {
                 Sound_Manager.instance.Sound_Source.PlayOneShot(Sound_Manager.instance.DestroySoundSet2_1);
             }
-            else if (a == 1)
+            else if (soundNum == 1)
             {
                 Sound_Manager.instance.Sound_Source.PlayOneShot(Sound_Manager.instance.DestroySoundSet2_2);
             }
-            else if (a == 2)
+            else if (soundNum == 2)
             {
                 Sound_Manager.instance.Sound_Source.PlayOneShot(Sound_Manager.instance.DestroySoundSet3_3);
             }
@@ -235,15 +235,15 @@ public class Enemy0_AI : MonoBehaviour {
 
         if (DestorySoundType == DestorySound_Type.Set3)
         {
-            if (a == 0)
+            if (soundNum == 0)
             {
                 Sound_Manager.instance.Sound_Source.PlayOneShot(Sound_Manager.instance.DestroySoundSet3_1);
             }
-            else if (a == 1)
+            else if (soundNum == 1)
             {
                 Sound_Manager.instance.Sound_Source.PlayOneShot(Sound_Manager.instance.DestroySoundSet3_2);
             }
-            else if (a == 2)
+            else if (soundNum == 2)
             {
                 Sound_Manager.instance.Sound_Source.PlayOneShot(Sound_Manager.instance.DestroySoundSet3_3);
             }
