@@ -19,9 +19,9 @@ public class EnemyBoss_AI_Big : MonoBehaviour
 
     //Pool
     public GoldObjectPool GoldObjectPool;
-    bool on;
+    bool HitEffOn;
 
-    public EnemyBoss_AI_Big.DestorySound_Type DestorySoundType;
+    public DestorySound_Type DestorySoundType;
     public enum DestorySound_Type
     {
         Set1,
@@ -63,10 +63,10 @@ public class EnemyBoss_AI_Big : MonoBehaviour
     public IEnumerator HitEff()
     {
         Base.mainTexture = Hit;
-        on = true;
+        HitEffOn = true;
         yield return new WaitForSeconds(0.1f);
         Base.mainTexture = Normal;
-        on = false;
+        HitEffOn = false;
     }
 
     void Destory_Sound()
@@ -156,8 +156,7 @@ public class EnemyBoss_AI_Big : MonoBehaviour
                 DropItem();
             }
             Destroy_Effect();
-            int prev = (int)GM.Score;
-            GM.Score = (System.SecureInt64)(prev + Score);
+            GM.Score = (int)GM.Score + Score;
             GM.EnemyKillExp = GM.EnemyKillExp + 1;
             Reset();
             gameObject.SetActive(false);
@@ -172,7 +171,7 @@ public class EnemyBoss_AI_Big : MonoBehaviour
                 Gold();
             }
 
-            if (!on)
+            if (!HitEffOn)
             {
                 StartCoroutine("HitEff");
             }
@@ -234,7 +233,7 @@ public class EnemyBoss_AI_Big : MonoBehaviour
     void OnDisable()
     {
         Base.mainTexture = Normal;
-        on = false;
+        HitEffOn = false;
         transform.position = new Vector3(0, 0, 0);
         CancelInvoke();
     }
