@@ -52,7 +52,7 @@ public class Rival_AI : MonoBehaviour {
 	public int Coin_Chance;
 	float DamagePoint;
 
-	bool HitType;
+	bool HitEffOn;
 	public DestorySound_Type DestorySoundType;
 
 	public GameObject BossModeling;
@@ -66,7 +66,7 @@ public class Rival_AI : MonoBehaviour {
 	{
 		Life = LifeBase;
 		Base.mainTexture = Normal;
-		HitType = false;
+		HitEffOn = false;
 		CancelInvoke("Gamemode3Direction");
 	}
 
@@ -246,10 +246,10 @@ public class Rival_AI : MonoBehaviour {
 	public IEnumerator HitEff()
 	{
 		Base.mainTexture = Hit;
-		HitType = true;
+		HitEffOn = true;
 		yield return new WaitForSeconds(0.1f);
 		Base.mainTexture = Normal;
-		HitType = false;
+		HitEffOn = false;
 	}
 
 	void Damage_Effect()
@@ -293,7 +293,7 @@ public class Rival_AI : MonoBehaviour {
 
 		else
 		{
-			if(!HitType)
+			if(!HitEffOn)
 			{
 				StartCoroutine("HitEff");
 			}
