@@ -13,7 +13,7 @@ public class Cannon : MonoBehaviour {
 	{
 		Gacha_OBJ = PC_Ctrl.pc_ctrl.gameObject;
 		
-		CanonMode();
+		CannonMode();
 
 		// Speed is set to zero a little later, not at once.
 		Invoke("speed", 0.01f);
@@ -31,7 +31,7 @@ public class Cannon : MonoBehaviour {
 		CannonBody.transform.rotation = PC_Ctrl.pc_ctrl.transform.rotation;
 	}
 
-	void CanonMode()
+	void CannonMode()
 	{
 		// Passing true also includes inactive children, so renderers shown later stay hidden too.
 		Renderer[] renderers = Gacha_OBJ.GetComponentsInChildren<Renderer>(true);
