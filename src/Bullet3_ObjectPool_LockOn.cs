@@ -28,7 +28,7 @@ public class Bullet3_ObjectPool_LockOn : MonoBehaviour
 		
 		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject obj = (GameObject)Instantiate(pooledObject);
+			GameObject obj = Instantiate(pooledObject);
 			obj.SetActive(false);
 			pooledObjects.Add(obj);
 		}
@@ -46,7 +46,7 @@ public class Bullet3_ObjectPool_LockOn : MonoBehaviour
 		if (willGrow)
 		{
 			// Grown objects are returned still active, unlike the ones made in Start.
-			GameObject obj = (GameObject)Instantiate(pooledObject);
+			GameObject obj = Instantiate(pooledObject);
 			pooledObjects.Add(obj);
 			return obj;
 		}

@@ -24,7 +24,7 @@ public class Effect_Destroy : MonoBehaviour
     {
         if (effect == null)
             return;
-        GameObject copy = (GameObject)Instantiate(effect, transform.position, transform.rotation);
+        GameObject copy = Instantiate(effect, transform.position, transform.rotation);
         Destroy(copy, EffectTime);
     }
 }
