@@ -8,10 +8,9 @@ public class Bullet3_LockOn_Make : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake(){
-		GameObject obj = Bullet3_LockOnPref;
 		Vector3 vec = new Vector3 (0,0,0);
 		this.transform.position = vec;
 		GameObject Bullet_LockOn;
-		Bullet_LockOn = Instantiate(obj, vec,this.transform.rotation) as GameObject;
+		Bullet_LockOn = Instantiate(Bullet3_LockOnPref, vec,this.transform.rotation);
 	}
 }
