@@ -75,8 +75,8 @@ public class Bullet3_LockOn : MonoBehaviour {
 			if (FireEffect_Single == true) {
 				FireEff_Single ();
 			}
-			float Temp = Bullet_Rapid_IntervalTime * i;
-			Invoke ("Fire", Temp);
+			float delay = Bullet_Rapid_IntervalTime * i;
+			Invoke ("Fire", delay);
 		}
 	}
 
