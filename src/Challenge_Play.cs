@@ -24,13 +24,13 @@ public class Challenge_Play : MonoBehaviour {
     {
         Debug.Log("makerival");
         // Always spawns only the first Rival entry, facing back toward the player.
-        GameObject Rival = Instantiate(Data_Singleton.instance.Rival[0], new Vector3(0, 3.77f, 20), Quaternion.Euler(0, -180, 0)) as GameObject;
+        GameObject Rival = Instantiate(Data_Singleton.instance.Rival[0], new Vector3(0, 3.77f, 20), Quaternion.Euler(0, -180, 0));
 
     }
 
     void Make_BigBoss()
     {
-        GameObject BigBoss = Instantiate(Data_Singleton.instance.BigBoss, new Vector3(0, 3.77f, 20), Quaternion.Euler(0, -180, 0)) as GameObject;
+        GameObject BigBoss = Instantiate(Data_Singleton.instance.BigBoss, new Vector3(0, 3.77f, 20), Quaternion.Euler(0, -180, 0));
     }
 
 

@@ -304,7 +304,7 @@ public class DefenseUnit_AI : MonoBehaviour
 		// Life is put back before the unit hides; no fail is called, so a self destruct does not
 		// fail the mission.
 		Reset();
-		GameObject Effect = Instantiate(SelfBoomEffect, transform.localPosition, Quaternion.identity) as GameObject;
+		GameObject Effect = Instantiate(SelfBoomEffect, transform.localPosition, Quaternion.identity);
 		gameObject.SetActive(false);
 	}
 	

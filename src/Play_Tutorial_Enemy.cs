@@ -488,7 +488,7 @@ public class Play_Tutorial_Enemy : MonoBehaviour
     void SelfBoom()
     {
         Reset();
-        GameObject BoomEff = (GameObject)Instantiate(SelfBoomEffect, this.transform.localPosition, Quaternion.identity);
+        GameObject BoomEff = Instantiate(SelfBoomEffect, this.transform.localPosition, Quaternion.identity);
         this.gameObject.SetActive(false);
     }
     void Reset()

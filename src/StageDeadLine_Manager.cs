@@ -71,12 +71,12 @@ public class StageDeadLine_Manager : MonoBehaviour
             GameObject obj0 = Stage[11];
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
 
             GameObject obj1 = Tutorial_DeadLineSet[tutorial_Check];
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // 배경음 넣기
             Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -89,12 +89,12 @@ public class StageDeadLine_Manager : MonoBehaviour
             GameObject obj0 = Stage[4];
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
 
             GameObject obj1 = Tutorial_DeadLineSet[tutorial_Check];
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // 배경음 넣기
             Sound_Source.clip = Sound_Manager.instance.BGM_BluesRock;
@@ -106,12 +106,12 @@ public class StageDeadLine_Manager : MonoBehaviour
             GameObject obj0 = Stage[1];
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
 
             GameObject obj1 = Tutorial_DeadLineSet[tutorial_Check];
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // 배경음 넣기
             Sound_Source.clip = Sound_Manager.instance.BGM_SurfRock;
@@ -123,12 +123,12 @@ public class StageDeadLine_Manager : MonoBehaviour
             GameObject obj0 = Stage[12];
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
 
             GameObject obj1 = Tutorial_DeadLineSet[tutorial_Check];
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // 배경음 넣기
             Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -140,12 +140,12 @@ public class StageDeadLine_Manager : MonoBehaviour
             GameObject obj0 = Stage[5];
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
 
             GameObject obj1 = Tutorial_DeadLineSet[tutorial_Check];
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // 배경음 넣기
             Sound_Source.clip = Sound_Manager.instance.BGM_SurfRock;
@@ -157,12 +157,12 @@ public class StageDeadLine_Manager : MonoBehaviour
             GameObject obj0 = Stage[2];
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
 
             GameObject obj1 = Tutorial_DeadLineSet[tutorial_Check];
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // 배경음 넣기
             Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -174,12 +174,12 @@ public class StageDeadLine_Manager : MonoBehaviour
             GameObject obj0 = Stage[6];
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
 
             GameObject obj1 = Tutorial_DeadLineSet[tutorial_Check];
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // 배경음 넣기
             Sound_Source.clip = Sound_Manager.instance.BGM_BluesRock;
@@ -191,12 +191,12 @@ public class StageDeadLine_Manager : MonoBehaviour
             GameObject obj0 = Stage[9];
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
 
             GameObject obj1 = Tutorial_DeadLineSet[tutorial_Check];
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // 배경음 넣기
             Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -208,12 +208,12 @@ public class StageDeadLine_Manager : MonoBehaviour
             GameObject obj0 = Stage[10];
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
 
             GameObject obj1 = Tutorial_DeadLineSet[tutorial_Check];
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // 배경음 넣기
             Sound_Source.clip = Sound_Manager.instance.BGM_SurfRock;
@@ -225,12 +225,12 @@ public class StageDeadLine_Manager : MonoBehaviour
             GameObject obj0 = Stage[0];
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
 
             GameObject obj1 = Tutorial_DeadLineSet[tutorial_Check];
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // 배경음 넣기
             Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -242,12 +242,12 @@ public class StageDeadLine_Manager : MonoBehaviour
             GameObject obj0 = Stage[8];
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
 
             GameObject obj1 = Tutorial_DeadLineSet[tutorial_Check];
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // 배경음 넣기
             Sound_Source.clip = Sound_Manager.instance.BGM_BluesRock;
@@ -259,12 +259,12 @@ public class StageDeadLine_Manager : MonoBehaviour
             GameObject obj0 = Stage[3];
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
 
             GameObject obj1 = Tutorial_DeadLineSet[tutorial_Check];
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // 배경음 넣기
             Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -276,12 +276,12 @@ public class StageDeadLine_Manager : MonoBehaviour
             GameObject obj0 = Stage[7];
             Vector3 position0 = Stage_Pos.transform.position;
             this.transform.position = position0;
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
 
             GameObject obj1 = Tutorial_DeadLineSet[tutorial_Check];
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // 배경음 넣기
             Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -370,13 +370,13 @@ public class StageDeadLine_Manager : MonoBehaviour
                     Vector3 position2 = Stage_Pos.transform.position;
                     this.transform.position = position2;
 
-                    GameObject Stage0 = (GameObject)Instantiate(obj2, position2, transform.rotation);
+                    GameObject Stage0 = Instantiate(obj2, position2, transform.rotation);
                 }
 
                 GameObject obj3 = TEST_DeadLine;
                 Vector3 position3 = DeadLine_Pos.transform.position;
                 this.transform.position = position3;
-                GameObject DeadLine0 = (GameObject)Instantiate(obj3, position3, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj3, position3, transform.rotation);
 
                 GameObject EnemySpawn = GameObject.Find("Enemy_Spawn");
                 GameObject Player = GameObject.FindGameObjectWithTag("Now_Player");
@@ -393,7 +393,7 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position0 = Stage_Pos.transform.position;
                 this.transform.position = position0;
 
-                GameObject DeadLine = (GameObject)Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine = Instantiate(obj0, position0, transform.rotation);
             }
         }
     }
@@ -450,8 +450,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -475,8 +475,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_Ocean;
@@ -500,8 +500,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -525,8 +525,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_Chess;
@@ -550,8 +550,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_GrandCanyon;
@@ -575,8 +575,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_City;
@@ -599,8 +599,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_Forest;
@@ -623,8 +623,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -647,8 +647,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_City;
@@ -673,8 +673,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_City;
@@ -698,8 +698,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -723,8 +723,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_City;
@@ -748,8 +748,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -764,7 +764,7 @@ public class StageDeadLine_Manager : MonoBehaviour
             Vector3 position2 = Stage_Pos.transform.position;
             this.transform.position = position2;
 
-            GameObject DeadLine = (GameObject)Instantiate(obj2, position2, transform.rotation);
+            GameObject DeadLine = Instantiate(obj2, position2, transform.rotation);
         }
         else
         {
@@ -783,8 +783,8 @@ public class StageDeadLine_Manager : MonoBehaviour
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
 
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // Resetting the saved counter to 0 starts the count again toward the next bonus stage.
             // The InvokeRepeating below ticks every second with no initial delay, so the first
@@ -829,8 +829,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -847,8 +847,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_Ocean;
@@ -865,8 +865,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -883,8 +883,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_Chess;
@@ -901,8 +901,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_GrandCanyon;
@@ -919,8 +919,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_City;
@@ -936,8 +936,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_Forest;
@@ -953,8 +953,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -970,8 +970,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_City;
@@ -987,8 +987,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_City;
@@ -1005,8 +1005,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -1023,8 +1023,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_City;
@@ -1041,8 +1041,8 @@ public class StageDeadLine_Manager : MonoBehaviour
                 Vector3 position1 = DeadLine_Pos.transform.position;
                 this.transform.position = position1;
 
-                GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-                GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+                GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+                GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
                 // 배경음 넣기
                 Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -1055,7 +1055,7 @@ public class StageDeadLine_Manager : MonoBehaviour
             Vector3 position2 = Stage_Pos.transform.position;
             this.transform.position = position2;
 
-            GameObject DeadLine = (GameObject)Instantiate(obj2, position2, transform.rotation);
+            GameObject DeadLine = Instantiate(obj2, position2, transform.rotation);
         }
         else
         {
@@ -1074,8 +1074,8 @@ public class StageDeadLine_Manager : MonoBehaviour
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
 
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             ObscuredPrefs.SetInt("BonusStage", 0);
             BonusStage = 0;
@@ -1112,8 +1112,8 @@ public class StageDeadLine_Manager : MonoBehaviour
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
 
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // 배경음 넣기
             Sound_Source.clip = Sound_Manager.instance.BGM_FastTaker;
@@ -1126,7 +1126,7 @@ public class StageDeadLine_Manager : MonoBehaviour
             Vector3 position2 = Stage_Pos.transform.position;
             this.transform.position = position2;
 
-            GameObject DeadLine = (GameObject)Instantiate(obj2, position2, transform.rotation);
+            GameObject DeadLine = Instantiate(obj2, position2, transform.rotation);
         }
         else
         {
@@ -1144,8 +1144,8 @@ public class StageDeadLine_Manager : MonoBehaviour
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
 
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             ObscuredPrefs.SetInt("BonusStage", 0);
             BonusStage = 0;
@@ -1216,7 +1216,7 @@ public class StageDeadLine_Manager : MonoBehaviour
         Vector3 position0 = Stage_Pos.transform.position;
         this.transform.position = position0;
 
-        GameObject DeadLine = (GameObject)Instantiate(obj0, position0, transform.rotation);
+        GameObject DeadLine = Instantiate(obj0, position0, transform.rotation);
     }
 
     public void Obstacle_Change_Mode1()
@@ -1227,7 +1227,7 @@ public class StageDeadLine_Manager : MonoBehaviour
         Vector3 position0 = Stage_Pos.transform.position;
         this.transform.position = position0;
 
-        GameObject DeadLine = (GameObject)Instantiate(obj0, position0, transform.rotation);
+        GameObject DeadLine = Instantiate(obj0, position0, transform.rotation);
         // Unlike mode 0, the placed obstacle is moved to the world origin after being spawned at
         // the stage position.
         DeadLine.transform.position = new Vector3(0, 0, 0);
@@ -1261,8 +1261,8 @@ public class StageDeadLine_Manager : MonoBehaviour
             Vector3 position1 = DeadLine_Pos.transform.position;
             this.transform.position = position1;
 
-            GameObject Stage0 = (GameObject)Instantiate(obj0, position0, transform.rotation);
-            GameObject DeadLine0 = (GameObject)Instantiate(obj1, position1, transform.rotation);
+            GameObject Stage0 = Instantiate(obj0, position0, transform.rotation);
+            GameObject DeadLine0 = Instantiate(obj1, position1, transform.rotation);
 
             // 배경음 넣기
             Sound_Source.clip = Data_Singleton.instance.ChallengeSound;
