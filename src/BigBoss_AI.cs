@@ -257,7 +257,7 @@ public class BigBoss_AI : MonoBehaviour
 	private void SelfBoom()
 	{
 		Reset();
-		GameObject Effect = Instantiate(SelfBoomEffect, transform.localPosition, Quaternion.identity) as GameObject;
+		GameObject Effect = Instantiate(SelfBoomEffect, transform.localPosition, Quaternion.identity);
 		gameObject.SetActive(false);
 	}
 	

@@ -464,7 +464,7 @@ public class Enemy0_AI : MonoBehaviour {
     {
         Reset();
 
-        GameObject Exp_Instant = Instantiate(SelfBoomEffect, transform.localPosition, Quaternion.identity) as GameObject;
+        GameObject Exp_Instant = Instantiate(SelfBoomEffect, transform.localPosition, Quaternion.identity);
         this.gameObject.SetActive(false);
     }
 
