@@ -17,7 +17,7 @@ public class Challenge_Manager : MonoBehaviour {
         for(int k=0;k<=101;k++)
         {
             transform.position = Challange_Root.transform.position;
-            GameObject Object = Instantiate(Pattern,Challange_Root.transform.position,Challange_Root.transform.rotation) as GameObject;
+            GameObject Object = Instantiate(Pattern,Challange_Root.transform.position,Challange_Root.transform.rotation);
             Object.transform.parent = Challange_Root.transform;
             Object.transform.localPosition = new Vector3(i, 50, 0);
             Object.transform.localScale = new Vector3(1, 1, 1);

@@ -32,20 +32,20 @@ public class GameMode_Manager : MonoBehaviour {
 		Quaternion r;
 		r = Quaternion.Euler(0,-180, 0);
 		transform.rotation = r;
-		PCObj = Instantiate(PC, PCPos,  r) as GameObject;
+		PCObj = Instantiate(PC, PCPos,  r);
 	}
 
 	public void Make_RivalMode () 
 	{	
 		// Int Random.Range leaves out Length, so every index is valid; an empty array fails.
 		int Rival_Num = Random.Range(0, Rival.Length);
-		GameObject Boss = Instantiate (Rival[Rival_Num], new Vector3(0f,3.77f,20), Quaternion.Euler(0,-180,0))  as GameObject;
+		GameObject Boss = Instantiate (Rival[Rival_Num], new Vector3(0f,3.77f,20), Quaternion.Euler(0,-180,0));
 	}
 
 	public void Make_BigBossMode () 
 	{	
 		Debug.Log("???");
 		int BigBoss_Num = Random.Range(0, BigBoss.Length);
-		GameObject Boss = Instantiate (BigBoss[BigBoss_Num], new Vector3(0f,3.77f,20), Quaternion.Euler(0,-180,0))  as GameObject;
+		GameObject Boss = Instantiate (BigBoss[BigBoss_Num], new Vector3(0f,3.77f,20), Quaternion.Euler(0,-180,0));
 	}
 }
