@@ -26,7 +26,7 @@ public class Bullet1 : MonoBehaviour
     {
         //1. Collider_Check = 1 (활성화(판정 가능))
         Collider_Check = 1;
-        //2. bullet_Life => bullet_Life_Temp초기화
+        //2. Bullet_Life => bullet_LifeMax초기화
         bullet_LifeMax = Bullet_Life;
     }
 
