@@ -409,7 +409,7 @@ public class PC_Ctrl : MonoBehaviour
                 Play_BoosterBullet_Manager.Play();
                 if (GM.Bullet > GM.bulletmax)
                 {
-                    GM.Bullet = (int)GM.bulletmax;
+                    GM.Bullet = GM.bulletmax;
                 }
                 GM.BulletLabel.text = GM.Bullet.ToString("N0") + "/" + GM.bulletmax.ToString("N0");
             }
@@ -433,7 +433,7 @@ public class PC_Ctrl : MonoBehaviour
             GM.Bullet += GM.Item_Bullet;
             if (GM.Bullet > GM.bulletmax)
             {
-                GM.Bullet = (int)GM.bulletmax;
+                GM.Bullet = GM.bulletmax;
             }
             GM.BulletLabel.text = GM.Bullet.ToString("N0") + "/" + GM.bulletmax.ToString("N0");
         }
@@ -444,7 +444,7 @@ public class PC_Ctrl : MonoBehaviour
             GM.Bullet = GM.Bullet + 3;
             if (GM.Bullet > GM.bulletmax)
             {
-                GM.Bullet = (int)GM.bulletmax;
+                GM.Bullet = GM.bulletmax;
             }
             GM.BulletLabel.text = GM.Bullet.ToString("N0") + "/" + GM.bulletmax.ToString("N0");
             other.gameObject.SetActive(false);
